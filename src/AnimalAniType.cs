@@ -1,0 +1,7 @@
+using UnityEngine;
+public enum AnimalAniType 
+{
+    idle,
+    attackStage1,
+    attackStage2
+}

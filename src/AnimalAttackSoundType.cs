@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public  enum AnimalAttackSoundType  {
+	Nut,
+	Banana,
+	Bear,
+	BearBomb
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public enum AnimalType 
+{
+     Squirrel,
+     Monkey,
+     Bear,
+     Lion,
+}

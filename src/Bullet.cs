@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class Bullet : IgnoreTimeScale {
+
+	public virtual void BounceOff()
+	{
+	}
+}

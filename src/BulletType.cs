@@ -1,0 +1,10 @@
+using UnityEngine;
+public enum BulletType 
+{
+        Nut,
+        SuperNut,
+        Banana,
+        SuperBanana,
+        Stone,
+        SuperStone
+}

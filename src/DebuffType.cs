@@ -1,0 +1,9 @@
+using UnityEngine;
+public enum DebuffType
+{
+    Empty,
+    ReduceMoney,
+    ReduceHitRate,
+    ReduceHitRateAndBulletSpeed,
+    Deadly
+}

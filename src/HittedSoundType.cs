@@ -1,0 +1,8 @@
+using UnityEngine;
+public enum HittedSoundType
+{
+        AnimalHitted,
+        HittedByCityManager,
+        TaxiHitted,
+        HitByBanana,
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public enum HumanType {
+		Boy,Clerk,Nurse,
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+public interface IPool
+{
+    void ReActive();
+    void DisActive();
+}

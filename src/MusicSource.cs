@@ -1,0 +1,4 @@
+using UnityEngine;
+
+
+public delegate void MusicVolumeChanged(float currentVolume);

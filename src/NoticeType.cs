@@ -1,0 +1,7 @@
+using UnityEngine;
+public enum NoticeType
+{
+    ToSingleMode,
+    ToDoubleMode,
+    FrozenZombie,
+}

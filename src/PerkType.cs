@@ -1,0 +1,8 @@
+using UnityEngine;
+public enum PerkType
+{
+    CollisionPerk,
+    TaxiPerk,
+    GeezerPerk,
+    BiteHuman
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+public enum WalkType
+{
+    StraightLine,
+    ObliqueLine,
+    FoldLine
+}

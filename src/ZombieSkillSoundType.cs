@@ -1,0 +1,10 @@
+using UnityEngine;
+public enum ZombieSkillSoundType {
+
+	ClerkEscape,
+	NurseKiss,
+	SwimmerJump,
+	SwimmerDive,
+	ClerkDance,
+	
+}
