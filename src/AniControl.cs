@@ -1,5 +1,4 @@
 using UnityEngine;
-using Ghostbusters;
 
 /// <summary>
 /// Drives a zombie's or human's animations and turns walk-cycle progress into discrete move and

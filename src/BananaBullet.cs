@@ -171,8 +171,7 @@ public class BananaBullet : Bullet {
 				damageInfo.hitRate = _cardmanager.beDazzled(rate2, Shotter == SendPlayer.Player1);
 				damageInfo.debuffType = DebuffType.Empty;
 				damageInfo.fromBottomPlayer = (Shotter == SendPlayer.Player1);
-				BulletType bulletType = isSuper ? BulletType.Banana : BulletType.Nut;
-				lifeBody.GotDamage(damageInfo, isSendBullet, false, bulletType);
+				lifeBody.GotDamage(damageInfo, isSendBullet, false, BulletType.Banana);
 			}
 		}
 	}

@@ -256,8 +256,8 @@ public class BatteryAction : MonoBehaviour {
 		NutBullet spawnNutBullet = spawnNutTran.GetComponent<NutBullet> ();	
 		spawnNutBullet.Shotter = (MBatteryType == BatteryType.Player1) ? NutBullet.SendPlayer.Player1 : NutBullet.SendPlayer.Player2;	
 		spawnNutBullet.MBatteryAction = this;	
-		spawnNutBullet.IsSuper = true;	
 		spawnNutBullet.StartNut ();	
+		spawnNutBullet.IsSuper = true;	
 		MGameLogic.soundManager.AnimalAttackSound (AnimalAttackSoundType.Nut);
 	}
 

@@ -464,9 +464,7 @@ public class CardManager : MonoBehaviour
 			if(isFrozenPlayer2)
 			{	
 				ResetFrozenForPlayer2();
-				// freeze(1) would hand the freeze to player 1; freeze(2) re-freezes the same
-				// player 2 who just played the card.
-				freeze(2);
+				freeze(1);
 			}		
 			showStatusPlayer2.ChangeOver();
 			
@@ -527,7 +525,7 @@ public class CardManager : MonoBehaviour
 	//冰封卡
 	
 	//子弹时间卡
-	public float bulletTime(float time,bool isPlayerBulletTime1, float i)//子弹时间卡1
+	public float bulletTime(float time,bool isPlayerBulletTime1, float i = 1)//子弹时间卡1
 	{   float result=0f;
 		if(isPlayerBulletTime1){
 		if (isBulletTimePlayer1) {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using C2SServerMessage;
 
 /// <summary>
 /// Carries one hit's rate, debuff and which player it came from.

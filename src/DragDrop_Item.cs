@@ -7,6 +7,7 @@ public class DragDrop_Item : MonoBehaviour {
 	public UISlicedSprite[] Player_card;
 	public UISlicedSprite cards;
 	public bool isCanBeDrag = false;
+	public DragDrop_Root Root;
 
 	Transform mTrans;
 	bool mIsDragging = false;
@@ -43,7 +44,7 @@ public class DragDrop_Item : MonoBehaviour {
 					mParent = mTrans.parent;
 					// The card is moved under the drag root so it draws above the table while it
 					// moves.
-					mTrans.parent = DragDropRoot.root;
+					mTrans.parent = Root.root;
 					mTrans.localScale = mTrans.localScale*0.5f;
 
 					Vector3 v=mTrans.localPosition;

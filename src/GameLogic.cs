@@ -35,7 +35,7 @@ public class GameLogic : MonoBehaviour
 	public UISlicedSprite backGround;
 	public UISlicedSprite backGroundBottom;
 	public CardManager cardManager;
-	public achievementSystem _achievementSystem;
+	public Achievement _achievementSystem;
 
 
 	public GoldManage goldManager;
@@ -291,7 +291,7 @@ public class GameLogic : MonoBehaviour
 		if (gameMode == GameMode.CompeteMode)
 		{
 			gm.addGold(humanCoin, false);
-			ShowReduceCoin(1, humanCoin);
+			ShowReduceCoin(-1, humanCoin);
 		}
 		gm.addGold(humanCoin, true);
 		ShowReduceCoin(1, humanCoin);
@@ -304,11 +304,9 @@ public class GameLogic : MonoBehaviour
 		
 		if (WinInfo != null  && WinInfo.Length == 3)
 		{
-			// The bottom player's kills win the text for player 2, so bottom corresponds to player
-			// 2 here.
 			if (zombieKilledByBottomPlayer > zombieKilledByTopPlayer)
 			{
-				WinInfo[0].text = "玩家2胜利!";
+				WinInfo[0].text = "玩家1胜利!";
 			}
 			else
 			{
@@ -318,7 +316,7 @@ public class GameLogic : MonoBehaviour
 				}
 				else
 				{
-					WinInfo[0].text = "玩家1胜利!";
+					WinInfo[0].text = "玩家2胜利!";
 				}
 			}
 			WinInfo[1].text = "玩家1: " + gm.goldNumPlayer1 + "金币";

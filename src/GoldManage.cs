@@ -148,7 +148,7 @@ public class GoldManage : MonoBehaviour
     {
         if (CrossScene.GetMode() == 2)
         {
-            if (type == BatteryAction.BatteryType.Bottom)
+            if (type == BatteryAction.BatteryType.Player1)
             {
                 if (goldNumPlayer1 >= num)
                 {

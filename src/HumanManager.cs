@@ -67,7 +67,7 @@ public class HumanManager : MonoBehaviour
 
     void RandomCreateHuman()
     {
-        HumanType ht = HelpClass.GetRandomEnum<HumanType>();
+        HumanType ht = HelpClass.GetRandomEnum<HumanType>(1);
         GameObject tempHuman = null;
         switch (ht)
         {

@@ -1,5 +1,5 @@
 using UnityEngine;
 
 public enum HumanType {
-		Boy,Clerk,Nurse,
+		Boy,Clerk,Nurse,Grandfather,
 }

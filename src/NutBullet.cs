@@ -68,7 +68,7 @@ public class NutBullet : Bullet
 				iTween.MoveBy (gameObject, iTween.Hash ("amount", new Vector3 (0, -5, 0), 
 						"speed", speed, 
 						"easetype", iTween.EaseType.linear, 
-						"oncomplete", "DestroyItself", 
+						"oncomplete", "BulletEnded", 
 						"oncompletetarget", gameObject));
 		}
 

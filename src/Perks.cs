@@ -1,5 +1,4 @@
 using UnityEngine;
-using Ghostbusters;
 
 /// <summary>
 /// Optional zombie behaviours: biting humans, taxi passenger pick-up, and ray-based fights.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Ghostbusters;
 /// <summary>
 /// Plays every game sound as a one-shot on this object's AudioSource, so all effects share one
 /// volume; Init must run before any Play method because the clips are loaded there.

@@ -84,8 +84,9 @@ public class UnlockGame : MonoBehaviour
             ChargeSucceed cs = new ChargeSucceed(SuccessfulUnlockGame);
             charge.UnlockGame(unlockPrice, cs);
         }
-        // If no success callback comes within 5 seconds, the unlock is cancelled; a success
-        // callback cancels this.
+        // Invokes run on scaled time, so the pause ends here. If no success callback comes within
+        // 5 seconds, the unlock is cancelled; a success callback cancels this and reloads.
+        Time.timeScale = 1;
         Invoke("CancelUnlock", 5f);
     }
 
@@ -121,9 +122,9 @@ public class UnlockGame : MonoBehaviour
             {
                 CancelInvoke("CancelUnlock");
             }
-            // Force mode blocks later tips, so this message stays until the reload.
-            widgetsManager.inForceMode = true;
+            // Shown first, then force mode blocks later tips, so this message stays until the reload.
             widgetsManager.ShowTipWindow("解锁成功，奖励金币" + unlockedCoin + ",游戏即将重新加载。", 3.0f);
+            widgetsManager.inForceMode = true;
             gl.gm.addGold(unlockedCoin, true);
             gl.gm.SaveGold();
             PlayerPrefs.SetInt("active", 1);

@@ -351,7 +351,7 @@ public class Zombie : LifeBody
 				}
 				
 				switch(di.debuffType) {
-				case DebuffType.none:
+				case DebuffType.Empty:
 					break;
 				case DebuffType.Deadly:
 					// Deadly removes all remaining lives after the first one is taken. With 3
@@ -758,7 +758,7 @@ public class Zombie : LifeBody
 			zk.ChangeRotateDirection();
 		}
 		
-		if(gl.gameMode == GameMode.single) {//单人模式下
+		if(gl.gameMode == GameMode.SingleMode) {//单人模式下
 			zk.InitAndFire(true);
 		}
 		else {

@@ -1,0 +1,493 @@
+// The "FightScene" scene, interface half: shop, card slots and hand cards, unlock window and billing
+// (Charge), tutorial panels, tip / achievement / win windows, clock and gold labels, pause / back /
+// single-double buttons, buff icons. Built as the scene would hold it; art and sound are blank.
+//
+// Needs from FightField: the object tagged "observer" (found in Build, to add the components below)
+//   with GameLogic, GoldManage, Achievement, SoundManager, CardManager, ZombieManager, HumanManager
+//   (found by type in Wire), DataManage of each player (mPoolType, for the energy bars' receiver).
+//   FightField's Wire sets SingleDoubleManage.SingleControl / DoubleControl and
+//   TutorialManager.dropCardPrefab.
+// Layout: as FightField's, player 1 along the top edge (y > 0), player 2 along the bottom (y < 0).
+// Gives FightField (static fields below, also named): GoldLabel1/2, TimeLabel, PriceLabel1/2, Buff1/2
+//   (BuffControl), Status1/2 (showStatus), SingleDoubleManager, SingleDoubleBtn, DoubleGoldSprite (Gold2),
+//   ShopWindow (Shop), ShopButton, WinWindow (tweenTarget), WinInfo0..2, VolumeControl, TestLabel,
+//   AddCards (Cards), EnergySlider1/2.
+// Components this half adds to the observer object (FightField's): WidgetsManager, ShopItemDataManager,
+//   UnlockGame, TutorialManager, SystemTime, GameTime -- they must sit beside GameLogic because they
+//   call GetComponent<GameLogic / WidgetsManager / TutorialManager>() on it.
+using System.Collections.Generic;
+using UnityEngine;
+
+public static class FightUI
+{
+	public static UILabel GoldLabel1, GoldLabel2, TimeLabel, PriceLabel1, PriceLabel2, TestLabel;
+	public static UILabel[] WinInfo;
+	public static BuffControl Buff1, Buff2;
+	public static showStatus Status1, Status2;
+	public static SingleDoubleManage SingleDoubleManager;
+	public static GameObject SingleDoubleBtn, DoubleGoldSprite, ShopButton, WinWindow;
+	public static Transform ShopWindow;
+	public static VolumeControl Volume;
+	public static AddCards AddCards;
+	public static UISlider EnergySlider1, EnergySlider2;
+
+	static GameObject observer;
+	static WidgetsManager widgets;
+	static UnlockGame unlockGame;
+	static TutorialManager tutorial;
+	static ShopItemDataManager shopData;
+	static GameTime gameTime;
+	static Charge charge;
+	static WindowManage windowManage;
+	static BuyButton buyButton;
+	static GameObject buyWindow, unlockWindow, tipWindow;
+	static UILabel buyPriceLabel, unlockLabel, tipLabel;
+	static GameObject shopCardPrefab;
+	static ClickToChange clickToChange;
+	static ClickedShopBtn clickedShopBtn;
+	static LoadLevelOnClick backBtn, winBackBtn;
+	static GameObject p1Cards, p2Cards, gold2, price2, clock;
+	static List<UseCard> useCards = new List<UseCard>();
+	static List<ChargeforCardLocation> slots = new List<ChargeforCardLocation>();
+
+	// ---- small builders ----
+	static GameObject Make(string name, Transform parent, float x = 0, float y = 0, bool active = true)
+	{
+		GameObject go = new GameObject(name);
+		go.layer = 8;	// the UI layer: FingerGesture ignores releases on it
+		if (parent != null) go.transform.parent = parent;
+		go.transform.localPosition = new Vector3(x, y, 0);
+		if (!active) go.SetActive(false);
+		return go;
+	}
+
+	static UILabel Label(string name, Transform parent, string text, float x = 0, float y = 0)
+	{
+		UILabel l = Make(name, parent, x, y).AddComponent<UILabel>();
+		l.text = text;
+		return l;
+	}
+
+	static UISlicedSprite Sprite(GameObject go, string spriteName)
+	{
+		UISlicedSprite s = go.AddComponent<UISlicedSprite>();
+		s.spriteName = spriteName;
+		return s;
+	}
+
+	static void Box(GameObject go, float w, float h)
+	{
+		BoxCollider c = go.AddComponent<BoxCollider>();
+		c.size = new Vector3(w, h, 0.01f);
+	}
+
+	static GameObject Button(string name, Transform parent, float x, float y, string sprite)
+	{
+		GameObject go = Make(name, parent, x, y);
+		Sprite(go, sprite);
+		Box(go, 0.2f, 0.12f);
+		return go;
+	}
+
+	static UIButtonMessage Message(GameObject button, GameObject target, string functionName)
+	{
+		UIButtonMessage m = button.AddComponent<UIButtonMessage>();
+		m.target = target;
+		m.functionName = functionName;
+		return m;
+	}
+
+	static UISlider Slider(string name, Transform parent, float x, float y, GameObject receiver, string functionName)
+	{
+		GameObject go = Make(name, parent, x, y);
+		Box(go, 0.4f, 0.08f);
+		UISlider s = go.AddComponent<UISlider>();
+		s.eventReceiver = receiver;
+		s.functionName = functionName;
+		return s;
+	}
+
+	static T Find<T>() where T : Component
+	{
+		foreach (GameObject go in Engine.SceneObjects)
+		{
+			T c = go.GetComponent<T>();
+			if (c != null) return c;
+		}
+		return null;
+	}
+
+	static List<T> FindAll<T>() where T : Component
+	{
+		List<T> list = new List<T>();
+		foreach (GameObject go in Engine.SceneObjects)
+		{
+			foreach (T c in go.GetComponents<T>()) list.Add(c);
+		}
+		return list;
+	}
+
+	public static void Build()
+	{
+		useCards.Clear();
+		slots.Clear();
+		observer = GameObject.FindGameObjectWithTag("observer");
+
+		Transform ui = Make("UI", null).transform;
+		ui.position = new Vector3(0, 0, -1f);
+
+		// ---- managers beside GameLogic on the observer (see the note at the top) ----
+		widgets = observer.AddComponent<WidgetsManager>();
+		shopData = observer.AddComponent<ShopItemDataManager>();
+		tutorial = observer.AddComponent<TutorialManager>();
+		unlockGame = observer.AddComponent<UnlockGame>();
+		observer.AddComponent<SystemTime>();
+		gameTime = observer.AddComponent<GameTime>();
+		gameTime.giveGold1 = 100;
+		gameTime.giveGold2 = 200;
+		gameTime.giveGold3 = 500;
+		gameTime.giveGold4 = 1000;
+		gameTime.giveGold5 = 2000;
+		gameTime.giveGold6 = 5000;
+
+		// ---- billing: the activity answers through SucceedInCharge on this object ----
+		GameObject chargeObj = Make("Charge", null);
+		charge = chargeObj.AddComponent<Charge>();
+		shopData.chargeObj = chargeObj;
+
+		// ---- tip / achievement window ----
+		tipWindow = Make("TipWindow", ui, 0, 0.55f, false);
+		Sprite(tipWindow, "tipBg");
+		tipLabel = Label("TipLabel", tipWindow.transform, "");
+		widgets.achieveWindow = tipWindow;
+		widgets.achieveText = tipLabel;
+
+		// ---- gold, price and clock labels ----
+		GameObject gold1 = Make("Gold1", ui, -1.4f, 0.93f);
+		Sprite(gold1, "gold");
+		GoldLabel1 = Label("GoldLabel1", gold1.transform, "0");
+		gold2 = Make("Gold2", ui, -1.4f, -0.93f);
+		Sprite(gold2, "gold");
+		GoldLabel2 = Label("GoldLabel2", gold2.transform, "0");
+		DoubleGoldSprite = gold2;
+
+		GameObject price1 = Make("Price1", ui, -1.0f, 0.93f);
+		Sprite(price1, "goldPrice");
+		PriceLabel1 = Label("PriceLabel1", price1.transform, "1");
+		price2 = Make("Price2", ui, -1.0f, -0.93f);
+		Sprite(price2, "goldPrice");
+		PriceLabel2 = Label("PriceLabel2", price2.transform, "1");
+
+		clock = Make("Clock", ui, -0.6f, 0.93f);
+		Sprite(clock, "clock");
+		TimeLabel = Label("TimeLabel", clock.transform, "00:00");
+
+		EnergySlider1 = Slider("EnergySlider1", ui, -0.8f, 0.75f, null, "EngerChagneEvent");
+		EnergySlider2 = Slider("EnergySlider2", ui, -0.8f, -0.75f, null, "EngerChagneEvent");
+
+		TestLabel = Label("TestLabel", ui, "", -1.2f, 0.7f);
+
+		// ---- buff icons of each player (showStatus -> BuffControl) ----
+		Status1 = BuffBar("Status1", ui, 0.6f, 0.75f, out Buff1);
+		Status2 = BuffBar("Status2", ui, 0.6f, -0.75f, out Buff2);
+
+		// ---- card slots and hand cards ----
+		p1Cards = Make("Player1Cards", ui, 0.2f, 0.93f);
+		p2Cards = Make("Player2Cards", ui, 0.2f, -0.93f);
+		GameObject dragRoot = Make("DragRoot", ui);
+		DragDrop_Root root = dragRoot.AddComponent<DragDrop_Root>();
+		root.root = dragRoot.transform;
+		for (int i = 0; i < 6; i++)
+		{
+			CardSlot("", p1Cards.transform, i, "player1Card", UseCard.PlayerType.pleyer1, root);
+			CardSlot("P2", p2Cards.transform, i, "player2Card", UseCard.PlayerType.player2, root);
+		}
+
+		// ---- tutorial panels (steps 0..4) ----
+		string[] tutorialText = {
+			"点击小动物，切换小动物",
+			"点击 + / - ，改变子弹大小",
+			"把卡片拖到战场上使用",
+			"使用紧急救援卡，救出所有市民",
+			"点击商店，购买小动物和卡片",
+		};
+		tutorial.tutorialObjs = new GameObject[5];
+		for (int i = 0; i < 5; i++)
+		{
+			GameObject t = Make("Tutorial" + i, ui, 0, 0.3f, false);
+			Sprite(t, "tutorial" + i);
+			Label("TutorialLabel" + i, t.transform, tutorialText[i]);
+			tutorial.tutorialObjs[i] = t;
+		}
+		tutorial.widgetsManager = widgets;
+
+		// ---- shop ----
+		ShopButton = Button("ShopButton", ui, 1.55f, 0.5f, "shop");
+		clickedShopBtn = ShopButton.AddComponent<ClickedShopBtn>();
+		clickedShopBtn.tutorialManager = tutorial;
+		GameObject shop = Make("Shop", ui, 0, 0, false);
+		Sprite(shop, "shopBg");
+		ShopWindow = shop.transform;
+		ShopButton.AddComponent<ShopWindowManage>().WindowObject = shop;
+
+		windowManage = shop.AddComponent<WindowManage>();
+		GameObject animalTab = Button("AnimalTab", shop.transform, -0.6f, 0.7f, "tab");
+		GameObject cardTab = Button("CardTab", shop.transform, 0f, 0.7f, "tab");
+		GameObject goldTab = Button("GoldTab", shop.transform, 0.6f, 0.7f, "tab");
+		Message(animalTab, shop, "ClickAnimalButton");
+		Message(cardTab, shop, "ClickCardButton");
+		Message(goldTab, shop, "ClickGoldlButton");
+		windowManage.animalButton = animalTab.GetComponent<UISlicedSprite>();
+		windowManage.cardButton = cardTab.GetComponent<UISlicedSprite>();
+		windowManage.goldlButton = goldTab.GetComponent<UISlicedSprite>();
+
+		GameObject closeShop = Button("CloseShop", shop.transform, 1.3f, 0.7f, "close");
+		closeShop.AddComponent<CloseShopBtnClicked>();
+		closeShop.AddComponent<ShopWindowManage>().WindowObject = shop;
+
+		// the price prompt shared by card, animal and coin items
+		buyWindow = Make("BuyWindow", shop.transform, 0, 0, false);
+		Sprite(buyWindow, "buyBg");
+		buyPriceLabel = Label("BuyPrice", buyWindow.transform, "", 0, 0.1f);
+		GameObject buy = Button("Buy", buyWindow.transform, -0.2f, -0.15f, "buy");
+		buyButton = buy.AddComponent<BuyButton>();
+		GameObject closeBuy = Button("CloseBuy", buyWindow.transform, 0.2f, -0.15f, "close");
+		closeBuy.AddComponent<CloseButtonForShop>().unlockObj = buyWindow;
+
+		// card window: AddCards fills it from the card prefab at the round's set-up
+		GameObject cards = Make("Cards", shop.transform, 0, 0);
+		UITable table = cards.AddComponent<UITable>();
+		table.columns = 6;
+		table.cellWidth = 0.4f;
+		table.cellHeight = 0.5f;
+		AddCards = cards.AddComponent<AddCards>();
+		AddCards.Table = table;
+		AddCards.length = 9;
+		AddCards.ZenDuelLength = 8;
+		AddCards.windowManager = windowManage;
+		AddCards.cardPrefab = ShopCardPrefab();
+		windowManage.cardWindow = cards;
+
+		// animal window: six animal cards, id = base + size (squirrel 0, monkey 2, bear 4)
+		GameObject animals = Make("Animals", shop.transform, 0, 0);
+		int[] animalPrice = { 0, 500, 1000, 2000, 3000, 5000 };
+		string[] animalSprite = { "squirrel_0", "squirrel_1", "monkey_0", "monkey_1", "bear_0", "bear_1" };
+		for (int i = 0; i < 6; i++)
+		{
+			GameObject a = Button("Animal" + i, animals.transform, -1.0f + 0.4f * i, 0.1f, animalSprite[i]);
+			a.AddComponent<ShopCardForAnimal>();
+			ShopItemBuyStage s = a.AddComponent<ShopItemBuyStage>();
+			s.id = i;
+			s.isAnimalCard = true;
+			s.unlockPrice = animalPrice[i];
+			s.lockObj = Make("Lock", a.transform);
+			Sprite(s.lockObj, "lock");
+			s.priceLabel = Label("Price", a.transform, "", 0, -0.15f);
+			ShopItem(s);
+		}
+		windowManage.animalWindow = animals;
+
+		// coin window: coin packs paid with money
+		GameObject golds = Make("Golds", shop.transform, 0, 0);
+		int[] rmb = { 2, 5, 10, 20 };
+		int[] coins = { 2000, 6000, 15000, 35000 };
+		for (int i = 0; i < 4; i++)
+		{
+			GameObject g = Button("Gold" + i, golds.transform, -0.75f + 0.5f * i, 0.1f, "coinPack" + i);
+			ShopItemBuyStage s = g.AddComponent<ShopItemBuyStage>();
+			s.id = 0;	// coin packs read a lock state too (ShopItemBuyStage.Start); any valid id
+			s.isAnimalCard = false;
+			s.unlockPrice = rmb[i];
+			s.coinNum = coins[i];
+			s.priceLabel = Label("Price", g.transform, "", 0, -0.15f);
+			ShopItem(s);
+		}
+		windowManage.goldlWindow = golds;
+
+		// ---- unlock window (end of the trial) ----
+		unlockWindow = Make("UnlockWindow", ui, 0, 0, false);
+		Sprite(unlockWindow, "unlockBg");
+		unlockLabel = Label("UnlockLabel", unlockWindow.transform, "", 0, 0.15f);
+		Message(Button("UnlockBtn", unlockWindow.transform, -0.3f, -0.15f, "ok"), observer, "Unlock");
+		Message(Button("CancelUnlockBtn", unlockWindow.transform, 0.3f, -0.15f, "cancel"), observer, "CancelUnlock");
+		unlockGame.unlockObj = unlockWindow;
+		unlockGame.unlockLabel = unlockLabel;
+		unlockGame.charge = charge;
+		unlockGame.widgetsManager = widgets;
+
+		// ---- pause, back, volume, single / double ----
+		GameObject pausePanel = Make("PausePanel", ui, 0, 0, false);
+		Sprite(pausePanel, "pauseBg");
+		GameObject pause = Button("PauseBtn", ui, 1.55f, 0.3f, "pause");
+		pause.AddComponent<TimeOut>().buttonType = TimeOut.ButtonType.timeOut;
+		pause.AddComponent<ShopWindowManage>().WindowObject = pausePanel;
+		GameObject resume = Button("ResumeBtn", pausePanel.transform, 0, 0.3f, "continue");
+		resume.AddComponent<TimeOut>().buttonType = TimeOut.ButtonType.continues;
+		resume.AddComponent<ShopWindowManage>().WindowObject = pausePanel;
+		GameObject back = Button("BackBtn", pausePanel.transform, 0, 0.1f, "back");
+		backBtn = back.AddComponent<LoadLevelOnClick>();
+		backBtn.levelName = "loading";
+		backBtn.buttonType = LoadLevelOnClick.Buttontype.NeedSave;
+		Volume = pausePanel.AddComponent<VolumeControl>();
+		Volume.effectSlider = Slider("EffectSlider", pausePanel.transform, 0, -0.1f, pausePanel, "EffectSliderChange");
+		Volume.musicSlider = Slider("MusicSlider", pausePanel.transform, 0, -0.25f, pausePanel, "MusicSliderChange");
+		Message(Button("SaveVolumeBtn", pausePanel.transform, 0, -0.4f, "save"), pausePanel, "SaveVolume");
+
+		GameObject sdm = Make("SingleDoubleManage", ui);
+		SingleDoubleManager = sdm.AddComponent<SingleDoubleManage>();
+		SingleDoubleBtn = Button("SingleDoubleBtn", ui, 1.55f, 0.1f, "doubleMode");
+		clickToChange = SingleDoubleBtn.AddComponent<ClickToChange>();
+		clickToChange.singleDoubleManager = SingleDoubleManager;
+		clickToChange.btnBg = SingleDoubleBtn.GetComponent<UISlicedSprite>();
+		SingleDoubleManager.DoublePart1 = p2Cards;
+		SingleDoubleManager.DoublePart2 = Status2.gameObject;
+		SingleDoubleManager.DoublePart3 = EnergySlider2.gameObject;
+		SingleDoubleManager.DoubleGoldSprite = gold2;
+		SingleDoubleManager.DoubleGoldPrice = price2;
+		SingleDoubleManager.DoubleTime = clock;
+		SingleDoubleManager.status = new GameObject[0];
+
+		// ---- versus end window ----
+		WinWindow = Make("WinWindow", ui, 0, 0, false);
+		Sprite(WinWindow, "winBg");
+		TweenScale pop = WinWindow.AddComponent<TweenScale>();	// GameLogic plays it when the round ends
+		pop.from = new Vector3(0.1f, 0.1f, 1f);
+		pop.duration = 0.3f;
+		pop.enabled = false;
+		WinInfo = new UILabel[] {
+			Label("WinInfo0", WinWindow.transform, "", 0, 0.25f),
+			Label("WinInfo1", WinWindow.transform, "", 0, 0.05f),
+			Label("WinInfo2", WinWindow.transform, "", 0, -0.1f),
+		};
+		winBackBtn = Button("WinBackBtn", WinWindow.transform, 0, -0.35f, "back").AddComponent<LoadLevelOnClick>();
+		winBackBtn.levelName = "loading";
+	}
+
+	static showStatus BuffBar(string name, Transform parent, float x, float y, out BuffControl buff)
+	{
+		GameObject bar = Make(name, parent, x, y);
+		showStatus st = bar.AddComponent<showStatus>();
+		buff = bar.AddComponent<BuffControl>();
+		st.buffControl = buff;
+		GameObject gridObj = Make(name + "Grid", bar.transform);
+		UIGrid grid = gridObj.AddComponent<UIGrid>();
+		grid.cellWidth = 0.12f;
+		buff.grid = grid;
+		buff.aoc = gridObj.AddComponent<AlignOnChildren>();
+		buff.aoc.grid = grid;
+		GameObject Icon(string n) { GameObject g = Make(n, gridObj.transform, 0, 0, false); Sprite(g, "buff_" + n); return g; }
+		buff.beDazzled = Icon("beDazzled");
+		buff.camouflage = Icon("camouflage");
+		buff.atOneFling = Icon("atOneFling");
+		buff.doubleHit = Icon("doubleHit");
+		buff.unbearableWeight = Icon("unbearableWeight");
+		buff.bulletTime = Icon("bulletTime");
+		buff.vertigo = Icon("vertigo");
+		buff.doubleReward = Icon("doubleReward");
+		ParticleSystem Par(string n) { return Make(n, bar.transform).AddComponent<ParticleSystem>(); }
+		buff.breakObj = Par("breakObj");
+		buff.shift = Par("shift");
+		buff.bloodSpark = Par("bloodSpark");
+		buff.frozenPar = Par("frozenPar");
+		buff.endFrozenPar = Par("endFrozenPar");
+		return st;
+	}
+
+	// One card slot: the slot button (locked until bought) holding the hand card that is dragged.
+	static void CardSlot(string prefix, Transform parent, int index, string cardTag, UseCard.PlayerType player, DragDrop_Root root)
+	{
+		GameObject slot = Make(prefix + "CardSlot" + index, parent, 0.25f * index, 0);
+		UISlicedSprite slotSprite = Sprite(slot, "卡位 锁");
+		Box(slot, 0.22f, 0.14f);
+		ChargeforCardLocation loc = slot.AddComponent<ChargeforCardLocation>();
+		loc.index = index;
+		loc.sprite = slotSprite;
+
+		GameObject card = Make(prefix + "Card" + index, slot.transform, 0, 0, false);
+		card.tag = cardTag;
+		Box(card, 0.2f, 0.13f);
+		UISlicedSprite sprite = Sprite(card, "");
+		ChangeCard change = card.AddComponent<ChangeCard>();
+		change.Card = sprite;
+		UseCard use = card.AddComponent<UseCard>();
+		use.playerType = player;
+		use.changeCard = change;
+		use.tutorialManager = tutorial;
+		DragDrop_ItemCard drag = card.AddComponent<DragDrop_ItemCard>();
+		drag.cards = sprite;
+		drag.changeCard = change;
+		drag.useCard = use;
+		drag.Root = root;
+		loc.listObject = card;
+		useCards.Add(use);
+		slots.Add(loc);
+	}
+
+	static void ShopItem(ShopItemBuyStage s)
+	{
+		s.unlockWindow = buyWindow;
+		s.unlockPriceLabel = buyPriceLabel;
+		s.buyButton = buyButton;
+	}
+
+	// The shop card prefab AddCards clones into the card window (CardBuyState.Init sets it up).
+	static GameObject ShopCardPrefab()
+	{
+		GameObject p = Engine.Prefab("ShopCard");
+		p.SetActive(true);	// AddCards hides the prefab after cloning; the clones keep its state
+		p.tag = "shopCard";
+		p.layer = 8;
+		Box(p, 0.3f, 0.4f);
+		CardBuyState cbs = p.AddComponent<CardBuyState>();
+		GameObject sprite = Make("Sprite", p.transform);
+		cbs.Card = Sprite(sprite, "card_0");
+		cbs.lockObj = Make("Lock", p.transform);
+		Sprite(cbs.lockObj, "lock");
+		cbs.unlockCoinLabel = Label("Price", p.transform, "", 0, -0.25f);
+		cbs.label = cbs.unlockCoinLabel.gameObject;
+		cbs.unlockWindow = buyWindow;
+		cbs.unlockPriceLabel = buyPriceLabel;
+		cbs._buyButton = buyButton;
+		shopCardPrefab = p;
+		return p;
+	}
+
+	public static void Wire()
+	{
+		GameLogic gl = observer.GetComponent<GameLogic>();
+		CardManager cardManager = Find<CardManager>();
+		ZombieManager zombieManager = Find<ZombieManager>();
+		HumanManager humanManager = Find<HumanManager>();
+		Achievement achievement = Find<Achievement>();
+		SoundManager soundManager = Find<SoundManager>();
+		GoldManage goldManage = Find<GoldManage>();
+
+		unlockGame.gl = gl;
+		unlockGame.shopItemDataManager = shopData;
+		tutorial.gl = gl;
+		gameTime.goldManger = goldManage;
+		AddCards.gameLogic = gl;
+		shopCardPrefab.GetComponent<CardBuyState>()._gameLogic = gl;
+		SingleDoubleManager.gl = gl;
+		foreach (UseCard use in useCards)
+		{
+			use.cardManager = cardManager;
+			use.zombieManager = zombieManager;
+			use.humanManager = humanManager;
+			use.achievement = achievement;
+			use.soundManager = soundManager;
+		}
+		foreach (ChargeforCardLocation loc in slots)
+		{
+			loc.widgetsManager = widgets;
+			loc.charge = charge;
+		}
+
+		// energy bars send their value to their player's DataManage
+		foreach (DataManage dm in FindAll<DataManage>())
+		{
+			UISlider s = dm.mPoolType == DataManage.PoolType.Player1 ? EnergySlider1 : EnergySlider2;
+			s.eventReceiver = dm.gameObject;
+		}
+	}
+}

@@ -1,7 +1,0 @@
-using UnityEngine;
-public enum AchievementType
-{
-    Coin,
-    Zombie,
-    Other,
-}

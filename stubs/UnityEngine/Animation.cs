@@ -1,0 +1,245 @@
+// Stand-in for UnityEngine's legacy animation (Animation, AnimationState, AnimationClip): it draws nothing, but keeps
+// one state per clip whose time advances every frame by the scaled deltaTime * speed, so scripts that sample
+// normalizedTime (zombie steps, animal attacks) see the real timing. A clip played once stays at normalizedTime 1
+// for one frame, then stops; looping clips keep growing past 1; ClampForever stays at 1.
+using System.Collections;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+
+namespace UnityEngine
+{
+	public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+	public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
+	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
+
+	public class AnimationClip : Object
+	{
+		public float length = 1f;
+		public WrapMode wrapMode = WrapMode.Default;
+
+		public AnimationClip() { }
+		public AnimationClip(string name, float length, WrapMode wrapMode = WrapMode.Default)
+		{
+			this.name = name;
+			this.length = length;
+			this.wrapMode = wrapMode;
+		}
+	}
+
+	public class AnimationState
+	{
+		public AnimationClip clip;
+		public string name;
+		public float speed = 1f;
+		public float weight;
+		public WrapMode wrapMode;
+		public float time;
+		public bool enabled;
+		public int layer;
+		internal bool atEnd;	// a once-played clip reached its end this frame; it stops on the next advance
+
+		public float length { get { return clip != null ? clip.length : 0f; } }
+
+		public float normalizedTime
+		{
+			get
+			{
+				float l = length;
+				if (l > 0f) return time / l;
+				return atEnd ? 1f : 0f;
+			}
+			set { time = value * length; }
+		}
+
+		public static implicit operator bool(AnimationState s) { return s != null; }
+
+		internal void Start()
+		{
+			enabled = true;
+			weight = 1f;
+		}
+
+		internal void Halt()
+		{
+			enabled = false;
+			weight = 0f;
+			time = 0f;
+			atEnd = false;
+		}
+
+		internal void Advance(float deltaTime)
+		{
+			if (atEnd)
+			{
+				Halt();
+				return;
+			}
+			time += deltaTime * speed;
+			float l = length;
+			if ((wrapMode == WrapMode.Once || wrapMode == WrapMode.Default) && time >= l)
+			{
+				time = l;
+				atEnd = true;
+			}
+			else if (wrapMode == WrapMode.ClampForever && time > l)
+			{
+				time = l;
+			}
+		}
+	}
+
+	public class Animation : Behaviour, IEnumerable
+	{
+		/// <summary>The default clip (played by Play() and, when playAutomatically, on the first frame).</summary>
+		public AnimationClip clip;
+		public bool playAutomatically = true;
+		public WrapMode wrapMode = WrapMode.Default;
+		/// <summary>The clips, as the inspector lists them; a builder may set this or call AddClip. State name = clip name.</summary>
+		public AnimationClip[] clips = new AnimationClip[0];
+		string[] clipNames = new string[0];	// names given through AddClip (parallel to clips; null or missing = clip.name)
+
+		// Runtime states live outside the component's fields, so a clone made by Instantiate gets fresh states of its own.
+		class Runtime
+		{
+			public List<AnimationState> states = new List<AnimationState>();
+			public bool autoPlayed;
+		}
+		static readonly ConditionalWeakTable<Animation, Runtime> runtimes = new ConditionalWeakTable<Animation, Runtime>();
+
+		Runtime RT
+		{
+			get
+			{
+				Runtime rt;
+				if (runtimes.TryGetValue(this, out rt)) return rt;
+				rt = new Runtime();
+				for (int i = 0; i < clips.Length; i++)
+				{
+					if (clips[i] == null) continue;
+					string n = i < clipNames.Length && clipNames[i] != null ? clipNames[i] : clips[i].name;
+					AddState(rt, clips[i], n);
+				}
+				if (clip != null && Find(rt, clip.name) == null) AddState(rt, clip, clip.name);
+				runtimes.Add(this, rt);
+				return rt;
+			}
+		}
+
+		void AddState(Runtime rt, AnimationClip c, string n)
+		{
+			AnimationState old = Find(rt, n);
+			if (old != null) rt.states.Remove(old);
+			AnimationState s = new AnimationState();
+			s.clip = c;
+			s.name = n;
+			s.wrapMode = c.wrapMode != WrapMode.Default ? c.wrapMode : wrapMode;
+			rt.states.Add(s);
+		}
+
+		static AnimationState Find(Runtime rt, string n)
+		{
+			foreach (AnimationState s in rt.states) if (s.name == n) return s;
+			return null;
+		}
+
+		public void AddClip(AnimationClip clip, string newName)
+		{
+			Runtime rt = RT;
+			AnimationClip[] c = new AnimationClip[clips.Length + 1];
+			string[] n = new string[clips.Length + 1];
+			for (int i = 0; i < clips.Length; i++)
+			{
+				c[i] = clips[i];
+				n[i] = i < clipNames.Length ? clipNames[i] : null;
+			}
+			c[clips.Length] = clip;
+			n[clips.Length] = newName;
+			clips = c;
+			clipNames = n;
+			AddState(rt, clip, newName);
+		}
+
+		public AnimationState this[string name] { get { return Find(RT, name); } }
+
+		public int GetClipCount() { return RT.states.Count; }
+
+		public bool isPlaying
+		{
+			get
+			{
+				foreach (AnimationState s in RT.states) if (s.enabled) return true;
+				return false;
+			}
+		}
+
+		public bool IsPlaying(string name)
+		{
+			AnimationState s = this[name];
+			return s != null && s.enabled;
+		}
+
+		public bool Play() { return clip != null && Play(clip.name); }
+
+		/// <summary>Plays the state and stops the others; a state already playing is not rewound.</summary>
+		public bool Play(string animation)
+		{
+			return Begin(animation, false) != null;
+		}
+
+		public void CrossFade(string animation) { Begin(animation, false); }
+		public void CrossFade(string animation, float fadeLength) { Begin(animation, false); }
+		public void CrossFade(string animation, float fadeLength, PlayMode mode) { Begin(animation, false); }
+
+		/// <summary>Starts the clip from its beginning at once (the game uses QueueMode.PlayNow only) and returns its state.</summary>
+		public AnimationState CrossFadeQueued(string animation, float fadeLength, QueueMode queue)
+		{
+			return Begin(animation, true);
+		}
+
+		AnimationState Begin(string name, bool rewind)
+		{
+			AnimationState target = this[name];
+			if (target == null)
+			{
+				Debug.Log("Animation: no clip named " + name + " on " + gameObject.name);
+				return null;
+			}
+			foreach (AnimationState s in RT.states) if (s != target && s.enabled) s.Halt();
+			// A once-played clip sitting on its last frame counts as finished, so it starts again.
+			if (rewind || !target.enabled || target.atEnd)
+			{
+				target.time = 0f;
+				target.atEnd = false;
+			}
+			target.Start();
+			return target;
+		}
+
+		public void Stop()
+		{
+			foreach (AnimationState s in RT.states) s.Halt();
+		}
+
+		public void Stop(string name)
+		{
+			AnimationState s = this[name];
+			if (s != null) s.Halt();
+		}
+
+		public IEnumerator GetEnumerator() { return RT.states.ToArray().GetEnumerator(); }
+
+		internal override void EngineTick(float deltaTime)
+		{
+			if (!enabled) return;
+			Runtime rt = RT;
+			if (playAutomatically && !rt.autoPlayed)
+			{
+				rt.autoPlayed = true;
+				if (clip != null && !isPlaying) Play();
+				return;
+			}
+			rt.autoPlayed = true;
+			foreach (AnimationState s in rt.states) if (s.enabled) s.Advance(deltaTime);
+		}
+	}
+}

@@ -1,0 +1,128 @@
+// Stand-in for UnityEngine's Object: name, "destroyed means null" comparisons, Instantiate (deep clone) and Destroy.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+	public enum Space { World, Self }
+
+	public class Object
+	{
+		static int nextId;
+		internal bool destroyed;
+		internal int instanceId = ++nextId;
+		string objName = "";
+
+		public virtual string name { get { return objName; } set { objName = value ?? ""; } }
+
+		internal Object ShallowCopy()
+		{
+			Object o = (Object)MemberwiseClone();
+			o.instanceId = ++nextId;
+			o.destroyed = false;
+			return o;
+		}
+
+		public int GetInstanceID() { return instanceId; }
+
+		public override string ToString() { return destroyed ? "null" : name + " (" + GetType().FullName + ")"; }
+
+		static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.destroyed; }
+
+		public static implicit operator bool(Object o) { return !IsNull(o); }
+
+		public static bool operator ==(Object a, Object b)
+		{
+			bool an = IsNull(a), bn = IsNull(b);
+			if (an || bn) return an && bn;
+			return ReferenceEquals(a, b);
+		}
+
+		public static bool operator !=(Object a, Object b) { return !(a == b); }
+
+		public override bool Equals(object other) { return ReferenceEquals(this, other) || (other == null && destroyed); }
+		public override int GetHashCode() { return instanceId; }
+
+		// ---- Instantiate ----
+
+		public static Object Instantiate(Object original)
+		{
+			if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
+			return Cloner.Clone(original, false, Vector3.zero, Quaternion.identity);
+		}
+
+		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+		{
+			if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
+			return Cloner.Clone(original, true, position, rotation);
+		}
+
+		// ---- Destroy ----
+
+		public static void Destroy(Object obj) { Destroy(obj, 0f); }
+
+		public static void Destroy(Object obj, float t)
+		{
+			if (IsNull(obj)) return;
+			if (obj is Transform) { Debug.LogError("Destroying the Transform component is not allowed; destroy the GameObject instead."); return; }
+			Runtime.ScheduleDestroy(obj, t);
+		}
+
+		public static void DestroyImmediate(Object obj)
+		{
+			if (IsNull(obj)) return;
+			if (obj is Transform) { Debug.LogError("Destroying the Transform component is not allowed; destroy the GameObject instead."); return; }
+			Runtime.DestroyNow(obj);
+		}
+
+		public static void DontDestroyOnLoad(Object target)
+		{
+			GameObject go = target as GameObject;
+			if (go == null && target is Component) go = ((Component)target).gameObject;
+			if (go != null) go.transform.root.gameObject.keepOnLoad = true;
+		}
+
+		// ---- searches over the active scene objects ----
+
+		public static Object FindObjectOfType(Type type)
+		{
+			foreach (GameObject go in Runtime.LiveSceneObjects())
+			{
+				if (!go.activeInHierarchy) continue;
+				Component c = go.GetComponent(type);
+				if (c != null) return c;
+			}
+			return null;
+		}
+
+		public static Object[] FindObjectsOfType(Type type)
+		{
+			List<Object> list = new List<Object>();
+			foreach (GameObject go in Runtime.LiveSceneObjects())
+			{
+				if (!go.activeInHierarchy) continue;
+				foreach (Component c in go.components)
+					if (type.IsInstanceOfType(c)) list.Add(c);
+			}
+			return list.ToArray();
+		}
+
+		public static T FindObjectOfType<T>() where T : Object { return FindObjectOfType(typeof(T)) as T; }
+
+		public static T[] FindObjectsOfType<T>() where T : Object
+		{
+			Object[] all = FindObjectsOfType(typeof(T));
+			T[] res = new T[all.Length];
+			for (int i = 0; i < all.Length; i++) res[i] = (T)all[i];
+			return res;
+		}
+	}
+
+	// Inspector attributes: they only mark fields and classes.
+	[AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
+	[AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
+	[AttributeUsage(AttributeTargets.Class)] public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string menuName) { } }
+	[AttributeUsage(AttributeTargets.Class)] public sealed class ExecuteInEditMode : Attribute { }
+	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public sealed class RequireComponent : Attribute { public RequireComponent(Type t) { } }
+}

@@ -1,0 +1,22 @@
+// Stand-in for UnityEngine's Time: a fixed frame step of Engine.FrameTime real seconds, scaled by timeScale.
+namespace UnityEngine
+{
+	public static class Time
+	{
+		internal static double timeD, realD, levelStartD;
+		internal static float scale = 1f;
+		internal static float delta;
+		internal static int frames;
+
+		public static float time { get { return (float)timeD; } }
+		public static float deltaTime { get { return delta; } }
+		public static float timeScale { get { return scale; } set { scale = value < 0f ? 0f : value; } }
+		public static float realtimeSinceStartup { get { return (float)realD; } }
+		public static float unscaledTime { get { return (float)realD; } }
+		public static float unscaledDeltaTime { get { return Engine.FrameTime; } }
+		public static float timeSinceLevelLoad { get { return (float)(timeD - levelStartD); } }
+		public static float fixedDeltaTime { get { return 0.02f; } set { } }
+		public static float smoothDeltaTime { get { return delta; } }
+		public static int frameCount { get { return frames; } }
+	}
+}

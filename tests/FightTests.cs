@@ -1,0 +1,436 @@
+// The fight jobs F1..F8 played through the example's scenes, then the rules they rest on.
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class FightTests
+{
+	// ---- helpers ----
+	static List<T> Live<T>() where T : Component
+	{
+		List<T> list = new List<T>();
+		foreach (GameObject go in Engine.SceneObjects.ToList())
+			if (go.activeInHierarchy)
+				foreach (T c in go.GetComponents<T>()) list.Add(c);
+		return list;
+	}
+
+	static int Gold1 { get { return int.Parse(FightUI.GoldLabel1.text); } }
+	static int Gold2 { get { return int.Parse(FightUI.GoldLabel2.text); } }
+
+	// A tap on the one-player field at a world point: the turret turns on press and fires on release.
+	static void Tap(float x, float y)
+	{
+		Vector3 p = new Vector3(x, y, FightField.Field.transform.position.z);
+		UICamera.Press(FightField.Field, p);
+		Engine.Step();
+		UICamera.Release(FightField.Field, p);
+		Engine.Step();
+	}
+
+	// A drag of a player's aim point to a world point, fired on release.
+	static void Aim(string point, float x, float y)
+	{
+		GameObject go = TestGame.Find(point);
+		UICamera.Press(go, go.transform.position);
+		Engine.Step();
+		Vector3 p = new Vector3(x, y, go.transform.position.z);
+		UICamera.Drag(go, p);
+		Engine.Step();
+		UICamera.Release(go, p);
+		Engine.Step();
+	}
+
+	// A fight with no random waves, so a test places its own zombies.
+	static GameLogic QuietFight(int mode)
+	{
+		TestGame.Fight(mode);
+		FightField.Logic.CancelInvoke("RandomCreateZombie");
+		return FightField.Logic;
+	}
+
+	static BatteryAction Battery(int player)
+	{
+		return (player == 1 ? FightField.Battery1 : FightField.Battery2).GetComponent<BatteryAction>();
+	}
+
+	static int Bullets(int player)
+	{
+		return Live<NutBullet>().Count(n => n.transform.IsChildOf(player == 1 ? FightField.Battery1.transform : FightField.Battery2.transform));
+	}
+
+	// ---- the jobs ----
+
+	[Theory]
+	[InlineData(1)]
+	[InlineData(0)]
+	[InlineData(2)]
+	public void F1_RoundSetUpPerMode(int mode)
+	{
+		TestGame.Start();
+		PlayerPrefs.SetInt(PlayerPreKey.GoldSum, 1234);
+		CrossScene.Mode = mode;
+		Engine.LoadScene("FightScene");
+		Engine.Step();
+		GameLogic gl = FightField.Logic;
+
+		Assert.Contains(gl.backGround.spriteName, new[] { "field", "farm", "street" });
+		Assert.Equal(mode != 1, FightField.DoubleControl.activeInHierarchy);
+		Assert.Equal(mode == 1, FightField.Field.activeInHierarchy);
+		if (mode == 2)
+		{
+			Assert.Equal(GameMode.CompeteMode, gl.gameMode);
+			Assert.Equal(1000, Gold1);
+			Assert.Equal(1000, Gold2);
+			Assert.True(gl.IsInvoking("GetStatisticalInfo"));
+		}
+		else
+		{
+			Assert.Equal(mode == 1 ? GameMode.SingleMode : GameMode.CooperationMode, gl.gameMode);
+			Assert.Equal(1234, Gold1);
+			Assert.False(gl.IsInvoking("GetStatisticalInfo"));
+		}
+		Assert.True(FightUI.AddCards.transform.childCount > 0);
+		TestGame.Wait(2.2f);
+		Assert.Single(Live<Zombie>());
+	}
+
+	[Fact]
+	public void F2_ZombieWaves()
+	{
+		TestGame.Fight(1);
+		TestGame.Wait(2.2f);
+		Zombie first = Live<Zombie>().Single();
+		TestGame.Wait(3f);
+		Assert.Equal(2, Live<Zombie>().Count);
+
+		// the first one walks across and leaves at the far dead zone
+		FightField.Logic.CancelInvoke("RandomCreateZombie");
+		FightField.Observer.GetComponent<HumanManager>().CancelInvoke("RandomCreateHuman");
+		float x0 = first.transform.position.x;
+		TestGame.Wait(5f);
+		Assert.True(Mathf.Abs(first.transform.position.x) < Mathf.Abs(x0) || first.zombieType == ZombieType.TaxiDriver);
+		for (int i = 0; i < 90 && first.gameObject.activeSelf; i++) TestGame.Wait(1f);
+		Assert.False(first.gameObject.activeSelf);
+		Assert.True(first.isDead);
+	}
+
+	[Fact]
+	public void F3_AimAndFireOnePlayer()
+	{
+		QuietFight(1);
+		TestGame.Wait(0.5f);
+		int gold = Gold1;
+		Transform gun = FightField.Battery1.transform.Find("Gun1");
+
+		Tap(0.8f, 0f);
+		Assert.NotEqual(Quaternion.identity, gun.localRotation);
+		Assert.Equal(1, Bullets(1));
+		Assert.Equal(gold - 1, Gold1);
+
+		// short of gold: a tip and no shot (the first fall to 0 earns the 50 of the achievement "穷光蛋")
+		FightField.Logic.gm.addGold(-100000, true);
+		FightField.Logic.gm.addGold(-100000, true);
+		TestGame.Wait(0.5f);
+		int before = Bullets(1);
+		Tap(-0.5f, 0f);
+		Assert.Equal(before, Bullets(1));
+		Assert.Equal(0, Gold1);
+		Assert.True(TestGame.Find("TipWindow").activeSelf);
+		Assert.Equal("金币不足，请至商店界面购买", TestGame.Get<UILabel>("TipLabel").text);
+	}
+
+	[Fact]
+	public void F4_AimAndFireTwoPlayers()
+	{
+		QuietFight(2);
+		TestGame.Wait(0.5f);
+		Aim("AimPoint1", 0.5f, 0.2f);
+		Aim("AimPoint2", -0.5f, -0.2f);
+		Assert.Equal(1, Bullets(1));
+		Assert.Equal(1, Bullets(2));
+		Assert.Equal(999, Gold1);
+		Assert.Equal(999, Gold2);
+		Assert.Equal(0.5f, TestGame.Find("AimPoint1").transform.position.x, 3);
+
+		// releasing next to a dropped card picks it up instead of firing
+		TestGame.Wait(0.5f);
+		GameObject card = (GameObject)Object.Instantiate(FightField.DropCardPrefab, new Vector3(0.3f, 0.1f, 0), Quaternion.identity);
+		Aim("AimPoint1", 0.3f, 0.1f);
+		Assert.Equal(999, Gold1);
+		Engine.Step();
+		Assert.True(card == null);	// picked up into a hand card
+		Assert.Contains(Live<ChangeCard>(), c => c.gameObject.tag == "player1Card" && c.Card.enabled && c.Card.spriteName == "card_0");
+	}
+
+	[Fact]
+	public void F5_BulletsAndKills()
+	{
+		GameLogic gl = QuietFight(1);
+		BatteryAction.reduceHitRate_Player1 = -100;	// every hit lands
+		try
+		{
+			gl.SpawnZombieAtPos(new Vector3(0.3f, 0f, 0f), ZombieType.Boy);
+			TestGame.Wait(2.2f);	// the first spawn is immune for 2 s
+			Zombie z = Live<Zombie>().Single();
+			int gold = Gold1;
+			Vector3 p = z.colliderObj.transform.position;
+			Tap(p.x, p.y);
+			TestGame.Wait(0.5f);
+			Assert.True(z.removedFormObserver);
+			Assert.Equal(1, gl.dieZombieNum);
+			Assert.Contains(Live<CoinJump>(), c => true);	// the coin value shows
+			Assert.Single(Live<CoinControl>());
+			TestGame.Wait(4f);	// the coin waits 2 s, then flies to player 1's goal
+			Assert.Equal(gold - 1 + z.worth, Gold1);
+			Assert.Empty(Live<CoinControl>());
+			TestGame.Wait(2f);
+			Assert.False(z.gameObject.activeSelf);	// the corpse returns to the pool after 3 s
+		}
+		finally { BatteryAction.reduceHitRate_Player1 = 0; }
+	}
+
+	[Fact]
+	public void F6_SwitchAnimalAndBulletSize()
+	{
+		QuietFight(1);	// the first play unlocks every animal for the trial
+		DataManage data = FightField.Battery1.GetComponent<DataManage>();
+		Assert.Equal("1", FightUI.PriceLabel1.text);
+		TestGame.Click("Plus1");
+		Assert.Equal(1, DataManage.bulletSize_Player1);
+		Assert.Equal("2", FightUI.PriceLabel1.text);
+		TestGame.Click("Battery1");
+		Assert.Equal(AnimalType.Monkey, data.mAnimalType);
+		Assert.Equal(BatteryAction.BulletType.Banana, Battery(1).TypeBullet);
+		Assert.Equal("4", FightUI.PriceLabel1.text);
+		TestGame.Click("Plus1");
+		Assert.Equal("6", FightUI.PriceLabel1.text);
+		TestGame.Click("Minus1");
+		Assert.Equal("4", FightUI.PriceLabel1.text);
+		TestGame.Click("Battery1");
+		Assert.Equal(AnimalType.Bear, data.mAnimalType);
+		Assert.Equal("6", FightUI.PriceLabel1.text);
+		TestGame.Click("Battery1");
+		Assert.Equal(AnimalType.Squirrel, data.mAnimalType);
+
+		// a later play: only the small squirrel is unlocked
+		TestGame.Start();
+		PlayerPrefs.SetInt("firstPlay", 1);
+		CrossScene.Mode = 1;
+		Engine.LoadScene("FightScene");
+		Engine.Step();
+		data = FightField.Battery1.GetComponent<DataManage>();
+		TestGame.Click("Battery1");
+		Assert.Equal(AnimalType.Squirrel, data.mAnimalType);
+		Assert.Equal("此动物尚未解锁，请至商店界面解锁此动物", TestGame.Get<UILabel>("TipLabel").text);
+		TestGame.Click("Plus1");
+		Assert.Equal(0, DataManage.bulletSize_Player1);
+		Assert.Equal("1", FightUI.PriceLabel1.text);
+	}
+
+	[Fact]
+	public void F7_SuperAttack()
+	{
+		QuietFight(1);
+		DataManage data = FightField.Battery1.GetComponent<DataManage>();
+		TestGame.Wait(0.5f);
+		Tap(0.5f, 0f);
+		Assert.Equal(0.01f, FightUI.EnergySlider1.sliderValue, 3);
+
+		FightUI.EnergySlider1.sliderValue = 0.995f;	// as after 99 more shots
+		TestGame.Wait(0.5f);
+		Tap(0.5f, 0f);
+		Assert.True(data.isEnegyFull);
+		Assert.Equal(BatteryAction.BulletType.LionBullet, Battery(1).TypeBullet);
+
+		int gold = Gold1;
+		TestGame.Wait(0.5f);
+		Tap(0.5f, 0f);	// the super nut volley, free
+		TestGame.Wait(2f);
+		Assert.True(Live<NutBullet>().Count(n => n.IsSuper) > 0);
+		Assert.Equal(gold, Gold1);
+		TestGame.Wait(2f);
+		Assert.False(data.isEnegyFull);
+		Assert.Equal(0f, FightUI.EnergySlider1.sliderValue);
+		Assert.Equal(BatteryAction.BulletType.Nut, Battery(1).TypeBullet);
+	}
+
+	[Fact]
+	public void F8_Humans()
+	{
+		GameLogic gl = QuietFight(1);
+		HumanManager hm = gl.humanManager;
+		TestGame.Wait(19.5f);
+		Assert.Empty(Live<Human>());
+		TestGame.Wait(1f);
+		Human shot = Live<Human>().Single();
+		hm.CancelInvoke("RandomCreateHuman");
+
+		// shot: -20 (and the nut's 1)
+		BatteryAction.reduceHitRate_Player1 = -100;
+		try
+		{
+			int gold = Gold1;
+			Vector3 p = shot.colliderObj.transform.position;
+			Tap(p.x, p.y);
+			TestGame.Wait(1f);
+			Assert.Equal(gold - 21, Gold1);
+		}
+		finally { BatteryAction.reduceHitRate_Player1 = 0; }
+
+		// bitten: -10 and a zombie in its place
+		hm.SpawnHuman();
+		Human bitten = hm.humanArrayList.Cast<Human>().Last();
+		int g = Gold1;
+		bitten.BeingBite();
+		TestGame.Wait(5.2f);
+		Assert.Equal(g - 10, Gold1);
+		Zombie z = Live<Zombie>().Single();
+		Assert.Contains(z.zombieType, new[] { ZombieType.Boy, ZombieType.Clerk, ZombieType.Nurse });
+		z.DestroyZombie();
+
+		// crossing the line: +50
+		hm.SpawnHuman();
+		Human walker = hm.humanArrayList.Cast<Human>().Last();
+		g = Gold1;
+		for (int i = 0; i < 60 && walker != null && hm.humanArrayList.Contains(walker); i++) TestGame.Wait(1f);
+		Assert.False(hm.humanArrayList.Contains(walker));
+		Assert.Equal(g + 50, Gold1);
+	}
+
+	// ---- the rules ----
+
+	[Fact]
+	public void HitRateWithCardModifiers()
+	{
+		QuietFight(2);
+		CardManager cards = FightField.Logic.cardManager;
+		Assert.Equal(40, cards.beDazzled(cards.setReduceHitRate(cards.doubleHit(40, true), true), true));
+		cards.doDoubleHitPlayer1();
+		cards.isSetReduceHitRatePlayer1();
+		cards.doBeDazzledPlayer1();
+		Assert.Equal(30, cards.beDazzled(cards.setReduceHitRate(cards.doubleHit(40, true), true), true));
+		Assert.Equal(40, cards.doubleHit(40, false));	// player 2 untouched
+		TestGame.Wait(11f);	// the cards expire (8 to 10 s, checked every second)
+		Assert.Equal(40, cards.beDazzled(cards.setReduceHitRate(cards.doubleHit(40, true), true), true));
+
+		// a zombie: 100 always hits, 0 never; a parry of 100 stops everything below 100
+		FightField.Logic.SpawnZombieAtPos(new Vector3(0, 0, 0), ZombieType.Boy);
+		Zombie z = Live<Zombie>().Single();
+		Assert.True(z.CanBeHited(100));
+		Assert.False(z.CanBeHited(0));
+		z.parryChance = 100;
+		Assert.False(z.CanBeHited(99));
+
+		// changeover hands player 2's freeze to player 1
+		cards.freeze(2);
+		cards.changeover(false);
+		Assert.True(cards.IsFrozen(true));
+		Assert.False(cards.IsFrozen(false));
+	}
+
+	[Fact]
+	public void PricesByBulletSize()
+	{
+		QuietFight(1);
+		DataManage data = FightField.Battery1.GetComponent<DataManage>();
+		int[,] price = { { 1, 2, 3 }, { 4, 6, 6 }, { 6, 8, 9 } };
+		AnimalType[] animals = { AnimalType.Squirrel, AnimalType.Monkey, AnimalType.Bear };
+		for (int a = 0; a < 3; a++)
+			for (int s = 0; s < 3; s++)
+				Assert.Equal(price[a, s], data.GetBulletPrice(animals[a], s));
+
+		// a shot is charged by size, after the cards: at-one-fling makes it free, unbearable weight doubles it
+		TestGame.Wait(0.5f);
+		TestGame.Click("Plus1");
+		int g = Gold1;
+		Tap(0.5f, 0f);
+		Assert.Equal(g - 2, Gold1);
+		CardManager cards = FightField.Logic.cardManager;
+		cards.doUnbearableWeightPlayer1();
+		TestGame.Wait(0.5f);
+		Tap(0.5f, 0f);
+		Assert.Equal(g - 6, Gold1);
+		cards.doAtOneFlingPlayer1();
+		TestGame.Wait(0.5f);
+		Tap(0.5f, 0f);
+		Assert.Equal(g - 6, Gold1);
+	}
+
+	[Fact]
+	public void GoldIsClampedAndSaved()
+	{
+		QuietFight(0);	// co-op: no coin achievements
+		GoldManage gm = FightField.Logic.gm;
+		gm.addGold(-5000, true);
+		Assert.Equal(0, gm.goldNumPlayer1);
+		Assert.Equal("0", FightUI.GoldLabel1.text);
+		Assert.False(gm.reduceGold(1, BatteryAction.BatteryType.Player1));
+		Assert.Equal(0, gm.goldNumPlayer1);
+		gm.addGold(70, true);
+		TestGame.Wait(31f);	// saved every 30 s
+		Assert.Equal(70, PlayerPrefs.GetInt(PlayerPreKey.GoldSum, -1));
+	}
+
+	[Fact]
+	public void VersusWallets()
+	{
+		GameLogic gl = QuietFight(2);
+		GoldManage gm = gl.gm;
+		Assert.True(gm.reduceGold(6, BatteryAction.BatteryType.Player2));
+		Assert.Equal(1000, Gold1);
+		Assert.Equal(994, Gold2);
+		gl.AddGoldFormCoinPos(gl.player1CoinGoal.position.y, 5);
+		gl.AddGoldFormCoinPos(gl.player2CoinGoal.position.y, 15);
+		Assert.Equal(1005, Gold1);
+		Assert.Equal(1009, Gold2);
+		gl.HumanCrossWinLineAndAddCoinToPlayer();
+		Assert.Equal(1055, Gold1);
+		Assert.Equal(1059, Gold2);
+		gl.HumanDead(true);
+		Assert.Equal(1045, Gold1);
+		Assert.Equal(1049, Gold2);
+		gl.HumanDead(false, false);
+		Assert.Equal(1045, Gold1);
+		Assert.Equal(1029, Gold2);
+
+		// the one with more kills wins; the bottom player is player 1
+		gl.AnimalKilledZombie(5, ZombieType.Boy, true);
+		gl.GetStatisticalInfo();
+		Assert.Equal(0f, Time.timeScale);
+		Assert.Equal("玩家1胜利!", FightUI.WinInfo[0].text);
+		Assert.Equal("玩家2: 1029金币", FightUI.WinInfo[2].text);
+		Assert.True(FightUI.WinWindow.activeSelf);
+		Time.timeScale = 1f;
+	}
+
+	[Fact]
+	public void BulletRules()
+	{
+		GameLogic gl = QuietFight(1);
+
+		// a nut that hits nothing goes back to its pool at the end of its path
+		TestGame.Wait(0.5f);
+		Tap(0f, -0.9f);
+		NutBullet nut = Live<NutBullet>().Single();
+		TestGame.Wait(1.5f);
+		Assert.False(nut.gameObject.activeSelf);
+
+		// a banana hit plays the banana effect and sound
+		BatteryAction.reduceHitRate_Player1 = -100;
+		try
+		{
+			TestGame.Click("Battery1");	// monkey
+			gl.SpawnZombieAtPos(new Vector3(0.4f, 0f, 0f), ZombieType.Boy);
+			TestGame.Wait(2.2f);
+			Zombie z = Live<Zombie>().Single();
+			Vector3 p = z.colliderObj.transform.position;
+			Tap(p.x, p.y);
+			for (int i = 0; i < 60 && !z.removedFormObserver; i++) TestGame.Wait(0.1f);
+			Assert.True(z.removedFormObserver);
+			Assert.True(z.effect.bananaAttackPos.GetComponentInChildren<ParticleSystem>().isPlaying);
+		}
+		finally { BatteryAction.reduceHitRate_Player1 = 0; }
+	}
+}

@@ -1,0 +1,227 @@
+// Menu jobs M1..M8, played through the example's scenes with the touches and waits a command gives.
+using UnityEngine;
+using Xunit;
+
+public class MenuTests
+{
+	static Vector3 Pos(string path) { return TestGame.Find(path).transform.position; }
+
+	// press on an item, drag it to a world point, release there (a swipe of a scroll view)
+	static void Swipe(string path, Vector3 to)
+	{
+		GameObject go = TestGame.Find(path);
+		UICamera.Press(go, go.transform.position);
+		Engine.Step();
+		UICamera.Drag(go, to);
+		Engine.Step();
+		UICamera.Release(go, to);
+		Engine.Step();
+	}
+
+	[Fact]
+	public void M1_StartLoadsFightInOnePlayerMode()
+	{
+		TestGame.Start();
+		CrossScene.Mode = 0;
+		TestGame.Click("StartGame");
+		Assert.Equal("loading", Engine.LoadedScene);
+		UISlider slider = TestGame.Get<UISlider>("LoadingSlider");
+		float first = slider.sliderValue;
+		TestGame.Wait(0.1f);
+		Assert.True(slider.sliderValue > first || Engine.LoadedScene == "FightScene");
+		TestGame.Wait(3f);
+		Assert.Equal("FightScene", Engine.LoadedScene);
+		Assert.Equal(1, CrossScene.Mode);
+		Assert.Equal(GameMode.SingleMode, Object.FindObjectOfType<GameLogic>().gameMode);
+	}
+
+	[Theory]
+	[InlineData("OnePlayer", 1, GameMode.SingleMode)]
+	[InlineData("Coop", 0, GameMode.CooperationMode)]
+	[InlineData("Versus", 2, GameMode.CompeteMode)]
+	public void M2_ModeButtonsSetModeAndLoadFight(string button, int mode, GameMode gameMode)
+	{
+		TestGame.Start();
+		TestGame.Click(button);
+		Assert.Equal("loading", Engine.LoadedScene);
+		TestGame.Wait(3f);
+		Assert.Equal("FightScene", Engine.LoadedScene);
+		Assert.Equal(mode, CrossScene.Mode);
+		Assert.Equal(gameMode, Object.FindObjectOfType<GameLogic>().gameMode);
+	}
+
+	[Theory]
+	[InlineData("Help", "HelpPanel", "HelpBack")]
+	[InlineData("AboutUs", "AboutUsPanel", "AboutUsBack")]
+	[InlineData("Illustration", "IllustrationPanel", "IllustrationBack")]
+	public void M3_SubPanelsOpenAndClose(string button, string panel, string back)
+	{
+		TestGame.Start();
+		TestGame.Click(button);
+		TestGame.Wait(0.6f);
+		Assert.True(TestGame.Find(panel).activeInHierarchy);
+		Assert.Equal(-800f, TestGame.Find("MainPanel").transform.localPosition.x, 1);
+		Assert.Equal(0f, Pos(panel).x, 1);
+		TestGame.Click(back);
+		TestGame.Wait(0.6f);
+		Assert.False(TestGame.Find(panel).activeInHierarchy);
+		Assert.Equal(0f, TestGame.Find("MainPanel").transform.localPosition.x, 1);
+	}
+
+	[Fact]
+	public void M4_CatalogueCategoriesCardsAndBack()
+	{
+		TestGame.Start();
+		TestGame.Click("Illustration");
+		TestGame.Wait(0.6f);
+		Assert.Equal(9, TestGame.Find("ZombieGrid").transform.childCount);
+		Assert.Equal(10, TestGame.Find("CardGrid").transform.childCount);
+		Assert.Equal(6, TestGame.Find("AnimalGrid").transform.childCount);
+
+		TestGame.Click("CardNav");
+		TestGame.Wait(0.5f);
+		Assert.True(TestGame.Find("CardView").activeInHierarchy);
+		Assert.False(TestGame.Find("ZombieView").activeInHierarchy);
+
+		Swipe("缓速卡", Pos("ScrollView"));
+		TestGame.Wait(0.4f);
+		Assert.Equal(Pos("ScrollView").x, Pos("缓速卡").x, 1);
+		UILabel text = TestGame.Get<UILabel>("缓速卡/Text");
+		Assert.True(text.gameObject.activeInHierarchy);
+		Assert.Equal("一定时间内降低所有僵尸的移动速度。", text.text);
+		Assert.Equal("card_2", TestGame.Get<UISlicedSprite>("缓速卡/Bg").spriteName);
+
+		TestGame.Click("IllustrationBack");
+		Assert.False(TestGame.Find("ScrollView").activeInHierarchy);
+		TestGame.Click("IllustrationBack");
+		TestGame.Wait(0.6f);
+		Assert.False(TestGame.Find("IllustrationPanel").activeInHierarchy);
+		Assert.Equal(0f, TestGame.Find("MainPanel").transform.localPosition.x, 1);
+		Assert.Equal(0, Engine.ErrorCount);
+	}
+
+	[Fact]
+	public void M5_CarouselShowsFullNutsOfCentredMode()
+	{
+		TestGame.Start();
+		GameObject nut1 = TestGame.Find("FullNut1"), nut2 = TestGame.Find("FullNut2");
+		Swipe("Coop", Pos("ModePanel"));
+		TestGame.Wait(0.3f);
+		Assert.True(nut1.activeSelf);
+		Assert.False(nut2.activeSelf);
+		Swipe("Versus", Pos("ModePanel"));
+		TestGame.Wait(0.3f);
+		Assert.True(nut1.activeSelf && nut2.activeSelf);
+		Swipe("OnePlayer", Pos("ModePanel"));
+		TestGame.Wait(0.3f);
+		Assert.False(nut1.activeSelf || nut2.activeSelf);
+		Assert.Equal("Menu", Engine.LoadedScene);
+		Assert.Equal(0, Engine.ErrorCount);
+	}
+
+	[Fact]
+	public void M6_AchievementBackKeyMoreGamesQuit()
+	{
+		TestGame.Start();
+		TestGame.Click("Achievement");
+		TestGame.Wait(0.6f);
+		Assert.Equal(577f, TestGame.Find("MainPanel").transform.localPosition.y, 1);
+		TestGame.Click("BackKey");
+		TestGame.Wait(0.6f);
+		Assert.Equal(0f, TestGame.Find("MainPanel").transform.localPosition.y, 1);
+
+		TestGame.Click("Help");
+		TestGame.Wait(0.6f);
+		TestGame.Click("BackKey");
+		TestGame.Wait(0.6f);
+		Assert.False(TestGame.Find("HelpPanel").activeInHierarchy);
+		Assert.False(Engine.QuitRequested);
+
+		TestGame.Click("MoreGames");
+		Assert.Equal("http://moregames.example", Engine.OpenedURL);
+		TestGame.Click("BackKey");
+		Assert.True(Engine.QuitRequested);
+		Engine.QuitRequested = false;
+		TestGame.Click("Quit");
+		Assert.True(Engine.QuitRequested);
+	}
+
+	[Fact]
+	public void M7_VolumeSlidersSaveAndRestore()
+	{
+		TestGame.Start();
+		UISlider effect = TestGame.Get<UISlider>("EffectSlider"), music = TestGame.Get<UISlider>("MusicSlider");
+		Assert.Equal(1f, effect.sliderValue);
+		Assert.Equal(1f, music.sliderValue);
+		Assert.Equal(1f, TestGame.Get<AudioSource>("Music").volume);
+
+		// drag each slider's thumb to 30% / 60% of its 200-wide track
+		Vector3 e = Pos("EffectSlider"), m = Pos("MusicSlider");
+		UICamera.Press(effect.gameObject, e);
+		UICamera.Release(effect.gameObject, new Vector3(e.x - 40, e.y, e.z));
+		UICamera.Press(music.gameObject, m);
+		UICamera.Release(music.gameObject, new Vector3(m.x + 20, m.y, m.z));
+		Engine.Step();
+		Assert.Equal(0.3f, effect.sliderValue, 2);
+		Assert.Equal(0.6f, music.sliderValue, 2);
+		Assert.Equal(0.3f, TestGame.Get<AudioSource>("Nurse").volume, 2);
+		Assert.Equal(0.3f, TestGame.Get<AudioSource>("ButtonSound").volume, 2);
+		Assert.Equal(0.6f, TestGame.Get<AudioSource>("Music").volume, 2);
+		Assert.False(PlayerPrefs.HasKey("effectVolume"));
+
+		TestGame.Click("SaveVolume");
+		Assert.Equal(0.3f, PlayerPrefs.GetFloat("effectVolume"), 2);
+		Assert.Equal(0.6f, PlayerPrefs.GetFloat("musicVolume"), 2);
+
+		Engine.LoadScene("Menu");	// the next start (PlayerPrefs kept)
+		Engine.Step();
+		Assert.Equal(0.3f, TestGame.Get<UISlider>("EffectSlider").sliderValue, 2);
+		Assert.Equal(0.6f, TestGame.Get<UISlider>("MusicSlider").sliderValue, 2);
+		Assert.Equal(0.6f, TestGame.Get<AudioSource>("Music").volume, 2);
+		Assert.Equal(0.3f, TestGame.Get<AudioSource>("Nurse").volume, 2);
+		Assert.Equal(0, Engine.ErrorCount);
+	}
+
+	[Fact]
+	public void M8_NurseMusicAndFireballs()
+	{
+		TestGame.Start();
+		AudioSource music = TestGame.Get<AudioSource>("Music");
+		Assert.True(music.isPlaying);
+		Assert.Contains(music.clip.name, new[] { "menu_music_1", "menu_music_2" });
+
+		Animation anim = TestGame.Get<Animation>("Nurse");
+		TestGame.Wait(1.1f);
+		bool skill2 = anim.IsPlaying("nurse_skill2");
+		Assert.True(skill2 || anim.IsPlaying("nurse_skill1"));
+		Assert.Equal(skill2, TestGame.Get<AudioSource>("Nurse").PlayCount == 1);
+		Assert.Equal(skill2, TestGame.Get<ParticleSystem>("Hearts").isPlaying);
+		TestGame.Wait(2.6f);
+		Assert.True(anim.IsPlaying("nurse_idle"));
+
+		int fireballs = 0;
+		foreach (GameObject go in Engine.SceneObjects)
+			if (go.name == "FireBall(Clone)") fireballs++;
+		Assert.Equal(3, fireballs);	// at 0, 1.5 and 3 s
+		Assert.Equal(0, Engine.ErrorCount);
+	}
+
+	// The catalogue's category rule: each nav button shows its own grid only and centres on it.
+	[Theory]
+	[InlineData("ZombieNav", "ZombieView", "市民")]
+	[InlineData("CardNav", "CardView", "紧急救援")]
+	[InlineData("AnimalNav", "AnimalView", "1松鼠NO.1")]
+	public void CatalogueCategoryShowsOnlyItsGrid(string nav, string view, string card)
+	{
+		TestGame.Start();
+		TestGame.Click("Illustration");
+		TestGame.Wait(0.6f);
+		TestGame.Click(nav);
+		TestGame.Wait(0.5f);
+		foreach (string v in new[] { "ZombieView", "CardView", "AnimalView" })
+			Assert.Equal(v == view, TestGame.Find(v).activeInHierarchy);
+		Swipe(card, Pos("ScrollView"));
+		TestGame.Wait(0.4f);
+		Assert.True(TestGame.Find(card + "/Text").activeInHierarchy);
+	}
+}

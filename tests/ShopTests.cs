@@ -1,0 +1,443 @@
+// The fight scene's interface jobs (F13-F15, S1-S8), one test each, played through the example's scenes;
+// then the shop, slot, achievement and tutorial rules they rest on.
+using UnityEngine;
+using Xunit;
+
+public class ShopTests
+{
+	static GameObject Observer { get { return GameObject.FindGameObjectWithTag("observer"); } }
+	static T Obs<T>() where T : Component { return Observer.GetComponent<T>(); }
+	static string Text(string path) { return TestGame.Get<UILabel>(path).text; }
+	static bool Active(string path) { GameObject go = Engine.Find(path); return go != null && go.activeInHierarchy; }
+	static int Gold { get { return Obs<GoldManage>().goldNumPlayer1; } }
+	static Charge Billing { get { return TestGame.Get<Charge>("Charge"); } }
+	static string LastRequest { get { return AndroidJavaObject.LastCall + " " + AndroidJavaObject.LastCallArgs[0]; } }
+
+	// A new start of the game: its static state as a fresh process has it, then straight into a fight.
+	static void Fight(int mode)
+	{
+		TutorialManager.TutorialFlag = false;
+		TutorialManager.TutorialFlagForThree = false;
+		CardDataManager.normalCard = "000000000";
+		CardDataManager.fightCard = "00000000";
+		CardDataManager.unlockedCardNum = 0;
+		ShopItemDataManager.animalCardString = null;
+		AndroidJavaObject.CallLog.Clear();
+		TestGame.Fight(mode);
+	}
+
+	// The full game as a buyer gets it: the first play's trial runs out, Unlock is paid (the test's own
+	// success callback stands for the payment) and the fight reloads.
+	static void Activate()
+	{
+		Fight(1);
+		TestGame.Wait(180.1f);
+		TestGame.Click("UnlockBtn");
+		Billing.SucceedInCharge("success");
+		TestGame.Wait(3.2f);
+		Assert.Equal(1, PlayerPrefs.GetInt("active", 0));
+		Assert.False(Active("UnlockWindow"));
+	}
+
+	// A hand card dragged from its slot onto the battlefield.
+	static void UseCard(string card)
+	{
+		GameObject go = TestGame.Find(card);
+		Vector3 p = go.transform.position;
+		UICamera.Press(go, p);
+		UICamera.Drag(go, new Vector3(0, 0.2f, p.z));
+		UICamera.Release(FightField.Field, new Vector3(0, 0.1f, p.z));
+		Engine.Step();
+	}
+
+	// A dropped card showing `sprite` appears on the field and is tapped.
+	static void PickCard(string sprite)
+	{
+		GameObject c = (GameObject)Object.Instantiate(FightField.DropCardPrefab, new Vector3(0, 0, 0), Quaternion.identity);
+		c.GetComponentInChildren<UISlicedSprite>().spriteName = sprite;
+		UICamera.Click(c);
+		Engine.Step();
+	}
+
+	// F13: the match clock, the gold saved every 30 s, the play-time gold and the online-time reward.
+	[Fact]
+	public void F13_Timers()
+	{
+		Activate();
+		TestGame.Wait(5f);
+		Assert.Equal("00:05", Text("TimeLabel"));
+		PlayerPrefs.SetInt("GoldSum", -1);
+		TestGame.Wait(25.2f);
+		Assert.Equal(Gold, PlayerPrefs.GetInt("GoldSum"));
+
+		TestGame.Wait(299.5f - Time.time);
+		int before = Gold;
+		while (Time.time < 303f && Gold == before) Engine.Step();
+		Assert.Equal(before + 100, Gold);	// GameTime: 5 minutes of play
+
+		while (Time.timeSinceLevelLoad < 301f && !Text("TipLabel").StartsWith("在线时间")) Engine.Step();
+		Assert.True(Active("TipWindow"));
+		Assert.Equal("在线时间5分钟,奖励100金币", Text("TipLabel"));
+	}
+
+	// F14: at 300 s the versus round pauses and shows the winner and both players' gold.
+	[Fact]
+	public void F14_VersusEnd()
+	{
+		Activate();
+		CrossScene.Mode = 2;
+		Engine.LoadScene("FightScene");
+		TestGame.Wait(299f);
+		Assert.False(Active("WinWindow"));
+		TestGame.Wait(1.5f);
+		Assert.Equal(0f, Time.timeScale);
+		Assert.True(Active("WinWindow"));
+		Assert.Equal("势均力敌", Text("WinInfo0"));
+		GoldManage gm = Obs<GoldManage>();
+		Assert.Equal("玩家1: " + gm.goldNumPlayer1 + "金币", Text("WinInfo1"));
+		Assert.Equal("玩家2: " + gm.goldNumPlayer2 + "金币", Text("WinInfo2"));
+		TestGame.Click("WinBackBtn");
+		TestGame.Wait(1f);
+		Assert.Equal("Menu", Engine.LoadedScene);
+	}
+
+	// F15: pause and resume, the single / double toggle, back to the menu.
+	[Fact]
+	public void F15_PauseToggleBack()
+	{
+		Fight(1);
+		TestGame.Click("PauseBtn");
+		Assert.Equal(0f, Time.timeScale);
+		Assert.True(Active("PausePanel"));
+		TestGame.Click("ResumeBtn");
+		Assert.Equal(1f, Time.timeScale);
+		Assert.False(Active("PausePanel"));
+
+		Assert.False(Active("DoubleControl"));
+		TestGame.Click("SingleDoubleBtn");
+		Assert.True(Active("DoubleControl"));
+		Assert.False(Active("Field"));
+		Assert.True(Active("Player2Cards"));
+		Assert.Equal(GameMode.CooperationMode, Obs<GameLogic>().gameMode);
+		Assert.Equal("singleMode", TestGame.Get<UISlicedSprite>("SingleDoubleBtn").spriteName);
+		TestGame.Click("SingleDoubleBtn");
+		Assert.True(Active("Field"));
+		Assert.False(Active("DoubleControl"));
+		Assert.Equal(GameMode.SingleMode, Obs<GameLogic>().gameMode);
+
+		TestGame.Click("PauseBtn");
+		TestGame.Click("BackBtn");
+		Assert.Equal(1f, Time.timeScale);
+		TestGame.Wait(1f);
+		Assert.Equal("Menu", Engine.LoadedScene);
+	}
+
+	// S1: the shop opens paused on the animal tab, the tabs switch windows, closing resumes.
+	[Fact]
+	public void S1_ShopOpensAndCloses()
+	{
+		Fight(1);
+		TestGame.Click("ShopButton");
+		Assert.True(Active("Shop"));
+		Assert.Equal(0f, Time.timeScale);
+		Assert.True(Active("Shop/Animals"));
+		Assert.False(Active("Shop/Cards"));
+		TestGame.Click("CardTab");
+		Assert.True(Active("Shop/Cards/cards08"));
+		Assert.False(Active("Shop/Animals"));
+		TestGame.Click("GoldTab");
+		Assert.True(Active("Shop/Golds"));
+		Assert.False(Active("Shop/Cards"));
+		TestGame.Click("CloseShop");
+		Assert.False(Active("Shop"));
+		Assert.Equal(1f, Time.timeScale);
+	}
+
+	// S2: a card bought with gold is unlocked, saved and can drop; short of gold it is refused.
+	[Fact]
+	public void S2_BuyCardWithGold()
+	{
+		Fight(1);
+		TestGame.Click("ShopButton");
+		TestGame.Click("CardTab");
+		Assert.Equal("200金币", Text("cards01/Price"));
+		TestGame.Click("Shop/Cards/cards01");
+		Assert.Equal("需要花费200金币", Text("BuyPrice"));
+		TestGame.Click("Buy");
+		Assert.Equal("800", Text("GoldLabel1"));
+		Assert.False(Active("BuyWindow"));
+		Assert.False(Active("cards01/Lock"));
+		Assert.Equal("010000000", PlayerPrefs.GetString("normalCard"));
+		Assert.Equal("card_1", CardDataManager.GetDropCardItem(true));
+
+		TestGame.Click("Shop/Cards/cards08");
+		TestGame.Click("Buy");
+		Assert.Equal("金币不足", Text("BuyPrice"));
+		Assert.Equal("800", Text("GoldLabel1"));
+		Assert.True(Active("cards08/Lock"));
+	}
+
+	// S3: an animal bought with gold is unlocked and saved, and the turret can then switch to it.
+	[Fact]
+	public void S3_BuyAnimalWithGold()
+	{
+		Activate();
+		DataManage data = FightField.Battery1.GetComponent<DataManage>();
+		TestGame.Click("Battery1");
+		Assert.Equal(AnimalType.Squirrel, data.mAnimalType);
+		Assert.Equal("此动物尚未解锁，请至商店界面解锁此动物", Text("TipLabel"));
+
+		TestGame.Click("ShopButton");
+		Assert.True(Active("Animal2/Lock"));
+		TestGame.Click("Animal2");
+		Assert.Equal("需要花费1000金币", Text("BuyPrice"));
+		int before = Gold;
+		TestGame.Click("Buy");
+		Assert.Equal(before - 1000, Gold);
+		Assert.False(Active("Animal2/Lock"));
+		Assert.Equal("101000", PlayerPrefs.GetString("animalCardString"));
+		TestGame.Click("CloseShop");
+		TestGame.Click("Battery1");
+		Assert.Equal(AnimalType.Monkey, data.mAnimalType);
+	}
+
+	// S4: a coin pack sends a billing request; unpaid, no coins; the test's success callback adds them.
+	[Fact]
+	public void S4_CoinPackWithMoney()
+	{
+		Fight(1);
+		TestGame.Click("ShopButton");
+		TestGame.Click("GoldTab");
+		Assert.Equal("2元", Text("Gold0/Price"));
+		TestGame.Click("Gold0");
+		Assert.Equal("需要花费2RMB", Text("BuyPrice"));
+		TestGame.Click("Buy");
+		Assert.Equal("sendSMS 2", LastRequest);
+		TestGame.Click("CloseShop");
+		TestGame.Wait(5f);
+		Assert.Equal(1000, Gold);
+
+		Billing.SucceedInCharge("success");
+		Assert.Equal("3000", Text("GoldLabel1"));
+		Assert.Equal("购买金币成功，增加金币:2000", Text("TipLabel"));
+	}
+
+	// S5: slots unlock from the saved count; a locked one asks for money, unpaid gives nothing.
+	[Fact]
+	public void S5_CardSlots()
+	{
+		Fight(1);
+		Assert.True(Active("Card0"));
+		Assert.Equal("卡位 单", TestGame.Get<UISlicedSprite>("CardSlot0").spriteName);
+		Assert.False(Active("Card1"));
+		TestGame.Click("CardSlot1");
+		Assert.Equal("sendSMS 2", LastRequest);
+		TestGame.Wait(5f);
+		Assert.False(Active("Card1"));
+		Assert.Equal(0, PlayerPrefs.GetInt("cardlocationcount", 0));
+
+		Billing.SucceedInCharge("success");
+		Assert.True(Active("Card1"));
+		Assert.Equal(1, PlayerPrefs.GetInt("cardlocationcount", 0));
+		Assert.Equal("购买卡槽成功", Text("TipLabel"));
+		TestGame.Click("CardSlot2");
+		Assert.Equal("sendSMS 5", LastRequest);
+
+		Engine.LoadScene("FightScene");
+		Engine.Step();
+		Assert.True(Active("Card1"));
+		Assert.False(Active("Card2"));
+	}
+
+	// S6: the trial: tutorial and all animals first, the unlock prompt at 180 s, unpaid -> cancelled,
+	// gold cleared, menu; the next fight prompts at once; a test's success callback unlocks and reloads.
+	[Fact]
+	public void S6_Trial()
+	{
+		Fight(1);
+		Assert.True(TutorialManager.TutorialFlag);
+		Assert.Equal("111111", ShopItemDataManager.animalCardString);
+		TestGame.Wait(179.5f);
+		Assert.False(Active("UnlockWindow"));
+		TestGame.Wait(0.7f);
+		Assert.Equal(0f, Time.timeScale);
+		Assert.True(Active("UnlockWindow"));
+		Assert.Equal("试玩结束！花费5元解锁游戏？", Text("UnlockLabel"));
+
+		TestGame.Click("UnlockBtn");
+		Assert.Equal("sendSMS 5", LastRequest);
+		TestGame.Wait(5.1f);
+		Assert.Equal("取消解锁 ，游戏回到菜单界面", Text("TipLabel"));
+		Assert.Equal(0, PlayerPrefs.GetInt("GoldSum", -1));
+		TestGame.Wait(2.1f);
+		Assert.Equal("Menu", Engine.LoadedScene);
+		Assert.Equal(0, PlayerPrefs.GetInt("active", 0));
+
+		Engine.LoadScene("FightScene");
+		Engine.Step();
+		Assert.True(Active("UnlockWindow"));
+		Assert.Equal(0f, Time.timeScale);
+		GameObject first = Observer;
+		TestGame.Click("UnlockBtn");
+		Billing.SucceedInCharge("success");
+		Assert.Equal("解锁成功，奖励金币500,游戏即将重新加载。", Text("TipLabel"));
+		Assert.True(Active("TipWindow"));
+		Assert.Equal(1, PlayerPrefs.GetInt("active"));
+		TestGame.Wait(3.2f);
+		Assert.NotSame(first, Observer);
+		Assert.False(Active("UnlockWindow"));
+		Assert.Equal(1f, Time.timeScale);
+		Assert.Equal("500", Text("GoldLabel1"));
+	}
+
+	// S7: the tutorial's five steps, finished in order; cards handed out at steps 2 and 3.
+	[Fact]
+	public void S7_Tutorial()
+	{
+		Fight(1);
+		TestGame.Wait(30.1f);
+		Assert.True(Active("Tutorial0"));
+		TestGame.Click("Battery1");
+		Assert.False(Active("Tutorial0"));
+		TestGame.Wait(10.1f);
+		Assert.True(Active("Tutorial1"));
+		TestGame.Click("Plus1");
+		Assert.False(Active("Tutorial1"));
+		TestGame.Wait(10.1f);
+		Assert.True(Active("Tutorial2"));
+		Assert.Equal("card_6", TestGame.Get<UISlicedSprite>("Card0").spriteName);
+		UseCard("Card0");
+		Assert.False(Active("Tutorial2"));
+		TestGame.Wait(10.1f);
+		Assert.True(Active("Tutorial3"));
+		Assert.Equal("card_0", TestGame.Get<UISlicedSprite>("Card0").spriteName);
+		UseCard("Card0");
+		Assert.False(Active("Tutorial3"));
+		TestGame.Wait(10.1f);
+		Assert.True(Active("Tutorial4"));
+		TestGame.Click("ShopButton");
+		Assert.False(Active("Tutorial4"));
+		Assert.False(TutorialManager.TutorialFlag);
+	}
+
+	// S8: five cards used in one-player mode earn "卡片的滋味": flag saved, 500 gold, shown for 5 s.
+	[Fact]
+	public void S8_Achievement()
+	{
+		Fight(1);
+		for (int i = 0; i < 4; i++)
+		{
+			PickCard("card_2");
+			UseCard("Card0");
+		}
+		PickCard("card_2");
+		int before = Gold;
+		UseCard("Card0");
+		Assert.Equal(before + 500, Gold);
+		Assert.True(Active("TipWindow"));
+		Assert.Equal("获得成就：卡片的滋味", Text("TipLabel"));
+		Assert.Equal('1', PlayerPrefs.GetString("otherAchievement")[8]);
+		TestGame.Wait(5.1f);
+		Assert.False(Active("TipWindow"));
+	}
+
+	// ---- rules ----
+
+	[Fact]
+	public void Rule_UnlockStringsInPrefs()
+	{
+		Fight(1);
+		CardDataManager.UnlockCard("card_3");
+		CardDataManager.UnlockCard("fight_2");
+		Assert.Equal("000100000", PlayerPrefs.GetString("normalCard"));
+		Assert.Equal("00100000", PlayerPrefs.GetString("fightCard"));
+		Assert.Equal(1, CardDataManager.GetCardsUnlockState("card_3"));
+		Assert.Equal(0, CardDataManager.GetCardsUnlockState("card_4"));
+
+		Obs<ShopItemDataManager>().Init();
+		Assert.Equal("100000", ShopItemDataManager.animalCardString);
+		ShopItemDataManager.UnlockAnimalCard(3);
+		Assert.Equal("100100", PlayerPrefs.GetString("animalCardString"));
+		Assert.True(ShopItemDataManager.CanUseThisAnimal(AnimalType.Monkey, 1));
+		Assert.False(ShopItemDataManager.CanUseThisAnimal(AnimalType.Monkey, 0));
+		Assert.False(ShopItemDataManager.CanUseThisAnimal(AnimalType.Bear, 0));
+	}
+
+	[Fact]
+	public void Rule_PurchaseRefusedWhenGoldShort()
+	{
+		Fight(1);
+		Assert.False(Obs<GameLogic>().reduceCoin(1001));
+		Assert.Equal(1000, Gold);
+		Assert.True(Obs<GameLogic>().reduceCoin(1000));
+		Assert.Equal(0, Gold);
+		Assert.False(Obs<GoldManage>().reduceGold(1, BatteryAction.BatteryType.Player1));
+		Assert.Equal("金币不足，请至商店界面购买", Text("TipLabel"));
+		TestGame.Click("ShopButton");
+		TestGame.Click("CardTab");
+		TestGame.Click("Shop/Cards/cards00");
+		TestGame.Click("Buy");
+		Assert.Equal("金币不足", Text("BuyPrice"));
+		Assert.Equal("000000000", CardDataManager.normalCard);
+	}
+
+	[Fact]
+	public void Rule_SlotPricesByCount()
+	{
+		Fight(1);
+		int[] price = { 2, 5, 5, 10, 10 };
+		for (int n = 0; n < 5; n++)
+		{
+			PlayerPrefs.SetInt("cardlocationcount", n);
+			TestGame.Click("CardSlot5");
+			Assert.Equal("sendSMS " + price[n], LastRequest);
+		}
+		int calls = AndroidJavaObject.CallLog.Count;
+		PlayerPrefs.SetInt("cardlocationcount", 5);
+		TestGame.Click("CardSlot5");
+		Assert.Equal(calls, AndroidJavaObject.CallLog.Count);
+	}
+
+	[Fact]
+	public void Rule_AchievementTargetsAndRewards()
+	{
+		Fight(1);
+		Achievement ach = Obs<Achievement>();
+		GoldManage gm = Obs<GoldManage>();
+		gm.addGold(999, true);
+		Assert.Equal('0', ach.coinAchievement[0]);
+		gm.addGold(1, true);
+		Assert.Equal('1', PlayerPrefs.GetString("coinAchievement")[0]);
+		Assert.Equal("获得成就：第一桶金", Text("TipLabel"));
+		Assert.Equal(2000 + 50, Gold);
+
+		for (int i = 0; i < 9; i++) ach.KilledZombie(ZombieType.Boy);
+		Assert.Equal('0', ach.zombieAchievement[0]);
+		ach.KilledZombie(ZombieType.Boy);
+		Assert.Equal('1', PlayerPrefs.GetString("zombieAchievement")[0]);
+		Assert.Equal(2050 + 20, Gold);
+
+		for (int i = 0; i < 10; i++) ach.SendedBullet(false);
+		Assert.Equal("获得成就：衰", Text("TipLabel"));
+		Assert.Equal(2070 + 30, Gold);
+	}
+
+	[Fact]
+	public void Rule_TutorialStepsInOrder()
+	{
+		Fight(1);
+		TutorialManager tm = Obs<TutorialManager>();
+		TestGame.Wait(30.1f);
+		Assert.Equal(0, tm.current);
+		tm.FinishTutorial(1);
+		Assert.Equal(0, tm.current);
+		Assert.True(Active("Tutorial0"));
+		tm.FinishTutorial(0);
+		tm.FinishTutorial(0);
+		Assert.Equal(1, tm.current);
+		TestGame.Wait(9.8f);
+		Assert.False(Active("Tutorial1"));
+		TestGame.Wait(0.3f);
+		Assert.True(Active("Tutorial1"));
+	}
+}
