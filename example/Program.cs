@@ -17,6 +17,7 @@ public static class Program
 		}
 		Scenes.Register();
 		Engine.LoadScene("Menu");
+		Engine.Step();
 		TextReader input = commandsFile != null ? new StreamReader(commandsFile) : Console.In;
 		string line;
 		while ((line = input.ReadLine()) != null) {
@@ -67,6 +68,14 @@ public static class Program
 		if (sprite != null) parts.Add("sprite " + sprite.spriteName);
 		UISlider slider = go.GetComponent<UISlider>();
 		if (slider != null) parts.Add("slider " + slider.sliderValue.ToString("0.##", CultureInfo.InvariantCulture));
+		Animation anim = go.GetComponent<Animation>();
+		if (anim != null) {
+			foreach (AnimationState state in anim) {
+				if (anim.IsPlaying(state.name)) parts.Add("playing " + state.name);
+			}
+		}
+		AudioSource audio = go.GetComponent<AudioSource>();
+		if (audio != null) parts.Add(string.Format(CultureInfo.InvariantCulture, "volume {0:0.##}{1}", audio.volume, audio.LastPlayed != null ? ", last sound " + audio.LastPlayed.name : ""));
 		Vector3 p = go.transform.position;
 		parts.Add(string.Format(CultureInfo.InvariantCulture, "at ({0:0.##}, {1:0.##}, {2:0.##})", p.x, p.y, p.z));
 		return string.Join(", ", parts);

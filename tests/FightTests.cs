@@ -4,8 +4,17 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class FightTests
+public class FightTests : System.IDisposable
 {
+	// No script may fail while a job is played (the engine logs a script's exception and goes on).
+	readonly int errors = Engine.ErrorCount;
+
+	public void Dispose()
+	{
+		Time.timeScale = 1f;
+		Assert.True(Engine.ErrorCount == errors, "script error: " + Engine.LastError);
+	}
+
 	// ---- helpers ----
 	static List<T> Live<T>() where T : Component
 	{
