@@ -13,6 +13,8 @@ namespace UnityEngine
 		public bool enabled { get { return _enabled; } set { _enabled = value; } }
 		public bool isTrigger;
 
+		public Collider() { Physics.Register(this); }
+
 		// World shape: an axis-aligned box (min/max); spheres also give centre and radius.
 		internal virtual void Shape(out Vector3 min, out Vector3 max, out Vector3 centre, out float radius, out bool sphere)
 		{
@@ -126,27 +128,30 @@ namespace UnityEngine
 		internal static void Reset()
 		{
 			touching.Clear();
+			all.Clear();
 		}
+
+		// Every collider made (in creation order); destroyed ones are dropped as they are met.
+		static List<Collider> all = new List<Collider>();
+
+		internal static void Register(Collider c) { all.Add(c); }
 
 		static bool Live(Collider c)
 		{
-			return c && c.enabled && c.gameObject.activeInHierarchy;
+			return !c.destroyed && c.gameObject != null && c.enabled && c.gameObject.ActiveInScene;
 		}
 
 		static List<Shape> Gather()
 		{
 			List<Shape> list = new List<Shape>();
-			foreach (GameObject go in Engine.SceneObjects)
+			all.RemoveAll(c => c.destroyed || (c.gameObject != null && c.gameObject.destroyed));
+			foreach (Collider c in all)
 			{
-				if (!go || !go.activeInHierarchy) continue;
-				foreach (Collider c in go.GetComponents<Collider>())
-				{
-					if (!c || !c.enabled) continue;
-					Shape s = new Shape();
-					s.c = c;
-					c.Shape(out s.min, out s.max, out s.centre, out s.radius, out s.sphere);
-					list.Add(s);
-				}
+				if (!Live(c)) continue;
+				Shape s = new Shape();
+				s.c = c;
+				c.Shape(out s.min, out s.max, out s.centre, out s.radius, out s.sphere);
+				list.Add(s);
 			}
 			return list;
 		}

@@ -428,9 +428,7 @@ namespace UnityEngine
 					if (once) e.cancelled = true;   // a single invoke is gone before its call, as in Unity
 					else if (e.rate > 0f) e.due += e.rate;
 					else { e.due = Time.timeD; e.frame = Time.frames; }   // rate 0: once a frame
-					double t0 = sw.Elapsed.TotalMilliseconds;
 					Invoke(e.owner, e.method, null);
-					string key = e.owner.GetType().Name + "." + e.name; invT[key] = (invT.TryGetValue(key, out double acc) ? acc : 0) + sw.Elapsed.TotalMilliseconds - t0;
 					if (once || e.rate <= 0f) break;
 				}
 			}
@@ -604,11 +602,6 @@ namespace UnityEngine
 
 		// ---- the frame ----
 
-		public static double[] prof = new double[8]; static System.Diagnostics.Stopwatch sw = System.Diagnostics.Stopwatch.StartNew(); static double lastT;
-		static void Prof(int i) { double t = sw.Elapsed.TotalMilliseconds; if (i > 0) prof[i] += t - lastT; lastT = t; if (i == 6 && Time.frames % 600 == 0) System.Console.Error.WriteLine("PROF " + string.Join(" ", System.Array.ConvertAll(prof, x => x.ToString("0"))) + " objs=" + objects.Count + " mbs=" + behaviours.Count + " inv=" + invokes.Count + " co=" + coroutines.Count + " top=" + TopInv()); }
-		static Dictionary<string,double> invT = new Dictionary<string,double>();
-		static string TopInv() { var lt = new List<KeyValuePair<string,double>>(invT); lt.Sort((a,b) => b.Value.CompareTo(a.Value)); return string.Join(";", lt.GetRange(0, Math.Min(6, lt.Count))); }
-		static string TopInv0() { var d = new Dictionary<string,int>(); foreach (var e in invokes) { string k = e.owner.GetType().Name + "." + e.name; d[k] = d.TryGetValue(k, out int c) ? c + 1 : 1; } var l = new List<KeyValuePair<string,int>>(d); l.Sort((a,b) => b.Value - a.Value); return string.Join(";", l.GetRange(0, Math.Min(4, l.Count))); }
 		internal static void Step()
 		{
 			Time.frames++;
@@ -623,9 +616,7 @@ namespace UnityEngine
 				if (!mb.started && CanRun(mb)) CallStart(mb);
 			}
 
-			Prof(0);
 			Physics.Step();
-			Prof(1);
 
 			// Update
 			int n = behaviours.Count;
@@ -637,10 +628,8 @@ namespace UnityEngine
 				if (mb.updateCall != null) CallSafe(mb, mb.updateCall, "Update");
 			}
 
-			Prof(2);
 			RunInvokes();
 			RunCoroutines();
-			Prof(3);
 
 			// animation advance and other per-frame engine work
 			n = tickers.Count;
@@ -652,7 +641,6 @@ namespace UnityEngine
 				catch (Exception e) { Report(e, c, "EngineTick"); }
 			}
 
-			Prof(4);
 			// LateUpdate
 			n = behaviours.Count;
 			for (int i = 0; i < n; i++)
@@ -662,11 +650,9 @@ namespace UnityEngine
 				CallSafe(mb, mb.lateUpdateCall, "LateUpdate");
 			}
 
-			Prof(5);
 			RunDestroys();
 			Compact();
 			RunPendingLevel();
-			Prof(6);
 		}
 
 		internal static void Reset()
