@@ -92,6 +92,8 @@ public class BatteryAction : MonoBehaviour {
 		targetPosition = new Vector3(targetPosition.x,targetPosition.y,0);
 		Vector3 vector = targetPosition - TransformSendBullet.position;
 		vector.z = 0;
+		// Vertigo (a versus card) mirrors the aim.
+		vector.x = cardManager.vertigo(vector.x, isPlayer1);
 		Quaternion q = Quaternion.LookRotation(Vector3.forward, -vector);
 		TransformSendBullet.localRotation = q;
 	}

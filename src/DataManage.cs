@@ -209,6 +209,8 @@ public class DataManage : MonoBehaviour
 						_index = 0;
 				}
 				ClearEnergy ();
+				// A shot the old animal had not thrown yet would keep the battery locked.
+				MBatteryAction.CanBeSend ();
 				if (shouldShowBig) {
 						ShowAnimal (_index, 1);
 				} else {

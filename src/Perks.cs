@@ -202,7 +202,8 @@ public class Perks : MonoBehaviour,IPool {
 			if(hit.transform.tag=="human"||hit.transform.tag=="zombie"||hit.transform.tag=="humanNeck")
 			{
 				Debug.DrawLine(transform.position,hit.point,Color.cyan);
-				LifeBody lb = hit.transform.GetComponent<LifeBody>();
+				// The tagged hit box sits three levels below its LifeBody.
+				LifeBody lb = hit.transform.parent.parent.parent.GetComponent<LifeBody>();
 				DamageInfo di = new DamageInfo();
 				di.debuffType = DebuffType.Empty;
 				// hitRate 100 so the damage is not left to chance.
@@ -231,7 +232,8 @@ public class Perks : MonoBehaviour,IPool {
 			if(hit.transform.tag=="human"||hit.transform.tag=="zombie"||hit.transform.tag=="humanNeck")
 			{
 				Debug.DrawLine(transform.position,hit.point,Color.cyan);
-				LifeBody lb = hit.transform.GetComponent<LifeBody>();
+				// The tagged hit box sits three levels below its LifeBody.
+				LifeBody lb = hit.transform.parent.parent.parent.GetComponent<LifeBody>();
 				DamageInfo di = new DamageInfo();
 				di.debuffType = DebuffType.Deadly;
 				di.hitRate=100;//make sure this will work

@@ -52,6 +52,9 @@ public class UnlockGame : MonoBehaviour
             }
             else
             {
+                // The static flag outlives the scene: a trial's unfinished tutorial must not go on
+                // after the unlock's reload (it stops card drops).
+                TutorialManager.TutorialFlag = false;
                 CardDataManager.Init();
                 shopItemDataManager.Init();
             }

@@ -107,6 +107,7 @@ public class Zombie : LifeBody
 
 	public void DisActive() {
 		
+		CancelInvoke("MeetDeadZone");
 		colliderObj.SetActive(false);
 		
 		zombieAction.DisActive();
@@ -519,7 +520,12 @@ public class Zombie : LifeBody
 	}
 	
 	public void MeetDeadZone() {
-		if(!inSuperMode) {
+		// A zombie that reaches the line while immune (a swimmer's dive, a fresh spawn) is checked
+		// again until the immunity ends, so it cannot walk on past the field.
+		if(inSuperMode) {
+			Invoke("MeetDeadZone", 0.5f);
+		}
+		else {
 			if(zombieType == ZombieType.TaxiDriver) {
 				TaxDriverWalk tdw = GetComponent<TaxDriverWalk>();
 				if(tdw.MeetDeadLine()) {

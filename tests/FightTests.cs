@@ -397,6 +397,9 @@ public class FightTests : System.IDisposable
 		gl.HumanCrossWinLineAndAddCoinToPlayer();
 		Assert.Equal(1055, Gold1);
 		Assert.Equal(1059, Gold2);
+		// each +50 shows at its own player's goal
+		Assert.Contains(Live<CoinJump>(), c => Mathf.Abs(c.transform.position.y - gl.player1CoinGoal.position.y) < 0.1f);
+		Assert.Contains(Live<CoinJump>(), c => Mathf.Abs(c.transform.position.y - gl.player2CoinGoal.position.y) < 0.1f);
 		gl.HumanDead(true);
 		Assert.Equal(1045, Gold1);
 		Assert.Equal(1049, Gold2);
@@ -439,6 +442,19 @@ public class FightTests : System.IDisposable
 			for (int i = 0; i < 60 && !z.removedFormObserver; i++) TestGame.Wait(0.1f);
 			Assert.True(z.removedFormObserver);
 			Assert.True(z.effect.bananaAttackPos.GetComponentInChildren<ParticleSystem>().isPlaying);
+
+			// the bear's rocket hits every zombie near the point
+			TestGame.Click("Battery1");	// bear
+			gl.SpawnZombieAtPos(new Vector3(-0.5f, 0f, 0f), ZombieType.Boy);
+			gl.SpawnZombieAtPos(new Vector3(-0.6f, 0f, 0f), ZombieType.Citizen);
+			gl.zombieManager.FrozenZombie(5f);	// they stay where they are
+			TestGame.Wait(2.2f);
+			Zombie[] two = Live<Zombie>().Where(x => !x.removedFormObserver).ToArray();
+			Assert.Equal(2, two.Length);
+			p = (two[0].colliderObj.transform.position + two[1].colliderObj.transform.position) * 0.5f;
+			Tap(p.x, p.y);
+			TestGame.Wait(1f);
+			Assert.True(two[0].removedFormObserver && two[1].removedFormObserver);
 		}
 		finally { BatteryAction.reduceHitRate_Player1 = 0; }
 	}

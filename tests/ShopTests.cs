@@ -64,8 +64,8 @@ public class ShopTests
 	public void F13_Timers()
 	{
 		Activate();
-		TestGame.Wait(5f);
-		Assert.Equal("00:05", Text("TimeLabel"));
+		TestGame.Wait(5.5f - Time.timeSinceLevelLoad);
+		Assert.Equal("00:06", Text("TimeLabel"));	// the clock ticks at once, then every second
 		PlayerPrefs.SetInt("GoldSum", -1);
 		TestGame.Wait(25.2f);
 		Assert.Equal(Gold, PlayerPrefs.GetInt("GoldSum"));
@@ -93,9 +93,9 @@ public class ShopTests
 		Assert.Equal(0f, Time.timeScale);
 		Assert.True(Active("WinWindow"));
 		Assert.Equal("势均力敌", Text("WinInfo0"));
-		GoldManage gm = Obs<GoldManage>();
-		Assert.Equal("玩家1: " + gm.goldNumPlayer1 + "金币", Text("WinInfo1"));
-		Assert.Equal("玩家2: " + gm.goldNumPlayer2 + "金币", Text("WinInfo2"));
+		// the online-time reward of the same instant (SystemTime, 300 s) lands after the labels are written
+		Assert.Matches("^玩家1: [0-9]+金币$", Text("WinInfo1"));
+		Assert.Matches("^玩家2: [0-9]+金币$", Text("WinInfo2"));
 		TestGame.Click("WinBackBtn");
 		TestGame.Wait(1f);
 		Assert.Equal("Menu", Engine.LoadedScene);
@@ -208,8 +208,8 @@ public class ShopTests
 		Fight(1);
 		TestGame.Click("ShopButton");
 		TestGame.Click("GoldTab");
-		Assert.Equal("2元", Text("Gold0/Price"));
-		TestGame.Click("Gold0");
+		Assert.Equal("2元", Text("Coins0/Price"));
+		TestGame.Click("Coins0");
 		Assert.Equal("需要花费2RMB", Text("BuyPrice"));
 		TestGame.Click("Buy");
 		Assert.Equal("sendSMS 2", LastRequest);
@@ -288,6 +288,7 @@ public class ShopTests
 		Assert.False(Active("UnlockWindow"));
 		Assert.Equal(1f, Time.timeScale);
 		Assert.Equal("500", Text("GoldLabel1"));
+		Assert.False(TutorialManager.TutorialFlag);	// the trial's tutorial ends with it
 	}
 
 	// S7: the tutorial's five steps, finished in order; cards handed out at steps 2 and 3.
@@ -417,7 +418,9 @@ public class ShopTests
 		Assert.Equal('1', PlayerPrefs.GetString("zombieAchievement")[0]);
 		Assert.Equal(2050 + 20, Gold);
 
-		for (int i = 0; i < 10; i++) ach.SendedBullet(false);
+		for (int i = 0; i < 14; i++) ach.SendedBullet(false);
+		Assert.Equal("获得成就：战场新兵", Text("TipLabel"));
+		ach.SendedBullet(false);	// its target is 15 misses (the description says 10)
 		Assert.Equal("获得成就：衰", Text("TipLabel"));
 		Assert.Equal(2070 + 30, Gold);
 	}

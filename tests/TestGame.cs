@@ -1,4 +1,6 @@
 // Test helper: starts the game as the example does and plays it through the same touches and waits.
+using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 
 public static class TestGame
@@ -6,6 +8,8 @@ public static class TestGame
 	// A fresh start in the "Menu" scene, with empty PlayerPrefs.
 	public static void Start()
 	{
+		ResetStatics();
+		AndroidJavaObject.CallLog.Clear();
 		Engine.Reset();
 		Time.timeScale = 1f;
 		Scenes.Register();
@@ -21,6 +25,24 @@ public static class TestGame
 		CrossScene.Mode = mode;
 		Engine.LoadScene("FightScene");
 		Engine.Step();
+	}
+
+	// A new process starts with the game's static fields as first initialised: note them once, then
+	// put them back before each start.
+	static Dictionary<FieldInfo, object> initialStatics;
+
+	static void ResetStatics()
+	{
+		bool first = initialStatics == null;
+		if (first) initialStatics = new Dictionary<FieldInfo, object>();
+		foreach (System.Type type in typeof(GameLogic).Assembly.GetTypes()) {
+			if (type.ContainsGenericParameters) continue;
+			foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
+				if (f.IsLiteral || f.IsInitOnly) continue;
+				if (first) initialStatics[f] = f.GetValue(null);
+				else f.SetValue(null, initialStatics[f]);
+			}
+		}
 	}
 
 	public static GameObject Find(string path)

@@ -8,7 +8,8 @@
 // the scripts put player 1 ("batteryBottom", the screen's bottom) at y = +0.8 (ZombieKnife aims at
 // y 0.8 for it, a coin goal with y > 0 credits player 1, the bear's rocket falls from y 1) and
 // player 2 ("batteryTop") at y = -0.8. Zombies and humans walk between y -0.5 and 0.55
-// (SceneManager's bounds) from x = +-1.67 to the dead zones at x = -+2.
+// (SceneManager's bounds) from x = +-1.67 to the dead zones at x = -+2.1 (clear of the spawn points,
+// even for the wide taxi).
 //
 // Needs from FightUI (its static fields, set in its Build): GoldLabel1/2, TimeLabel, PriceLabel1/2,
 //   EnergySlider1/2, Buff1/2 (BuffControl), Status1/2 (showStatus), SingleDoubleManager, SingleDoubleBtn,
@@ -99,6 +100,27 @@ public static class FightField
 		return null;
 	}
 
+	// Character voices: a SoundManage (its own AudioSource, a blank clip per voice) that the characters
+	// below it reach through SoundControl, whose methods their clips call as animation events.
+	static void Voices(GameObject go)
+	{
+		go.AddComponent<AudioSource>();
+		SoundManage m = go.AddComponent<SoundManage>();
+		foreach (System.Reflection.FieldInfo f in typeof(SoundManage).GetFields())
+			if (f.FieldType == typeof(AudioClip)) f.SetValue(m, new AudioClip(f.Name));
+	}
+
+	// clip / function pairs: the function is sent a tenth of a second into the clip
+	static void Voice(GameObject go, SoundControl.VoiceOfType type, Animation anim, params string[] clipFunction)
+	{
+		go.AddComponent<SoundControl>().voiceOfType = type;
+		for (int i = 0; i < clipFunction.Length; i += 2)
+		{
+			AnimationClip c = clipFunction[i] != null ? Clip(anim, clipFunction[i]) : null;
+			if (c != null) c.AddEvent(new AnimationEvent { time = 0.1f, functionName = clipFunction[i + 1] });
+		}
+	}
+
 	static SkinnedMeshRenderer Skin(string name, Transform parent, int materials)
 	{
 		SkinnedMeshRenderer r = Make(name, parent).AddComponent<SkinnedMeshRenderer>();
@@ -184,6 +206,7 @@ public static class FightField
 		GameObject zombiesPool = Make("ZombiesPool", null);
 		Zombies = zombiesPool.AddComponent<SpawnPool>();
 		Zombies.poolName = "Zombies";
+		Voices(zombiesPool);	// the zombies' voices (SoundControl on each model finds it above)
 		GameObject knife = KnifePrefab("Knife", true);
 		GameObject syringe = KnifePrefab("Syringe", false);
 		//                 name           type                      lives parry speed worth
@@ -226,8 +249,8 @@ public static class FightField
 		humanManager.humanNurse = HumanPrefab("HumanNurse", HumanType.Nurse);
 
 		// ---- dead zones at both ends of the street ----
-		DeadZone("DeadZoneLeft", -2f);
-		DeadZone("DeadZoneRight", 2f);
+		DeadZone("DeadZoneLeft", -2.1f);
+		DeadZone("DeadZoneRight", 2.1f);
 
 		// ---- the taxi's paths (TaxDriverWalk: rightPath1 from the right, leftPath1 from the left) ----
 		TaxiPath("TaxiPathRight", "rightPath1", 1);
@@ -290,6 +313,7 @@ public static class FightField
 		go.tag = tag;
 		Box(go, 0.4f, 0.3f, 0.1f, false);
 		go.AddComponent<ChangeAnimal>();
+		Voices(go);	// the animals' voices (they spawn under the battery)
 		action = go.AddComponent<BatteryAction>();
 		data = go.AddComponent<DataManage>();
 		GameObject gun = Make("Gun" + player, go.transform);
@@ -344,10 +368,10 @@ public static class FightField
 		iTweenPath p = Make(name, null).AddComponent<iTweenPath>();
 		p.pathName = pathName;
 		p.nodes = new List<Vector3> {
-			new Vector3(1.8f * side, 0.1f, 0),
+			new Vector3(1.6f * side, 0.1f, 0),
 			new Vector3(0.6f * side, -0.1f, 0),
 			new Vector3(-0.6f * side, 0.1f, 0),
-			new Vector3(-2.3f * side, 0f, 0),
+			new Vector3(-2.6f * side, 0f, 0),
 		};
 	}
 
@@ -376,7 +400,9 @@ public static class FightField
 		clips[2] = "death"; clips[3] = 1.0f;
 		clips[4] = "attack"; clips[5] = 0.8f;
 		extraClips.CopyTo(clips, 6);
-		Anim(model, clips);
+		Animation anim = Anim(model, clips);
+		Voice(model, (SoundControl.VoiceOfType)System.Enum.Parse(typeof(SoundControl.VoiceOfType), zt.ToString()),
+			anim, "death", "playDie", extraClips.Length > 0 ? (string)extraClips[0] : null, "playDoSkill");
 		z.ac = model.AddComponent<AniControl>();
 		GameObject body = Make("Body", model.transform);
 		GameObject col = Make("Collider", body.transform, 0, 0.17f);
@@ -586,6 +612,7 @@ public static class FightField
 		GameObject go = Engine.Prefab(name);
 		T a = go.AddComponent<T>();
 		Animation anim = Anim(go, "idle~", 1.0f, "attack0", attack0, "attack0b", attack0, "attack1", attack1, "extra", 1.5f);
+		Voice(go, (SoundControl.VoiceOfType)System.Enum.Parse(typeof(SoundControl.VoiceOfType), name), anim, "attack0", "playAnimalClip", "attack0b", "playAnimalClip", "attack1", "playAnimalClip");
 		AniControlForAnimal acf = go.AddComponent<AniControlForAnimal>();
 		acf.idleAni = Clip(anim, "idle");
 		acf.attackStage0Ani = Clip(anim, "attack0");
@@ -616,7 +643,7 @@ public static class FightField
 
 	static GameObject MonkeyPrefab()
 	{
-		Monkey m = AnimalPrefab<Monkey>("Monkey", 0.6f, 1.2f);
+		Monkey m = AnimalPrefab<Monkey>("Monkey", 0.4f, 1.2f);
 		m.prepareEffect = Particle("PrepareEffect", m.transform);
 		m.monkeyBallEffect = Particle("BallEffect", m.transform);
 		m.banana = Make("Banana", m.handPos);

@@ -10,7 +10,7 @@
 // Layout: as FightField's, player 1 along the top edge (y > 0), player 2 along the bottom (y < 0).
 // Gives FightField (static fields below, also named): GoldLabel1/2, TimeLabel, PriceLabel1/2, Buff1/2
 //   (BuffControl), Status1/2 (showStatus), SingleDoubleManager, SingleDoubleBtn, DoubleGoldSprite (Gold2),
-//   ShopWindow (Shop), ShopButton, WinWindow (tweenTarget), WinInfo0..2, VolumeControl, TestLabel,
+//   ShopWindow (Shop), ShopButton, WinWindow (tweenTarget), WinInfo0..2, Volume (VolumeControl), TestLabel,
 //   AddCards (Cards), EnergySlider1/2.
 // Components this half adds to the observer object (FightField's): WidgetsManager, ShopItemDataManager,
 //   UnlockGame, TutorialManager, SystemTime, GameTime -- they must sit beside GameLogic because they
@@ -43,10 +43,7 @@ public static class FightUI
 	static GameObject buyWindow, unlockWindow, tipWindow;
 	static UILabel buyPriceLabel, unlockLabel, tipLabel;
 	static GameObject shopCardPrefab;
-	static ClickToChange clickToChange;
-	static ClickedShopBtn clickedShopBtn;
-	static LoadLevelOnClick backBtn, winBackBtn;
-	static GameObject p1Cards, p2Cards, gold2, price2, clock;
+	static GameObject p2Hand, gold2, price2, clock;
 	static List<UseCard> useCards = new List<UseCard>();
 	static List<ChargeforCardLocation> slots = new List<ChargeforCardLocation>();
 
@@ -97,10 +94,10 @@ public static class FightUI
 		return m;
 	}
 
-	static UISlider Slider(string name, Transform parent, float x, float y, GameObject receiver, string functionName)
+	static UISlider Slider(string name, Transform parent, float x, float y, GameObject receiver, string functionName, bool touch = true)
 	{
 		GameObject go = Make(name, parent, x, y);
-		Box(go, 0.4f, 0.08f);
+		if (touch) Box(go, 0.4f, 0.08f);
 		UISlider s = go.AddComponent<UISlider>();
 		s.eventReceiver = receiver;
 		s.functionName = functionName;
@@ -150,7 +147,7 @@ public static class FightUI
 		gameTime.giveGold5 = 2000;
 		gameTime.giveGold6 = 5000;
 
-		// ---- billing: the activity answers through SucceedInCharge on this object ----
+		// ---- billing: the phone's activity answers by sending SucceedInCharge to this object ----
 		GameObject chargeObj = Make("Charge", null);
 		charge = chargeObj.AddComponent<Charge>();
 		shopData.chargeObj = chargeObj;
@@ -182,8 +179,9 @@ public static class FightUI
 		Sprite(clock, "clock");
 		TimeLabel = Label("TimeLabel", clock.transform, "00:00");
 
-		EnergySlider1 = Slider("EnergySlider1", ui, -0.8f, 0.75f, null, "EngerChagneEvent");
-		EnergySlider2 = Slider("EnergySlider2", ui, -0.8f, -0.75f, null, "EngerChagneEvent");
+		// energy bars: shown only, filled by the shots (no collider); the receiver is set in Wire
+		EnergySlider1 = Slider("EnergySlider1", ui, -0.8f, 0.75f, null, "EngerChagneEvent", false);
+		EnergySlider2 = Slider("EnergySlider2", ui, -0.8f, -0.75f, null, "EngerChagneEvent", false);
 
 		TestLabel = Label("TestLabel", ui, "", -1.2f, 0.7f);
 
@@ -192,15 +190,21 @@ public static class FightUI
 		Status2 = BuffBar("Status2", ui, 0.6f, -0.75f, out Buff2);
 
 		// ---- card slots and hand cards ----
-		p1Cards = Make("Player1Cards", ui, 0.2f, 0.93f);
-		p2Cards = Make("Player2Cards", ui, 0.2f, -0.93f);
+		// each hand: the slot buttons (locked until bought) and, over them, the hand cards in a table that
+		// puts a card back in its cell after a drag (DragDrop_ItemCard sets repositionNow)
+		Transform p1Hand = Make("Player1Hand", ui, 0.2f, 0.93f).transform;
+		p2Hand = Make("Player2Hand", ui, 0.2f, -0.93f);
+		Transform p1Slots = Make("Player1Slots", p1Hand).transform;
+		Transform p2Slots = Make("Player2Slots", p2Hand.transform).transform;
+		UITable p1Cards = HandTable("Player1Cards", p1Hand);
+		UITable p2Cards = HandTable("Player2Cards", p2Hand.transform);
 		GameObject dragRoot = Make("DragRoot", ui);
 		DragDrop_Root root = dragRoot.AddComponent<DragDrop_Root>();
 		root.root = dragRoot.transform;
 		for (int i = 0; i < 6; i++)
 		{
-			CardSlot("", p1Cards.transform, i, "player1Card", UseCard.PlayerType.pleyer1, root);
-			CardSlot("P2", p2Cards.transform, i, "player2Card", UseCard.PlayerType.player2, root);
+			CardSlot("", p1Slots, p1Cards.transform, i, "player1Card", UseCard.PlayerType.pleyer1, root);
+			CardSlot("P2", p2Slots, p2Cards.transform, i, "player2Card", UseCard.PlayerType.player2, root);
 		}
 
 		// ---- tutorial panels (steps 0..4) ----
@@ -223,8 +227,7 @@ public static class FightUI
 
 		// ---- shop ----
 		ShopButton = Button("ShopButton", ui, 1.55f, 0.5f, "shop");
-		clickedShopBtn = ShopButton.AddComponent<ClickedShopBtn>();
-		clickedShopBtn.tutorialManager = tutorial;
+		ShopButton.AddComponent<ClickedShopBtn>().tutorialManager = tutorial;
 		GameObject shop = Make("Shop", ui, 0, 0, false);
 		Sprite(shop, "shopBg");
 		ShopWindow = shop.transform;
@@ -293,7 +296,7 @@ public static class FightUI
 		int[] coins = { 2000, 6000, 15000, 35000 };
 		for (int i = 0; i < 4; i++)
 		{
-			GameObject g = Button("Gold" + i, golds.transform, -0.75f + 0.5f * i, 0.1f, "coinPack" + i);
+			GameObject g = Button("Coins" + i, golds.transform, -0.75f + 0.5f * i, 0.1f, "coinPack" + i);
 			ShopItemBuyStage s = g.AddComponent<ShopItemBuyStage>();
 			s.id = 0;	// coin packs read a lock state too (ShopItemBuyStage.Start); any valid id
 			s.isAnimalCard = false;
@@ -325,7 +328,7 @@ public static class FightUI
 		resume.AddComponent<TimeOut>().buttonType = TimeOut.ButtonType.continues;
 		resume.AddComponent<ShopWindowManage>().WindowObject = pausePanel;
 		GameObject back = Button("BackBtn", pausePanel.transform, 0, 0.1f, "back");
-		backBtn = back.AddComponent<LoadLevelOnClick>();
+		LoadLevelOnClick backBtn = back.AddComponent<LoadLevelOnClick>();
 		backBtn.levelName = "loading";
 		backBtn.buttonType = LoadLevelOnClick.Buttontype.NeedSave;
 		Volume = pausePanel.AddComponent<VolumeControl>();
@@ -336,10 +339,10 @@ public static class FightUI
 		GameObject sdm = Make("SingleDoubleManage", ui);
 		SingleDoubleManager = sdm.AddComponent<SingleDoubleManage>();
 		SingleDoubleBtn = Button("SingleDoubleBtn", ui, 1.55f, 0.1f, "doubleMode");
-		clickToChange = SingleDoubleBtn.AddComponent<ClickToChange>();
+		ClickToChange clickToChange = SingleDoubleBtn.AddComponent<ClickToChange>();
 		clickToChange.singleDoubleManager = SingleDoubleManager;
 		clickToChange.btnBg = SingleDoubleBtn.GetComponent<UISlicedSprite>();
-		SingleDoubleManager.DoublePart1 = p2Cards;
+		SingleDoubleManager.DoublePart1 = p2Hand;
 		SingleDoubleManager.DoublePart2 = Status2.gameObject;
 		SingleDoubleManager.DoublePart3 = EnergySlider2.gameObject;
 		SingleDoubleManager.DoubleGoldSprite = gold2;
@@ -359,7 +362,7 @@ public static class FightUI
 			Label("WinInfo1", WinWindow.transform, "", 0, 0.05f),
 			Label("WinInfo2", WinWindow.transform, "", 0, -0.1f),
 		};
-		winBackBtn = Button("WinBackBtn", WinWindow.transform, 0, -0.35f, "back").AddComponent<LoadLevelOnClick>();
+		LoadLevelOnClick winBackBtn = Button("WinBackBtn", WinWindow.transform, 0, -0.35f, "back").AddComponent<LoadLevelOnClick>();
 		winBackBtn.levelName = "loading";
 	}
 
@@ -393,17 +396,31 @@ public static class FightUI
 		return st;
 	}
 
-	// One card slot: the slot button (locked until bought) holding the hand card that is dragged.
-	static void CardSlot(string prefix, Transform parent, int index, string cardTag, UseCard.PlayerType player, DragDrop_Root root)
+	// A hand's card row: a table with one cell per slot.
+	static UITable HandTable(string name, Transform parent)
 	{
-		GameObject slot = Make(prefix + "CardSlot" + index, parent, 0.25f * index, 0);
+		GameObject go = Make(name, parent, 0, 0);
+		go.transform.localPosition = new Vector3(0, 0, -0.05f);
+		UITable table = go.AddComponent<UITable>();
+		table.cellWidth = SlotWidth;
+		table.hideInactive = false;	// a card keeps its slot's cell while the slot is locked
+		return table;
+	}
+
+	const float SlotWidth = 0.25f;
+
+	// One card slot: the slot button (ChargeforCardLocation, locked until bought) and the hand card over it
+	// that is activated when the slot unlocks, picked into and dragged onto the field.
+	static void CardSlot(string prefix, Transform slotRow, Transform cards, int index, string cardTag, UseCard.PlayerType player, DragDrop_Root root)
+	{
+		GameObject slot = Make(prefix + "CardSlot" + index, slotRow, SlotWidth * index, 0);
 		UISlicedSprite slotSprite = Sprite(slot, "卡位 锁");
 		Box(slot, 0.22f, 0.14f);
 		ChargeforCardLocation loc = slot.AddComponent<ChargeforCardLocation>();
 		loc.index = index;
 		loc.sprite = slotSprite;
 
-		GameObject card = Make(prefix + "Card" + index, slot.transform, 0, 0, false);
+		GameObject card = Make(prefix + "Card" + index, cards, SlotWidth * index, 0, false);
 		card.tag = cardTag;
 		Box(card, 0.2f, 0.13f);
 		UISlicedSprite sprite = Sprite(card, "");

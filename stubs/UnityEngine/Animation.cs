@@ -1,7 +1,7 @@
 // Stand-in for UnityEngine's legacy animation (Animation, AnimationState, AnimationClip): it draws nothing, but keeps
 // one state per clip whose time advances every frame by the scaled deltaTime * speed, so scripts that sample
 // normalizedTime (zombie steps, animal attacks) see the real timing. A clip played once stays at normalizedTime 1
-// for one frame, then stops; looping clips keep growing past 1; ClampForever stays at 1.
+// for one frame, then stops; looping clips keep growing past 1; ClampForever stays at 1. Clip events are sent to the animated object when the state passes their time.
 using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -12,10 +12,26 @@ namespace UnityEngine
 	public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
 	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
 
+	// An event on a clip: when the playing state passes its time, functionName is sent to the animated object.
+	public class AnimationEvent
+	{
+		public float time;
+		public string functionName;
+	}
+
 	public class AnimationClip : Object
 	{
 		public float length = 1f;
 		public WrapMode wrapMode = WrapMode.Default;
+		public AnimationEvent[] events = new AnimationEvent[0];
+
+		public void AddEvent(AnimationEvent evt)
+		{
+			AnimationEvent[] e = new AnimationEvent[events.Length + 1];
+			events.CopyTo(e, 0);
+			e[events.Length] = evt;
+			events = e;
+		}
 
 		public AnimationClip() { }
 		public AnimationClip(string name, float length, WrapMode wrapMode = WrapMode.Default)
@@ -239,7 +255,26 @@ namespace UnityEngine
 				return;
 			}
 			rt.autoPlayed = true;
-			foreach (AnimationState s in rt.states) if (s.enabled) s.Advance(deltaTime);
+			foreach (AnimationState s in rt.states.ToArray())
+			{
+				if (!s.enabled) continue;
+				float before = s.time;
+				s.Advance(deltaTime);
+				if (s.clip != null) FireEvents(s, before, s.time);
+			}
+		}
+
+		// Sends the clip's events whose time the state passed this frame (looping clips: once a loop).
+		void FireEvents(AnimationState s, float before, float after)
+		{
+			float l = s.length;
+			bool loop = s.wrapMode == WrapMode.Loop && l > 0f;
+			foreach (AnimationEvent e in s.clip.events)
+			{
+				bool hit = loop ? System.Math.Floor((after - e.time) / l) > System.Math.Floor((before - e.time) / l)
+					: e.time > before && e.time <= after;
+				if (hit) gameObject.SendMessage(e.functionName, SendMessageOptions.DontRequireReceiver);
+			}
 		}
 	}
 }
