@@ -65,9 +65,11 @@ public static class Program
 		UILabel label = go.GetComponent<UILabel>();
 		if (label != null) parts.Add("text \"" + label.text + "\"");
 		UISlicedSprite sprite = go.GetComponent<UISlicedSprite>();
-		if (sprite != null) parts.Add("sprite " + sprite.spriteName);
+		if (sprite != null) parts.Add("sprite " + sprite.spriteName + (sprite.enabled && sprite.alpha > 0f ? "" : " (hidden)"));
 		UISlider slider = go.GetComponent<UISlider>();
 		if (slider != null) parts.Add("slider " + slider.sliderValue.ToString("0.##", CultureInfo.InvariantCulture));
+		Renderer renderer = go.GetComponent<Renderer>();
+		if (renderer != null && renderer.material != null && renderer.material.mainTexture != null) parts.Add("texture " + renderer.material.mainTexture.name);
 		Animation anim = go.GetComponent<Animation>();
 		if (anim != null) {
 			foreach (AnimationState state in anim) {

@@ -18,24 +18,20 @@ public class FightSkillTests : IDisposable
 
 	// ---- helpers ----
 
-	// A later start (not the first play, so no tutorial and no trial) straight into a fight, with the game's
-	// static state as a fresh process has it; `slots` extra card slots bought before; random waves and
-	// humans stopped, so a test places its own.
+	// A later start of the unlocked game (bought through the unlock prompt, so no tutorial and no trial)
+	// straight into a fight, with the game's static state as a fresh process has it; `slots` extra card
+	// slots bought before (each paid by the test's own success callback); random waves and humans
+	// stopped, so a test places its own.
 	static GameLogic Fight(int mode, int slots = 0, float effectVolume = 1f)
 	{
-		TutorialManager.TutorialFlag = false;
-		TutorialManager.TutorialFlagForThree = false;
-		CardDataManager.normalCard = "000000000";
-		CardDataManager.fightCard = "00000000";
-		CardDataManager.unlockedCardNum = 0;
-		CardDataManager.initCardStack();
-		ShopItemDataManager.animalCardString = null;
-		TestGame.Start();
-		PlayerPrefs.SetInt("firstPlay", 1);
-		PlayerPrefs.SetInt("active", 1);
-		PlayerPrefs.SetInt("cardlocationcount", slots);
+		TestGame.Unlocked(mode);
+		for (int i = 1; i <= slots; i++)
+		{
+			TestGame.Click("CardSlot" + i);
+			TestGame.Get<Charge>("Charge").SucceedInCharge("success");
+		}
+		PlayerPrefs.SetInt("GoldSum", 1000);	// the unlock's 500 reward aside
 		PlayerPrefs.SetFloat("effectVolume", effectVolume);
-		CrossScene.Mode = mode;
 		Engine.LoadScene("FightScene");
 		Engine.Step();
 		FightField.Logic.CancelInvoke("RandomCreateZombie");

@@ -13,18 +13,7 @@ public class ShopTests
 	static Charge Billing { get { return TestGame.Get<Charge>("Charge"); } }
 	static string LastRequest { get { return AndroidJavaObject.LastCall + " " + AndroidJavaObject.LastCallArgs[0]; } }
 
-	// A new start of the game: its static state as a fresh process has it, then straight into a fight.
-	static void Fight(int mode)
-	{
-		TutorialManager.TutorialFlag = false;
-		TutorialManager.TutorialFlagForThree = false;
-		CardDataManager.normalCard = "000000000";
-		CardDataManager.fightCard = "00000000";
-		CardDataManager.unlockedCardNum = 0;
-		ShopItemDataManager.animalCardString = null;
-		AndroidJavaObject.CallLog.Clear();
-		TestGame.Fight(mode);
-	}
+	static void Fight(int mode) { TestGame.Fight(mode); }
 
 	// The full game as a buyer gets it: the first play's trial runs out, Unlock is paid (the test's own
 	// success callback stands for the payment) and the fight reloads.
@@ -386,16 +375,17 @@ public class ShopTests
 	public void Rule_SlotPricesByCount()
 	{
 		Fight(1);
+		TestGame.Click("SingleDoubleBtn");	// player 2's slots show, still locked
 		int[] price = { 2, 5, 5, 10, 10 };
 		for (int n = 0; n < 5; n++)
 		{
-			PlayerPrefs.SetInt("cardlocationcount", n);
-			TestGame.Click("CardSlot5");
+			TestGame.Click("CardSlot" + (n + 1));
 			Assert.Equal("sendSMS " + price[n], LastRequest);
+			Billing.SucceedInCharge("success");
+			Assert.Equal(n + 1, PlayerPrefs.GetInt("cardlocationcount", 0));
 		}
 		int calls = AndroidJavaObject.CallLog.Count;
-		PlayerPrefs.SetInt("cardlocationcount", 5);
-		TestGame.Click("CardSlot5");
+		TestGame.Click("P2CardSlot5");
 		Assert.Equal(calls, AndroidJavaObject.CallLog.Count);
 	}
 

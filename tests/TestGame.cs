@@ -27,6 +27,23 @@ public static class TestGame
 		Engine.Step();
 	}
 
+	// A fresh start of the game as a buyer has it, in the fight of the given mode: the trial was played out
+	// before ("firstPlay"), so the fight asks for the unlock at once; the real UnlockBtn is clicked, the
+	// test's own success callback stands for the payment, and the game writes "active" and reloads.
+	public static void Unlocked(int mode)
+	{
+		Start();
+		PlayerPrefs.SetInt("firstPlay", 1);
+		CrossScene.Mode = mode;
+		Engine.LoadScene("FightScene");
+		Engine.Step();
+		Xunit.Assert.True(Find("UnlockWindow").activeInHierarchy);
+		Click("UnlockBtn");
+		Get<Charge>("Charge").SucceedInCharge("success");
+		Wait(3.2f);
+		Xunit.Assert.Equal(1, PlayerPrefs.GetInt("active", 0));
+	}
+
 	// A new process starts with the game's static fields as first initialised: note them once, then
 	// put them back before each start.
 	static Dictionary<FieldInfo, object> initialStatics;

@@ -17,6 +17,7 @@
 //   call GetComponent<GameLogic / WidgetsManager / TutorialManager>() on it.
 using System.Collections.Generic;
 using UnityEngine;
+using static UIParts;
 
 public static class FightUI
 {
@@ -48,56 +49,18 @@ public static class FightUI
 	static List<ChargeforCardLocation> slots = new List<ChargeforCardLocation>();
 
 	// ---- small builders ----
-	static GameObject Make(string name, Transform parent, float x = 0, float y = 0, bool active = true)
-	{
-		GameObject go = new GameObject(name);
-		go.layer = 8;	// the UI layer: FingerGesture ignores releases on it
-		if (parent != null) go.transform.parent = parent;
-		go.transform.localPosition = new Vector3(x, y, 0);
-		if (!active) go.SetActive(false);
-		return go;
-	}
-
-	static UILabel Label(string name, Transform parent, string text, float x = 0, float y = 0)
-	{
-		UILabel l = Make(name, parent, x, y).AddComponent<UILabel>();
-		l.text = text;
-		return l;
-	}
-
-	static UISlicedSprite Sprite(GameObject go, string spriteName)
-	{
-		UISlicedSprite s = go.AddComponent<UISlicedSprite>();
-		s.spriteName = spriteName;
-		return s;
-	}
-
-	static void Box(GameObject go, float w, float h)
-	{
-		BoxCollider c = go.AddComponent<BoxCollider>();
-		c.size = new Vector3(w, h, 0.01f);
-	}
-
 	static GameObject Button(string name, Transform parent, float x, float y, string sprite)
 	{
 		GameObject go = Make(name, parent, x, y);
 		Sprite(go, sprite);
-		Box(go, 0.2f, 0.12f);
+		Box(go, 0.2f, 0.12f, 0.01f);
 		return go;
-	}
-
-	static UIButtonMessage Message(GameObject button, GameObject target, string functionName)
-	{
-		UIButtonMessage m = button.AddComponent<UIButtonMessage>();
-		m.target = target;
-		m.functionName = functionName;
-		return m;
 	}
 
 	static UISlider Slider(string name, Transform parent, float x, float y, GameObject receiver, string functionName, bool touch = true)
 	{
 		GameObject go = Make(name, parent, x, y);
-		if (touch) Box(go, 0.4f, 0.08f);
+		if (touch) Box(go, 0.4f, 0.08f, 0.01f);
 		UISlider s = go.AddComponent<UISlider>();
 		s.eventReceiver = receiver;
 		s.functionName = functionName;
@@ -415,14 +378,14 @@ public static class FightUI
 	{
 		GameObject slot = Make(prefix + "CardSlot" + index, slotRow, SlotWidth * index, 0);
 		UISlicedSprite slotSprite = Sprite(slot, "卡位 锁");
-		Box(slot, 0.22f, 0.14f);
+		Box(slot, 0.22f, 0.14f, 0.01f);
 		ChargeforCardLocation loc = slot.AddComponent<ChargeforCardLocation>();
 		loc.index = index;
 		loc.sprite = slotSprite;
 
 		GameObject card = Make(prefix + "Card" + index, cards, SlotWidth * index, 0, false);
 		card.tag = cardTag;
-		Box(card, 0.2f, 0.13f);
+		Box(card, 0.2f, 0.13f, 0.01f);
 		UISlicedSprite sprite = Sprite(card, "");
 		ChangeCard change = card.AddComponent<ChangeCard>();
 		change.Card = sprite;
@@ -454,7 +417,7 @@ public static class FightUI
 		p.SetActive(true);	// AddCards hides the prefab after cloning; the clones keep its state
 		p.tag = "shopCard";
 		p.layer = 8;
-		Box(p, 0.3f, 0.4f);
+		Box(p, 0.3f, 0.4f, 0.01f);
 		CardBuyState cbs = p.AddComponent<CardBuyState>();
 		GameObject sprite = Make("Sprite", p.transform);
 		cbs.Card = Sprite(sprite, "card_0");

@@ -9,6 +9,7 @@
 // HelpBack, AboutUsBack, AchievementBack, BackKey (the phone's back key: GUIManager.BackToMain), and the
 // catalogue cards by their names (e.g. 市民, 紧急救援, 1松鼠NO.1).
 using UnityEngine;
+using static UIParts;
 
 public static class MenuScene
 {
@@ -174,7 +175,7 @@ public static class MenuScene
 	{
 		GameObject card = Engine.Prefab("IllustrateCard");
 		card.layer = 8;
-		Box(card, 180, 240);
+		Box(card, 180, 240, 1f);
 		card.AddComponent<UIDragPanelContents>();
 		IllustrateButton ib = card.AddComponent<IllustrateButton>();
 		TweenScale ts = card.AddComponent<TweenScale>();
@@ -222,57 +223,20 @@ public static class MenuScene
 		nb.it = it;
 	}
 
-	static GameObject Make(string name, Transform parent, float x, float y, bool active = true)
-	{
-		GameObject go = new GameObject(name);
-		go.layer = 8;	// UI
-		if (parent != null) go.transform.parent = parent;
-		go.transform.localPosition = new Vector3(x, y, 0);
-		if (!active) go.SetActive(false);
-		return go;
-	}
-
-	static UILabel Label(string name, Transform parent, string text, float x, float y)
-	{
-		UILabel l = Make(name, parent, x, y).AddComponent<UILabel>();
-		l.text = text;
-		return l;
-	}
-
-	static UISlicedSprite Sprite(GameObject go, string spriteName)
-	{
-		UISlicedSprite s = go.AddComponent<UISlicedSprite>();
-		s.spriteName = spriteName;
-		return s;
-	}
-
-	static void Box(GameObject go, float w, float h)
-	{
-		go.AddComponent<BoxCollider>().size = new Vector3(w, h, 1f);
-	}
-
 	// A button: sprite, collider and the click sound (SoundButtonManage.playSound) when a sound object is given.
 	static GameObject Button(string name, Transform parent, float x, float y, string sprite, GameObject buttonSound)
 	{
 		GameObject go = Make(name, parent, x, y);
 		Sprite(go, sprite);
-		Box(go, 160, 60);
+		Box(go, 160, 60, 1f);
 		if (buttonSound != null) Message(go, buttonSound, "playSound");
 		return go;
-	}
-
-	static UIButtonMessage Message(GameObject button, GameObject target, string functionName)
-	{
-		UIButtonMessage m = button.AddComponent<UIButtonMessage>();
-		m.target = target;
-		m.functionName = functionName;
-		return m;
 	}
 
 	static UISlider Slider(string name, Transform parent, float x, float y, GameObject receiver, string functionName)
 	{
 		GameObject go = Make(name, parent, x, y);
-		Box(go, 200, 30);
+		Box(go, 200, 30, 1f);
 		UISlider s = go.AddComponent<UISlider>();
 		s.eventReceiver = receiver;
 		s.functionName = functionName;
