@@ -63,12 +63,10 @@ public class SoundManager : MonoBehaviour {
 	
 	public void Init()
 	{
-		// Effect volume changes reach this source through this subscription, so vc must be assigned
+		// Effect volume reaches this source only through this subscription, so vc must be assigned
 		// before Init is called.
 		EffectVolumeChanged tmpdelgt = new EffectVolumeChanged(EffectVolumeChanged);
 		vc.effectVolumeChanged += tmpdelgt;
-		// The saved volume is applied now, as vc's panel may not have started (and reported it) yet.
-		EffectVolumeChanged(PlayerPrefs.GetFloat("effectVolume", 1.0f));
 		
 		// Resources.Load yields null if a path is missing, and PlayOneShot is then handed a null
 		// clip.

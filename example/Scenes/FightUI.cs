@@ -294,10 +294,12 @@ public static class FightUI
 		LoadLevelOnClick backBtn = back.AddComponent<LoadLevelOnClick>();
 		backBtn.levelName = "loading";
 		backBtn.buttonType = LoadLevelOnClick.Buttontype.NeedSave;
-		Volume = pausePanel.AddComponent<VolumeControl>();
-		Volume.effectSlider = Slider("EffectSlider", pausePanel.transform, 0, -0.1f, pausePanel, "EffectSliderChange");
-		Volume.musicSlider = Slider("MusicSlider", pausePanel.transform, 0, -0.25f, pausePanel, "MusicSliderChange");
-		Message(Button("SaveVolumeBtn", pausePanel.transform, 0, -0.4f, "save"), pausePanel, "SaveVolume");
+		// Created after the observer, so the sound manager has subscribed when the saved volumes are sent.
+		GameObject volume = Make("Volume", ui);
+		Volume = volume.AddComponent<VolumeControl>();
+		Volume.effectSlider = Slider("EffectSlider", pausePanel.transform, 0, -0.1f, volume, "EffectSliderChange");
+		Volume.musicSlider = Slider("MusicSlider", pausePanel.transform, 0, -0.25f, volume, "MusicSliderChange");
+		Message(Button("SaveVolumeBtn", pausePanel.transform, 0, -0.4f, "save"), volume, "SaveVolume");
 
 		GameObject sdm = Make("SingleDoubleManage", ui);
 		SingleDoubleManager = sdm.AddComponent<SingleDoubleManage>();
