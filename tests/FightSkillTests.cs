@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static TestGame;
 
 public class FightSkillTests : IDisposable
 {
@@ -37,15 +38,6 @@ public class FightSkillTests : IDisposable
 		FightField.Logic.CancelInvoke("RandomCreateZombie");
 		FightField.Logic.humanManager.CancelInvoke("RandomCreateHuman");
 		return FightField.Logic;
-	}
-
-	static List<T> Live<T>() where T : Component
-	{
-		List<T> list = new List<T>();
-		foreach (GameObject go in Engine.SceneObjects)
-			if (go.activeInHierarchy)
-				foreach (T c in go.GetComponents<T>()) list.Add(c);
-		return list;
 	}
 
 	// Steps frames until the condition holds (true) or the time is up (false).
@@ -93,44 +85,10 @@ public class FightSkillTests : IDisposable
 		z.GotDamage(di, true);
 	}
 
-	static int Gold1 { get { return int.Parse(FightUI.GoldLabel1.text); } }
-	static int Gold2 { get { return int.Parse(FightUI.GoldLabel2.text); } }
 	static AudioSource Effects { get { return FightField.Observer.GetComponent<AudioSource>(); } }
 	static string Heard(AudioSource s) { return s.LastPlayed != null ? s.LastPlayed.name : null; }
 	static ChangeCard Hand(string card) { return TestGame.Get<ChangeCard>(card); }
 	static List<GameObject> Drops() { return GameObject.FindGameObjectsWithTag("dropCard").ToList(); }
-
-	// A tap on the one-player field: the turret turns on press and fires on release.
-	static void Tap(float x, float y)
-	{
-		Vector3 p = new Vector3(x, y, FightField.Field.transform.position.z);
-		UICamera.Press(FightField.Field, p);
-		Engine.Step();
-		UICamera.Release(FightField.Field, p);
-		Engine.Step();
-	}
-
-	// A drag of a player's aim point to a world point, fired on release.
-	static void Aim(string point, float x, float y)
-	{
-		GameObject go = TestGame.Find(point);
-		UICamera.Press(go, go.transform.position);
-		Engine.Step();
-		Vector3 p = new Vector3(x, y, go.transform.position.z);
-		UICamera.Drag(go, p);
-		Engine.Step();
-		UICamera.Release(go, p);
-		Engine.Step();
-	}
-
-	// A dropped card showing `sprite` lies on the field and is tapped.
-	static void PickCard(string sprite)
-	{
-		GameObject c = (GameObject)UnityEngine.Object.Instantiate(FightField.DropCardPrefab, Vector3.zero, Quaternion.identity);
-		c.GetComponentInChildren<UISlicedSprite>().spriteName = sprite;
-		UICamera.Click(c);
-		Engine.Step();
-	}
 
 	// A hand card dragged from its slot and let go over the battlefield at (x, y).
 	static void UseCard(string card, string field, float x, float y)

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static TestGame;
 
 public class FightTests : System.IDisposable
 {
@@ -13,42 +14,6 @@ public class FightTests : System.IDisposable
 	{
 		Time.timeScale = 1f;
 		Assert.True(Engine.ErrorCount == errors, "script error: " + Engine.LastError);
-	}
-
-	// ---- helpers ----
-	static List<T> Live<T>() where T : Component
-	{
-		List<T> list = new List<T>();
-		foreach (GameObject go in Engine.SceneObjects.ToList())
-			if (go.activeInHierarchy)
-				foreach (T c in go.GetComponents<T>()) list.Add(c);
-		return list;
-	}
-
-	static int Gold1 { get { return int.Parse(FightUI.GoldLabel1.text); } }
-	static int Gold2 { get { return int.Parse(FightUI.GoldLabel2.text); } }
-
-	// A tap on the one-player field at a world point: the turret turns on press and fires on release.
-	static void Tap(float x, float y)
-	{
-		Vector3 p = new Vector3(x, y, FightField.Field.transform.position.z);
-		UICamera.Press(FightField.Field, p);
-		Engine.Step();
-		UICamera.Release(FightField.Field, p);
-		Engine.Step();
-	}
-
-	// A drag of a player's aim point to a world point, fired on release.
-	static void Aim(string point, float x, float y)
-	{
-		GameObject go = TestGame.Find(point);
-		UICamera.Press(go, go.transform.position);
-		Engine.Step();
-		Vector3 p = new Vector3(x, y, go.transform.position.z);
-		UICamera.Drag(go, p);
-		Engine.Step();
-		UICamera.Release(go, p);
-		Engine.Step();
 	}
 
 	// A fight with no random waves, so a test places its own zombies.

@@ -2,6 +2,7 @@
 // then the shop, slot, achievement and tutorial rules they rest on.
 using UnityEngine;
 using Xunit;
+using static TestGame;
 
 public class ShopTests
 {
@@ -36,15 +37,6 @@ public class ShopTests
 		UICamera.Press(go, p);
 		UICamera.Drag(go, new Vector3(0, 0.2f, p.z));
 		UICamera.Release(FightField.Field, new Vector3(0, 0.1f, p.z));
-		Engine.Step();
-	}
-
-	// A dropped card showing `sprite` appears on the field and is tapped.
-	static void PickCard(string sprite)
-	{
-		GameObject c = (GameObject)Object.Instantiate(FightField.DropCardPrefab, new Vector3(0, 0, 0), Quaternion.identity);
-		c.GetComponentInChildren<UISlicedSprite>().spriteName = sprite;
-		UICamera.Click(c);
 		Engine.Step();
 	}
 

@@ -84,4 +84,48 @@ public static class TestGame
 	{
 		Engine.Run(seconds);
 	}
+
+	public static int Gold1 { get { return int.Parse(FightUI.GoldLabel1.text); } }
+	public static int Gold2 { get { return int.Parse(FightUI.GoldLabel2.text); } }
+
+	public static List<T> Live<T>() where T : Component
+	{
+		List<T> list = new List<T>();
+		foreach (GameObject go in Engine.SceneObjects)
+			if (go.activeInHierarchy)
+				foreach (T c in go.GetComponents<T>()) list.Add(c);
+		return list;
+	}
+
+	// A tap on the one-player field: the turret turns on press and fires on release.
+	public static void Tap(float x, float y)
+	{
+		Vector3 p = new Vector3(x, y, FightField.Field.transform.position.z);
+		UICamera.Press(FightField.Field, p);
+		Engine.Step();
+		UICamera.Release(FightField.Field, p);
+		Engine.Step();
+	}
+
+	// A drag of a player's aim point to a world point, fired on release.
+	public static void Aim(string point, float x, float y)
+	{
+		GameObject go = TestGame.Find(point);
+		UICamera.Press(go, go.transform.position);
+		Engine.Step();
+		Vector3 p = new Vector3(x, y, go.transform.position.z);
+		UICamera.Drag(go, p);
+		Engine.Step();
+		UICamera.Release(go, p);
+		Engine.Step();
+	}
+
+	// A dropped card showing `sprite` lies on the field and is tapped.
+	public static void PickCard(string sprite)
+	{
+		GameObject c = (GameObject)UnityEngine.Object.Instantiate(FightField.DropCardPrefab, Vector3.zero, Quaternion.identity);
+		c.GetComponentInChildren<UISlicedSprite>().spriteName = sprite;
+		UICamera.Click(c);
+		Engine.Step();
+	}
 }

@@ -223,7 +223,7 @@ public static class FightUI
 		// card window: AddCards fills it from the card prefab at the round's set-up
 		GameObject cards = Make("Cards", shop.transform, 0, 0);
 		UITable table = cards.AddComponent<UITable>();
-		table.columns = 6;
+		table.maxPerLine = 6;
 		table.cellWidth = 0.4f;
 		table.cellHeight = 0.5f;
 		AddCards = cards.AddComponent<AddCards>();

@@ -35,9 +35,6 @@ static class NGUILayout
 /// </summary>
 public class UIGrid : MonoBehaviour
 {
-	public enum Arrangement { Horizontal, Vertical }
-
-	public Arrangement arrangement = Arrangement.Horizontal;
 	public int maxPerLine = 0;
 	public float cellWidth = 200f;
 	public float cellHeight = 200f;
@@ -65,9 +62,7 @@ public class UIGrid : MonoBehaviour
 		foreach (Transform t in NGUILayout.Children(transform, sorted, hideInactive))
 		{
 			float depth = t.localPosition.z;
-			t.localPosition = arrangement == Arrangement.Horizontal
-				? new Vector3(cellWidth * x, -cellHeight * y, depth)
-				: new Vector3(cellWidth * y, -cellHeight * x, depth);
+			t.localPosition = new Vector3(cellWidth * x, -cellHeight * y, depth);
 			if (++x >= maxPerLine && maxPerLine > 0)
 			{
 				x = 0;
@@ -78,47 +73,11 @@ public class UIGrid : MonoBehaviour
 }
 
 /// <summary>
-/// Lays the active children out in rows of `columns` (0 = one row), going down, sorted by name.
-/// NGUI sizes the cells from the widgets' bounds; here every cell is cellWidth x cellHeight (local
-/// units). Runs at Start, on Reposition(), and in the LateUpdate after repositionNow is set.
+/// NGUI's table sizes its cells from the widgets' bounds; here it is laid out as a grid of fixed cells,
+/// `maxPerLine` standing for its columns.
 /// </summary>
-public class UITable : MonoBehaviour
+public class UITable : UIGrid
 {
-	public int columns = 0;
-	public float cellWidth = 1f;
-	public float cellHeight = 1f;
-	public bool sorted = true;
-	public bool hideInactive = true;
-	public bool repositionNow = false;
-
-	void Start()
-	{
-		Reposition();
-	}
-
-	void LateUpdate()
-	{
-		if (repositionNow)
-		{
-			repositionNow = false;
-			Reposition();
-		}
-	}
-
-	public void Reposition()
-	{
-		int x = 0, y = 0;
-		foreach (Transform t in NGUILayout.Children(transform, sorted, hideInactive))
-		{
-			float depth = t.localPosition.z;
-			t.localPosition = new Vector3(cellWidth * x, -cellHeight * y, depth);
-			if (++x >= columns && columns > 0)
-			{
-				x = 0;
-				++y;
-			}
-		}
-	}
 }
 
 /// <summary>

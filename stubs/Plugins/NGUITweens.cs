@@ -9,11 +9,6 @@ public class IgnoreTimeScale : MonoBehaviour
 	float mTimeDelta;
 	bool mTimeStarted;
 
-	public float realTimeDelta
-	{
-		get { return mTimeDelta; }
-	}
-
 	protected virtual void OnEnable()
 	{
 		mTimeStarted = true;
@@ -53,12 +48,6 @@ public abstract class UITweener : IgnoreTimeScale
 	float mDirection = 1f;
 	float mDelayLeft = -1f;
 
-	/// <summary>Where the tween is: 0 at `from`, 1 at `to`.</summary>
-	public float tweenFactor
-	{
-		get { return mFactor; }
-	}
-
 	void Update()
 	{
 		float delta = UpdateRealTimeDelta();
@@ -87,14 +76,6 @@ public abstract class UITweener : IgnoreTimeScale
 		mDirection = forward ? 1f : -1f;
 		if (!enabled) mDelayLeft = -1f;
 		enabled = true;
-	}
-
-	/// <summary>Back to the start of the current direction.</summary>
-	public void Reset()
-	{
-		mDelayLeft = -1f;
-		mFactor = mDirection < 0f ? 1f : 0f;
-		Sample(mFactor);
 	}
 
 	/// <summary>Applies the value at factor t (0..1).</summary>

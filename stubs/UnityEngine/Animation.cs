@@ -8,9 +8,8 @@ using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
-	public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
-	public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
-	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
+	public enum WrapMode { Default = 0, Once = 1, Loop = 2, ClampForever = 8 }
+	public enum QueueMode { PlayNow = 2 }
 
 	// An event on a clip: when the playing state passes its time, functionName is sent to the animated object.
 	public class AnimationEvent
@@ -33,7 +32,6 @@ namespace UnityEngine
 			events = e;
 		}
 
-		public AnimationClip() { }
 		public AnimationClip(string name, float length, WrapMode wrapMode = WrapMode.Default)
 		{
 			this.name = name;
@@ -51,7 +49,6 @@ namespace UnityEngine
 		public WrapMode wrapMode;
 		public float time;
 		public bool enabled;
-		public int layer;
 		internal bool atEnd;	// a once-played clip reached its end this frame; it stops on the next advance
 
 		public float length { get { return clip != null ? clip.length : 0f; } }
@@ -64,7 +61,6 @@ namespace UnityEngine
 				if (l > 0f) return time / l;
 				return atEnd ? 1f : 0f;
 			}
-			set { time = value * length; }
 		}
 
 		public static implicit operator bool(AnimationState s) { return s != null; }
@@ -177,8 +173,6 @@ namespace UnityEngine
 
 		public AnimationState this[string name] { get { return Find(RT, name); } }
 
-		public int GetClipCount() { return RT.states.Count; }
-
 		public bool isPlaying
 		{
 			get
@@ -204,7 +198,6 @@ namespace UnityEngine
 
 		public void CrossFade(string animation) { Begin(animation, false); }
 		public void CrossFade(string animation, float fadeLength) { Begin(animation, false); }
-		public void CrossFade(string animation, float fadeLength, PlayMode mode) { Begin(animation, false); }
 
 		/// <summary>Starts the clip from its beginning at once (the game uses QueueMode.PlayNow only) and returns its state.</summary>
 		public AnimationState CrossFadeQueued(string animation, float fadeLength, QueueMode queue)
@@ -234,12 +227,6 @@ namespace UnityEngine
 		public void Stop()
 		{
 			foreach (AnimationState s in RT.states) s.Halt();
-		}
-
-		public void Stop(string name)
-		{
-			AnimationState s = this[name];
-			if (s != null) s.Halt();
 		}
 
 		public IEnumerator GetEnumerator() { return RT.states.ToArray().GetEnumerator(); }

@@ -3,18 +3,9 @@ using System.Collections;
 
 namespace UnityEngine
 {
-	public enum RuntimePlatform { Android }
-
 	public static class Application
 	{
 		public static void LoadLevel(string name) { Runtime.RequestLevel(name, null); }
-
-		public static void LoadLevel(int index)
-		{
-			string name = Runtime.SceneNameAt(index);
-			if (name == null) { Debug.LogError("Level " + index + " couldn't be loaded."); return; }
-			LoadLevel(name);
-		}
 
 		public static AsyncOperation LoadLevelAsync(string name)
 		{
@@ -22,12 +13,6 @@ namespace UnityEngine
 			Runtime.RequestLevel(name, op);
 			return op;
 		}
-
-		public static string loadedLevelName { get { return Engine.LoadedScene; } }
-		public static int loadedLevel { get { return Runtime.SceneIndex(Engine.LoadedScene); } }
-		public static bool isLoadingLevel { get { return Runtime.pendingLevel != null; } }
-		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
-		public static bool isPlaying { get { return true; } }
 
 		public static void Quit()
 		{
@@ -50,24 +35,17 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
-
 	// A level load in progress: progress rises each frame and the level is swapped in when it reaches 1.
 	public class AsyncOperation : YieldInstruction
 	{
 		internal float progressValue;
 		internal bool done;
-		public bool isDone { get { return done; } }
 		public float progress { get { return progressValue; } }
-		public int priority { get; set; }
-		public bool allowSceneActivation { get; set; } = true;
 	}
 
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal MonoBehaviour owner;
-		internal IEnumerator root;
-		internal string methodName;
 		internal readonly System.Collections.Generic.Stack<IEnumerator> stack = new System.Collections.Generic.Stack<IEnumerator>();
 		internal object waitFor;        // what the routine yielded last
 		internal double waitUntil;      // for WaitForSeconds

@@ -7,7 +7,6 @@ namespace UnityEngine
 		public float length = 1f;
 		public bool isReadyToPlay { get { return true; } }
 
-		public AudioClip() { }
 		public AudioClip(string name, float length = 1f)
 		{
 			this.name = name;
@@ -25,7 +24,6 @@ namespace UnityEngine
 		}
 		public AudioClip clip;
 		public bool loop;
-		public bool mute;
 		public bool isPlaying { get; private set; }
 
 		/// <summary>Stand-in only: the last clip played (Play or PlayOneShot) and how many plays there were.</summary>
@@ -37,9 +35,6 @@ namespace UnityEngine
 			isPlaying = clip != null;
 			if (clip != null) Played(clip);
 		}
-
-		public void Stop() { isPlaying = false; }
-		public void Pause() { isPlaying = false; }
 
 		public void PlayOneShot(AudioClip clip) { PlayOneShot(clip, 1f); }
 		public void PlayOneShot(AudioClip clip, float volumeScale)

@@ -71,9 +71,8 @@ namespace UnityEngine
 		public static bool QuitRequested { get; set; }
 		public static string OpenedURL { get; set; }
 
-		// Where Debug.Log and friends write (default: standard output; TextWriter.Null silences them).
-		static TextWriter logWriter;
-		public static TextWriter LogWriter { get { return logWriter ?? Console.Out; } set { logWriter = value; } }
+		// Where Debug.Log and friends write: standard output.
+		public static TextWriter LogWriter { get { return Console.Out; } }
 
 		// Debug.LogError calls and exceptions thrown by scripts (logged and skipped, as Unity does) since Reset.
 		public static int ErrorCount { get; set; }

@@ -9,18 +9,12 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component>();
 		internal bool activeSelfFlag = true;
 		internal bool prefabAsset;   // root of a prefab asset (Engine.Prefab)
-		internal bool keepOnLoad;    // DontDestroyOnLoad
 		Transform trans;
 		string objTag = "Untagged";
 
 		public GameObject() : this("New Game Object") { }
 
 		public GameObject(string name) : this(name, false) { }
-
-		public GameObject(string name, params Type[] components) : this(name, false)
-		{
-			foreach (Type t in components) AddComponent(t);
-		}
 
 		internal GameObject(string name, bool prefab)
 		{
@@ -37,8 +31,6 @@ namespace UnityEngine
 		public string tag { get { return objTag; } set { objTag = value; } }
 		public int layer { get; set; }
 
-		public bool CompareTag(string t) { return objTag == t; }
-
 		// ---- activation ----
 
 		public bool activeSelf { get { return activeSelfFlag; } }
@@ -52,8 +44,6 @@ namespace UnityEngine
 				return true;
 			}
 		}
-
-		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
 
 		public void SetActive(bool value)
 		{
@@ -117,29 +107,11 @@ namespace UnityEngine
 			return null;
 		}
 
-		public Component GetComponent(string type)
-		{
-			for (int i = 0; i < components.Count; i++)
-			{
-				for (Type t = components[i].GetType(); t != null; t = t.BaseType)
-					if (t.Name == type) return components[i];
-			}
-			return null;
-		}
-
 		public T[] GetComponents<T>()
 		{
 			List<T> list = new List<T>();
 			for (int i = 0; i < components.Count; i++)
 				if (components[i] is T) list.Add((T)(object)components[i]);
-			return list.ToArray();
-		}
-
-		public Component[] GetComponents(Type type)
-		{
-			List<Component> list = new List<Component>();
-			for (int i = 0; i < components.Count; i++)
-				if (type.IsInstanceOfType(components[i])) list.Add(components[i]);
 			return list.ToArray();
 		}
 
@@ -159,60 +131,13 @@ namespace UnityEngine
 			return default(T);
 		}
 
-		public Component GetComponentInChildren(Type type)
-		{
-			if (!activeInHierarchy) return null;
-			Component found = GetComponent(type);
-			if (found != null) return found;
-			foreach (Transform child in trans.children)
-			{
-				if (!child.go.activeSelfFlag) continue;
-				found = child.go.GetComponentInChildren(type);
-				if (found != null) return found;
-			}
-			return null;
-		}
-
-		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
-
-		public T[] GetComponentsInChildren<T>(bool includeInactive)
-		{
-			List<T> list = new List<T>();
-			CollectInChildren(list, includeInactive);
-			return list.ToArray();
-		}
-
-		void CollectInChildren<T>(List<T> list, bool includeInactive)
-		{
-			if (!includeInactive && !activeInHierarchy) return;
-			for (int i = 0; i < components.Count; i++)
-				if (components[i] is T) list.Add((T)(object)components[i]);
-			foreach (Transform child in trans.children) child.go.CollectInChildren(list, includeInactive);
-		}
-
-		public T GetComponentInParent<T>()
-		{
-			for (Transform t = trans; t != null; t = t.parentTrans)
-			{
-				if (!t.go.activeInHierarchy) continue;
-				T found = t.go.GetComponent<T>();
-				if (found != null) return found;
-			}
-			return default(T);
-		}
-
 		// legacy shortcuts
 		public Animation animation { get { return GetComponent<Animation>(); } }
-		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public Collider collider { get { return GetComponent<Collider>(); } }
-		public Renderer renderer { get { return GetComponent<Renderer>(); } }
-		public Camera camera { get { return GetComponent<Camera>(); } }
-		public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
 
 		// ---- messages ----
 
 		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options)
 		{
@@ -223,7 +148,6 @@ namespace UnityEngine
 		}
 
 		public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
 		public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
 		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
 		{
@@ -242,19 +166,6 @@ namespace UnityEngine
 			return received;
 		}
 
-		public void SendMessageUpwards(string methodName) { SendMessageUpwards(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void SendMessageUpwards(string methodName, object value) { SendMessageUpwards(methodName, value, SendMessageOptions.RequireReceiver); }
-		public void SendMessageUpwards(string methodName, SendMessageOptions options) { SendMessageUpwards(methodName, null, options); }
-		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
-		{
-			if (!activeInHierarchy || destroyed) return;
-			bool received = false;
-			for (Transform t = trans; t != null; t = t.parentTrans)
-				received |= Messages.SendTo(t.go, methodName, value);
-			if (!received && options == SendMessageOptions.RequireReceiver)
-				Debug.LogError("SendMessageUpwards " + methodName + " has no receiver!");
-		}
-
 		// ---- searches ----
 
 		public static GameObject FindGameObjectWithTag(string tag)
@@ -264,20 +175,12 @@ namespace UnityEngine
 			return null;
 		}
 
-		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-
 		public static GameObject[] FindGameObjectsWithTag(string tag)
 		{
 			List<GameObject> list = new List<GameObject>();
 			foreach (GameObject go in Runtime.LiveSceneObjects())
 				if (go.objTag == tag && go.activeInHierarchy) list.Add(go);
 			return list.ToArray();
-		}
-
-		public static GameObject Find(string name)
-		{
-			GameObject go = Engine.Find(name);
-			return go != null && go.activeInHierarchy ? go : null;
 		}
 	}
 }

@@ -73,17 +73,11 @@ namespace UnityEngine
 	public struct ContactPoint
 	{
 		public Vector3 point;
-		public Vector3 normal;
-		public Collider thisCollider;
-		public Collider otherCollider;
 	}
 
 	public class Collision
 	{
-		public Collider collider;
 		public ContactPoint[] contacts;
-		public GameObject gameObject { get { return collider != null ? collider.gameObject : null; } }
-		public Transform transform { get { return collider != null ? collider.transform : null; } }
 	}
 
 	public struct RaycastHit
@@ -91,7 +85,6 @@ namespace UnityEngine
 		// Settable so the UI input stand-in can fill UICamera.lastHit.
 		public Collider collider { get; set; }
 		public Vector3 point { get; set; }
-		public Vector3 normal { get; set; }
 		public float distance { get; set; }
 		public Transform transform { get { return collider != null ? collider.transform : null; } }
 	}
@@ -219,13 +212,10 @@ namespace UnityEngine
 		static Collision MakeCollision(Collider self, Collider other)
 		{
 			Collision c = new Collision();
-			c.collider = other;
 			ContactPoint cp = new ContactPoint();
 			// Contact point: the middle of the two shapes' centres.
 			Vector3 s = Shape1(self).centre, o = Shape1(other).centre;
 			cp.point = new Vector3((s.x + o.x) * 0.5f, (s.y + o.y) * 0.5f, (s.z + o.z) * 0.5f);
-			cp.thisCollider = self;
-			cp.otherCollider = other;
 			c.contacts = new ContactPoint[] { cp };
 			return c;
 		}

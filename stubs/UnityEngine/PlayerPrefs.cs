@@ -23,7 +23,6 @@ namespace UnityEngine
 		public static void SetString(string key, string value) { values[key] = value ?? ""; Save(); }
 
 		public static bool HasKey(string key) { return values.ContainsKey(key); }
-		public static void DeleteKey(string key) { if (values.Remove(key)) Save(); }
 		public static void DeleteAll() { values.Clear(); Save(); }
 
 		public static void Save()

@@ -71,8 +71,6 @@ namespace UnityEngine
 			return received;
 		}
 
-		internal static bool Call(MonoBehaviour mb, string name, object arg, bool hasArg, out object result) { return Call(mb, name, arg, hasArg, out result, false); }
-
 		internal static bool Call(MonoBehaviour mb, string name, object arg, bool hasArg, out object result, bool startCoroutines)
 		{
 			result = null;
@@ -107,7 +105,6 @@ namespace UnityEngine
 		internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 		internal static readonly List<Component> tickers = new List<Component>();
 		static readonly Dictionary<Type, bool> tickTypes = new Dictionary<Type, bool>();
-		static readonly List<string> sceneOrder = new List<string>();
 		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		internal static string loadedScene;
 		internal static string pendingLevel;
@@ -450,7 +447,6 @@ namespace UnityEngine
 			}
 			Coroutine c = new Coroutine();
 			c.owner = mb;
-			c.root = routine;
 			c.stack.Push(routine);
 			mb.coroutineCount++;
 			coroutines.Add(c);
@@ -528,12 +524,8 @@ namespace UnityEngine
 
 		internal static void RegisterScene(string name, Action build)
 		{
-			if (!scenes.ContainsKey(name)) sceneOrder.Add(name);
 			scenes[name] = build;
 		}
-
-		internal static string SceneNameAt(int index) { return index >= 0 && index < sceneOrder.Count ? sceneOrder[index] : null; }
-		internal static int SceneIndex(string name) { return name == null ? -1 : sceneOrder.IndexOf(name); }
 
 		internal static void RequestLevel(string name, AsyncOperation op)
 		{
@@ -568,21 +560,16 @@ namespace UnityEngine
 		{
 			Action build;
 			if (!scenes.TryGetValue(name, out build)) { Debug.LogError("Level '" + name + "' couldn't be loaded: no builder registered."); return; }
-			// destroy the old scene (objects kept by DontDestroyOnLoad stay; prefab assets are forgotten)
+			// destroy the old scene (prefab assets are forgotten)
 			foreach (GameObject go in objects.ToArray())
 			{
 				if (go.destroyed || go.transform.parentTrans != null) continue;
-				if (go.keepOnLoad) continue;
 				if (go.prefabAsset) continue;
 				DestroyGameObject(go);
 			}
-			List<GameObject> keep = new List<GameObject>();
-			foreach (GameObject go in objects)
-				if (!go.destroyed && go.transform.root.gameObject.keepOnLoad) keep.Add(go);
 			objects.Clear();
-			objects.AddRange(keep);
-			behaviours.RemoveAll(b => b.destroyed || !b.go.transform.root.gameObject.keepOnLoad);
-			tickers.RemoveAll(c => c.destroyed || !c.go.transform.root.gameObject.keepOnLoad);
+			behaviours.Clear();
+			tickers.Clear();
 			invokes.RemoveAll(e => e.cancelled || e.owner.destroyed);
 			coroutines.RemoveAll(c => c.finished);
 			destroys.RemoveAll(p => p.obj == null || p.obj.destroyed);
@@ -670,7 +657,6 @@ namespace UnityEngine
 			coroutines.Clear();
 			destroys.Clear();
 			scenes.Clear();
-			sceneOrder.Clear();
 			loadedScene = null;
 			pendingLevel = null;
 			pendingOp = null;

@@ -12,11 +12,6 @@ namespace UnityEngine
 		public static float deltaTime { get { return delta; } }
 		public static float timeScale { get { return scale; } set { scale = value < 0f ? 0f : value; } }
 		public static float realtimeSinceStartup { get { return (float)realD; } }
-		public static float unscaledTime { get { return (float)realD; } }
-		public static float unscaledDeltaTime { get { return Engine.FrameTime; } }
 		public static float timeSinceLevelLoad { get { return (float)(timeD - levelStartD); } }
-		public static float fixedDeltaTime { get { return 0.02f; } set { } }
-		public static float smoothDeltaTime { get { return delta; } }
-		public static int frameCount { get { return frames; } }
 	}
 }
