@@ -520,12 +520,7 @@ public class Zombie : LifeBody
 	}
 	
 	public void MeetDeadZone() {
-		// A zombie that reaches the line while immune (a swimmer's dive, a fresh spawn) is checked
-		// again until the immunity ends, so it cannot walk on past the field.
-		if(inSuperMode) {
-			Invoke("MeetDeadZone", 0.5f);
-		}
-		else {
+		if(!inSuperMode) {
 			if(zombieType == ZombieType.TaxiDriver) {
 				TaxDriverWalk tdw = GetComponent<TaxDriverWalk>();
 				if(tdw.MeetDeadLine()) {
@@ -535,6 +530,11 @@ public class Zombie : LifeBody
 			else {
 				DestroyZombie();
 			}    
+		}
+		else {
+			// A zombie that reaches the line while immune (a swimmer's dive, a fresh spawn) is checked
+			// again until the immunity ends, so it cannot walk on past the field.
+			Invoke("MeetDeadZone", 0.5f);
 		}
 	}
 	
