@@ -136,26 +136,19 @@ public class SpawnPool : MonoBehaviour
 			}
 		}
 
-		if (inst)
-		{
-			inst.parent = group;
-			inst.position = pos;
-			inst.rotation = rot;
-			inst.gameObject.SetActive(true);
-		}
-		else
+		if (!inst)
 		{
 			inst = (Transform)UnityEngine.Object.Instantiate(prefab, pos, rot);
 			int n;
 			counts.TryGetValue(prefab, out n);
 			counts[prefab] = ++n;
 			inst.name = prefab.name + n.ToString("000");
-			inst.parent = group;
-			inst.position = pos;
-			inst.rotation = rot;
-			if (!inst.gameObject.activeSelf) inst.gameObject.SetActive(true);
 			prefabOf[inst] = prefab;
 		}
+		inst.parent = group;
+		inst.position = pos;
+		inst.rotation = rot;
+		inst.gameObject.SetActive(true);
 
 		spawned.Add(inst);
 		inst.gameObject.BroadcastMessage("OnSpawned", SendMessageOptions.DontRequireReceiver);

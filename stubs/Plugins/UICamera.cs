@@ -1,5 +1,4 @@
 // Replacement of NGUI's UICamera (touch input), written from the game's calls: the host feeds touches through Press / Drag / Release / Click.
-using System;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -62,7 +61,7 @@ public class UICamera : MonoBehaviour
 	{
 		Touch touch = FindTouch(go, worldPoint);
 		if (touch == null) return;
-		if (Distance(worldPoint, touch.lastPoint) > 0f) DragTouch(touch, go, worldPoint);
+		if (Vector3.Distance(worldPoint, touch.lastPoint) > 0f) DragTouch(touch, go, worldPoint);
 		touches.Remove(touch);
 		SetHit(go, worldPoint, touch);
 		Notify(touch.pressed, "OnPress", false);
@@ -91,7 +90,7 @@ public class UICamera : MonoBehaviour
 		foreach (Touch t in touches)
 		{
 			if (go && t.pressed == go) return t;
-			float d = Distance(t.lastPoint, worldPoint);
+			float d = Vector3.Distance(t.lastPoint, worldPoint);
 			if (d < min) { min = d; best = t; }
 		}
 		return best;
@@ -101,7 +100,7 @@ public class UICamera : MonoBehaviour
 	{
 		Vector3 delta = worldPoint - touch.lastPoint;
 		touch.lastPoint = worldPoint;
-		if (Distance(worldPoint, touch.pressPoint) > clickThreshold) touch.movedFar = true;
+		if (Vector3.Distance(worldPoint, touch.pressPoint) > clickThreshold) touch.movedFar = true;
 		SetHit(go, worldPoint, touch);
 		Notify(touch.pressed, "OnDrag", new Vector2(delta.x, delta.y));
 	}
@@ -120,11 +119,5 @@ public class UICamera : MonoBehaviour
 		if (!go || !go.activeInHierarchy) return;
 		if (arg == null) go.SendMessage(message, SendMessageOptions.DontRequireReceiver);
 		else go.SendMessage(message, arg, SendMessageOptions.DontRequireReceiver);
-	}
-
-	static float Distance(Vector3 a, Vector3 b)
-	{
-		float x = a.x - b.x, y = a.y - b.y, z = a.z - b.z;
-		return (float)Math.Sqrt(x * x + y * y + z * z);
 	}
 }

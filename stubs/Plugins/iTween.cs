@@ -89,7 +89,7 @@ public class iTween : MonoBehaviour
 		iTween tween = Launch(target, args, Kind.MoveBy);
 		if (tween == null) return;
 		tween.amount = GetVector(tween.args, "amount");
-		tween.SetDuration(Length(tween.amount));
+		tween.SetDuration(tween.amount.magnitude);
 	}
 
 	/// <summary>Multiplies the local scale by `amount`, component by component.</summary>
@@ -101,7 +101,7 @@ public class iTween : MonoBehaviour
 		Vector3 s = target.transform.localScale;
 		tween.scaleFrom = s;
 		tween.scaleTo = new Vector3(s.x * a.x, s.y * a.y, s.z * a.z);
-		tween.SetDuration(Length(tween.scaleTo - tween.scaleFrom));
+		tween.SetDuration((tween.scaleTo - tween.scaleFrom).magnitude);
 	}
 
 	/// <summary>Shakes the object by `amount` (own space), dying away, and puts it back. Takes `time` (default 1 s), as iTween's punches ignore speed.</summary>
@@ -175,7 +175,7 @@ public class iTween : MonoBehaviour
 		pathLength = 0f;
 		for (int i = 0; i < segLength.Length; i++)
 		{
-			segLength[i] = Length(points[i + 1] - points[i]);
+			segLength[i] = (points[i + 1] - points[i]).magnitude;
 			pathLength += segLength[i];
 		}
 	}
@@ -284,12 +284,7 @@ public class iTween : MonoBehaviour
 
 	static bool Same(Vector3 a, Vector3 b)
 	{
-		return Length(a - b) < 1e-5f;
-	}
-
-	static float Length(Vector3 v)
-	{
-		return (float)Math.Sqrt(v.x * v.x + v.y * v.y + v.z * v.z);
+		return (a - b).magnitude < 1e-5f;
 	}
 
 	static float GetFloat(Hashtable args, string key)

@@ -106,9 +106,8 @@ namespace UnityEngine
 		public AnimationClip clip;
 		public bool playAutomatically = true;
 		public WrapMode wrapMode = WrapMode.Default;
-		/// <summary>The clips, as the inspector lists them; a builder may set this or call AddClip. State name = clip name.</summary>
+		/// <summary>The clips, as the inspector lists them; a builder sets this. State name = clip name.</summary>
 		public AnimationClip[] clips = new AnimationClip[0];
-		string[] clipNames = new string[0];	// names given through AddClip (parallel to clips; null or missing = clip.name)
 
 		// Runtime states live outside the component's fields, so a clone made by Instantiate gets fresh states of its own.
 		class Runtime
@@ -125,25 +124,20 @@ namespace UnityEngine
 				Runtime rt;
 				if (runtimes.TryGetValue(this, out rt)) return rt;
 				rt = new Runtime();
-				for (int i = 0; i < clips.Length; i++)
-				{
-					if (clips[i] == null) continue;
-					string n = i < clipNames.Length && clipNames[i] != null ? clipNames[i] : clips[i].name;
-					AddState(rt, clips[i], n);
-				}
-				if (clip != null && Find(rt, clip.name) == null) AddState(rt, clip, clip.name);
+				foreach (AnimationClip c in clips) if (c != null) AddState(rt, c);
+				if (clip != null && Find(rt, clip.name) == null) AddState(rt, clip);
 				runtimes.Add(this, rt);
 				return rt;
 			}
 		}
 
-		void AddState(Runtime rt, AnimationClip c, string n)
+		void AddState(Runtime rt, AnimationClip c)
 		{
-			AnimationState old = Find(rt, n);
+			AnimationState old = Find(rt, c.name);
 			if (old != null) rt.states.Remove(old);
 			AnimationState s = new AnimationState();
 			s.clip = c;
-			s.name = n;
+			s.name = c.name;
 			s.wrapMode = c.wrapMode != WrapMode.Default ? c.wrapMode : wrapMode;
 			rt.states.Add(s);
 		}
@@ -152,23 +146,6 @@ namespace UnityEngine
 		{
 			foreach (AnimationState s in rt.states) if (s.name == n) return s;
 			return null;
-		}
-
-		public void AddClip(AnimationClip clip, string newName)
-		{
-			Runtime rt = RT;
-			AnimationClip[] c = new AnimationClip[clips.Length + 1];
-			string[] n = new string[clips.Length + 1];
-			for (int i = 0; i < clips.Length; i++)
-			{
-				c[i] = clips[i];
-				n[i] = i < clipNames.Length ? clipNames[i] : null;
-			}
-			c[clips.Length] = clip;
-			n[clips.Length] = newName;
-			clips = c;
-			clipNames = n;
-			AddState(rt, clip, newName);
 		}
 
 		public AnimationState this[string name] { get { return Find(RT, name); } }

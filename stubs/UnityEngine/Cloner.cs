@@ -13,7 +13,7 @@ namespace UnityEngine
 		static readonly object Keep = new object();   // "leave the fresh instance's own value"
 		static readonly Dictionary<Type, FieldInfo[]> fieldCache = new Dictionary<Type, FieldInfo[]>();
 
-		internal static Object Clone(Object original, bool place, Vector3 pos, Quaternion rot)
+		internal static Object Clone(Object original, Vector3 pos, Quaternion rot)
 		{
 			GameObject srcRoot = original as GameObject;
 			Component srcComp = original as Component;
@@ -40,15 +40,14 @@ namespace UnityEngine
 					if (sb != null) ((Behaviour)p.Value).enabledFlag = sb.enabledFlag;
 				}
 				foreach (KeyValuePair<Component, Component> p in pairs) Runtime.RegisterComponent(p.Value);
-				foreach (KeyValuePair<Component, Component> p in pairs) p.Value.EngineCloned(p.Key);
 				root.name = srcRoot.name + "(Clone)";
 				Transform t = root.transform;
 				t.localScale = srcRoot.transform.localScale;
-				t.position = place ? pos : srcRoot.transform.position;
-				t.rotation = place ? rot : srcRoot.transform.rotation;
+				t.position = pos;
+				t.rotation = rot;
 			}
 			finally { Runtime.suspend--; }
-			if (Runtime.suspend == 0) Runtime.ActivateNew(created);
+			if (Runtime.suspend == 0) Runtime.Activate(created);
 			return srcComp != null ? (Object)map[srcComp] : root;
 		}
 

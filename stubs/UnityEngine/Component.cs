@@ -17,9 +17,6 @@ namespace UnityEngine
 		// Called by the engine every frame, after Update, for every component of an active scene object (deltaTime is scaled).
 		internal virtual void EngineTick(float deltaTime) { }
 
-		// Called by Instantiate on the new component after its fields were copied from the original.
-		internal virtual void EngineCloned(Component original) { }
-
 		public T GetComponent<T>() { return go.GetComponent<T>(); }
 		public T GetComponentInChildren<T>() { return go.GetComponentInChildren<T>(); }
 

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's Debug: log lines go to standard output (Engine.LogWriter); drawing does nothing.
+// Stand-in for UnityEngine's Debug: log lines go to standard output; drawing does nothing.
 
 namespace UnityEngine
 {
@@ -6,8 +6,7 @@ namespace UnityEngine
 	{
 		static void Write(string prefix, object message)
 		{
-			System.IO.TextWriter w = Engine.LogWriter;
-			if (w != null) w.WriteLine(prefix + (message == null ? "Null" : message.ToString()));
+			System.Console.WriteLine(prefix + (message == null ? "Null" : message.ToString()));
 		}
 
 		public static void Log(object message) { Write("", message); }

@@ -1,7 +1,6 @@
 // Host API of the engine stand-in (not Unity API): scenes, the frame loop, reset for tests, prefab assets and searches.
 using System;
 using System.Collections.Generic;
-using System.IO;
 
 namespace UnityEngine
 {
@@ -71,13 +70,8 @@ namespace UnityEngine
 		public static bool QuitRequested { get; set; }
 		public static string OpenedURL { get; set; }
 
-		// Where Debug.Log and friends write: standard output.
-		public static TextWriter LogWriter { get { return Console.Out; } }
-
 		// Debug.LogError calls and exceptions thrown by scripts (logged and skipped, as Unity does) since Reset.
 		public static int ErrorCount { get; set; }
 		public static string LastError { get; set; }
-		// Tests: when true, an exception thrown by a script is rethrown out of Step() / the host's call.
-		public static bool ThrowExceptions { get; set; }
 	}
 }

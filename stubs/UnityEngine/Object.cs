@@ -46,7 +46,7 @@ namespace UnityEngine
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
 			if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
-			return Cloner.Clone(original, true, position, rotation);
+			return Cloner.Clone(original, position, rotation);
 		}
 
 		// ---- Destroy ----

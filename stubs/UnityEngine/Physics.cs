@@ -134,18 +134,13 @@ namespace UnityEngine
 			return !c.destroyed && c.gameObject != null && c.enabled && c.gameObject.ActiveInScene;
 		}
 
-		static List<Shape> Gather()
+		// The shapes of the live colliders on the mask's layers.
+		static List<Shape> Gather(int layerMask)
 		{
 			List<Shape> list = new List<Shape>();
 			all.RemoveAll(c => c.destroyed || (c.gameObject != null && c.gameObject.destroyed));
 			foreach (Collider c in all)
-			{
-				if (!Live(c)) continue;
-				Shape s = new Shape();
-				s.c = c;
-				c.Shape(out s.min, out s.max, out s.centre, out s.radius, out s.sphere);
-				list.Add(s);
-			}
+				if (Live(c) && InMask(c, layerMask)) list.Add(ShapeOf(c));
 			return list;
 		}
 
@@ -178,7 +173,7 @@ namespace UnityEngine
 		/// </summary>
 		internal static void Step()
 		{
-			List<Shape> shapes = Gather();
+			List<Shape> shapes = Gather(AllLayers);
 			HashSet<KeyValuePair<Collider, Collider>> now = new HashSet<KeyValuePair<Collider, Collider>>(new PairComparer());
 			List<KeyValuePair<Collider, Collider>> entered = new List<KeyValuePair<Collider, Collider>>();
 			for (int i = 0; i < shapes.Count; i++)
@@ -214,13 +209,13 @@ namespace UnityEngine
 			Collision c = new Collision();
 			ContactPoint cp = new ContactPoint();
 			// Contact point: the middle of the two shapes' centres.
-			Vector3 s = Shape1(self).centre, o = Shape1(other).centre;
+			Vector3 s = ShapeOf(self).centre, o = ShapeOf(other).centre;
 			cp.point = new Vector3((s.x + o.x) * 0.5f, (s.y + o.y) * 0.5f, (s.z + o.z) * 0.5f);
 			c.contacts = new ContactPoint[] { cp };
 			return c;
 		}
 
-		static Shape Shape1(Collider c)
+		static Shape ShapeOf(Collider c)
 		{
 			Shape s = new Shape();
 			s.c = c;
@@ -270,12 +265,11 @@ namespace UnityEngine
 		static List<RaycastHit> Cast(Vector3 origin, Vector3 direction, float maxDistance, int layerMask)
 		{
 			List<RaycastHit> hits = new List<RaycastHit>();
-			float len = (float)Math.Sqrt(direction.x * direction.x + direction.y * direction.y + direction.z * direction.z);
+			float len = direction.magnitude;
 			if (len <= 0f) return hits;
 			Vector3 d = new Vector3(direction.x / len, direction.y / len, direction.z / len);
-			foreach (Shape s in Gather())
+			foreach (Shape s in Gather(layerMask))
 			{
-				if (!InMask(s.c, layerMask)) continue;
 				float t;
 				if (!Enter(s, origin, d, out t) || t > maxDistance) continue;
 				RaycastHit h = new RaycastHit();
@@ -308,8 +302,8 @@ namespace UnityEngine
 			probe.centre = position;
 			probe.radius = radius;
 			probe.sphere = true;
-			foreach (Shape s in Gather())
-				if (InMask(s.c, layerMask) && Overlap(probe, s)) found.Add(s.c);
+			foreach (Shape s in Gather(layerMask))
+				if (Overlap(probe, s)) found.Add(s.c);
 			return found.ToArray();
 		}
 	}

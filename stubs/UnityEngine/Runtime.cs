@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
 
 namespace UnityEngine
 {
@@ -181,10 +180,8 @@ namespace UnityEngine
 				string msg = e.GetType().Name + " in " + (where != null ? where.GetType().Name : "?") + "." + what + ": " + e.Message;
 				Engine.ErrorCount++;
 				Engine.LastError = msg;
-				System.IO.TextWriter w = Engine.LogWriter;
-				if (w != null) w.WriteLine("Exception: " + msg + "\n" + e.StackTrace);
+				Console.WriteLine("Exception: " + msg + "\n" + e.StackTrace);
 			}
-			if (Engine.ThrowExceptions) ExceptionDispatchInfo.Capture(e).Throw();
 		}
 
 		// ---- life cycle ----
@@ -225,7 +222,7 @@ namespace UnityEngine
 		}
 
 		// Awake on every script of the objects (first pass), then OnEnable (second pass).
-		static void Activate(List<GameObject> list)
+		internal static void Activate(List<GameObject> list)
 		{
 			for (int i = 0; i < list.Count; i++)
 			{
@@ -248,8 +245,6 @@ namespace UnityEngine
 				}
 			}
 		}
-
-		internal static void ActivateNew(List<GameObject> list) { Activate(list); }
 
 		static void Subtree(GameObject go, List<GameObject> into)
 		{
@@ -278,7 +273,7 @@ namespace UnityEngine
 					MonoBehaviour mb = c as MonoBehaviour;
 					if (mb == null) continue;
 					CallDisable(mb);
-					if (mb.coroutineCount > 0) StopCoroutines(mb, null);
+					if (mb.coroutineCount > 0) StopCoroutines(mb);
 				}
 			}
 			if (activated != null) Activate(activated);
@@ -346,7 +341,7 @@ namespace UnityEngine
 				{
 					c.destroyed = true;
 					MonoBehaviour mb = c as MonoBehaviour;
-					if (mb != null && mb.coroutineCount > 0) StopCoroutines(mb, null);
+					if (mb != null && mb.coroutineCount > 0) StopCoroutines(mb);
 				}
 			}
 			needCompact = true;
@@ -360,7 +355,7 @@ namespace UnityEngine
 			{
 				CallDisable(mb);
 				if (mb.awoken && mb.info.onDestroy != null) Invoke(mb, mb.info.onDestroy, null);
-				if (mb.coroutineCount > 0) StopCoroutines(mb, null);
+				if (mb.coroutineCount > 0) StopCoroutines(mb);
 			}
 			if (c.go != null) c.go.components.Remove(c);
 			c.destroyed = true;
@@ -514,10 +509,10 @@ namespace UnityEngine
 			coroutines.RemoveAll(c => c.finished);
 		}
 
-		internal static void StopCoroutines(MonoBehaviour mb, Predicate<Coroutine> which)
+		internal static void StopCoroutines(MonoBehaviour mb)
 		{
 			foreach (Coroutine c in coroutines)
-				if (!c.finished && c.owner == (object)mb && (which == null || which(c))) Finish(c);
+				if (!c.finished && c.owner == (object)mb) Finish(c);
 		}
 
 		// ---- scenes ----
