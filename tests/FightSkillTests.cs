@@ -33,8 +33,7 @@ public class FightSkillTests : IDisposable
 		}
 		PlayerPrefs.SetInt("GoldSum", 1000);	// the unlock's 500 reward aside
 		PlayerPrefs.SetFloat("effectVolume", effectVolume);
-		Engine.LoadScene("FightScene");
-		Engine.Step();
+		TestGame.EnterFight(mode);
 		FightField.Logic.CancelInvoke("RandomCreateZombie");
 		FightField.Logic.humanManager.CancelInvoke("RandomCreateHuman");
 		return FightField.Logic;

@@ -44,9 +44,7 @@ public class FightTests : System.IDisposable
 	{
 		TestGame.Start();
 		PlayerPrefs.SetInt(PlayerPreKey.GoldSum, 1234);
-		CrossScene.Mode = mode;
-		Engine.LoadScene("FightScene");
-		Engine.Step();
+		EnterFight(mode);
 		GameLogic gl = FightField.Logic;
 
 		Assert.Contains(gl.backGround.spriteName, new[] { "field", "farm", "street" });
@@ -191,9 +189,7 @@ public class FightTests : System.IDisposable
 		// a later play: only the small squirrel is unlocked
 		TestGame.Start();
 		PlayerPrefs.SetInt("firstPlay", 1);
-		CrossScene.Mode = 1;
-		Engine.LoadScene("FightScene");
-		Engine.Step();
+		EnterFight(1);
 		data = FightField.Battery1.GetComponent<DataManage>();
 		TestGame.Click("Battery1");
 		Assert.Equal(AnimalType.Squirrel, data.mAnimalType);

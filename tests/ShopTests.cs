@@ -14,8 +14,6 @@ public class ShopTests
 	static Charge Billing { get { return TestGame.Get<Charge>("Charge"); } }
 	static string LastRequest { get { return AndroidJavaObject.LastCall + " " + AndroidJavaObject.LastCallArgs[0]; } }
 
-	static void Fight(int mode) { TestGame.Fight(mode); }
-
 	// The full game as a buyer gets it: the first play's trial runs out, Unlock is paid (the test's own
 	// success callback stands for the payment) and the fight reloads.
 	static void Activate()

@@ -11,7 +11,6 @@ public static class TestGame
 		ResetStatics();
 		AndroidJavaObject.CallLog.Clear();
 		Engine.Reset();
-		Time.timeScale = 1f;
 		Scenes.Register();
 		Engine.LoadScene("Menu");
 		Engine.Step();
@@ -22,6 +21,12 @@ public static class TestGame
 	public static void Fight(int mode)
 	{
 		Start();
+		EnterFight(mode);
+	}
+
+	// The fight scene loaded in the given mode, with the PlayerPrefs as they stand.
+	public static void EnterFight(int mode)
+	{
 		CrossScene.Mode = mode;
 		Engine.LoadScene("FightScene");
 		Engine.Step();
@@ -34,9 +39,7 @@ public static class TestGame
 	{
 		Start();
 		PlayerPrefs.SetInt("firstPlay", 1);
-		CrossScene.Mode = mode;
-		Engine.LoadScene("FightScene");
-		Engine.Step();
+		EnterFight(mode);
 		Xunit.Assert.True(Find("UnlockWindow").activeInHierarchy);
 		Click("UnlockBtn");
 		Get<Charge>("Charge").SucceedInCharge("success");

@@ -82,15 +82,15 @@ public static class FightField
 	static Animation Anim(GameObject go, params object[] clips)
 	{
 		Animation a = go.AddComponent<Animation>();
+		a.clips = new AnimationClip[clips.Length / 2];
 		for (int i = 0; i < clips.Length; i += 2)
 		{
 			string n = (string)clips[i];
 			WrapMode w = WrapMode.Default;
 			if (n.EndsWith("~")) { n = n.Substring(0, n.Length - 1); w = WrapMode.Loop; }
-			AnimationClip c = new AnimationClip(n, (float)clips[i + 1], w);
-			a.AddClip(c, n);
-			if (a.clip == null) a.clip = c;
+			a.clips[i / 2] = new AnimationClip(n, (float)clips[i + 1], w);
 		}
+		a.clip = a.clips.Length > 0 ? a.clips[0] : null;
 		return a;
 	}
 
@@ -148,11 +148,9 @@ public static class FightField
 
 		// ---- background ----
 		GameObject bg = Make("Background", null, 0, 0, 3);
-		UISlicedSprite bgSprite = bg.AddComponent<UISlicedSprite>();
-		bgSprite.spriteName = "street";
+		UISlicedSprite bgSprite = UIParts.Sprite(bg, "street");
 		GameObject bgBottom = Make("BackgroundBottom", null, 0, 0, 2.9f);
-		UISlicedSprite bgBottomSprite = bgBottom.AddComponent<UISlicedSprite>();
-		bgBottomSprite.spriteName = "streetWidgets";
+		UISlicedSprite bgBottomSprite = UIParts.Sprite(bgBottom, "streetWidgets");
 
 		// ---- the observer: GameLogic and the managers beside it ----
 		Observer = Make("Observer", null);
@@ -331,15 +329,11 @@ public static class FightField
 		GameObject plus = Make("Plus" + player, go.transform, 0.35f, 0);
 		plus.layer = 8;
 		Box(plus, 0.12f, 0.12f, 0.1f, false);
-		UIButtonMessage m = plus.AddComponent<UIButtonMessage>();
-		m.target = go;
-		m.functionName = "AddAnimalIndex";
+		UIParts.Message(plus, go, "AddAnimalIndex");
 		GameObject minus = Make("Minus" + player, go.transform, -0.35f, 0);
 		minus.layer = 8;
 		Box(minus, 0.12f, 0.12f, 0.1f, false);
-		m = minus.AddComponent<UIButtonMessage>();
-		m.target = go;
-		m.functionName = "ReduceAnimalIndex";
+		UIParts.Message(minus, go, "ReduceAnimalIndex");
 		return go;
 	}
 
@@ -578,7 +572,7 @@ public static class FightField
 		Ball(go, 0.04f, true);
 		NutBullet n = go.AddComponent<NutBullet>();
 		n.SlicedSprite = Make("Sprite", go.transform);
-		n.SlicedSprite.AddComponent<UISlicedSprite>().spriteName = "nut";
+		UIParts.Sprite(n.SlicedSprite, "nut");
 		n.trail = Make("Trail", go.transform).AddComponent<TrailRenderer>();
 		return go;
 	}
@@ -591,7 +585,7 @@ public static class FightField
 		BananaBullet b = go.AddComponent<BananaBullet>();
 		b.isSuper = super;
 		GameObject sprite = Make("Sprite", go.transform);
-		sprite.AddComponent<UISlicedSprite>().spriteName = super ? "superBanana" : "banana";
+		UIParts.Sprite(sprite, super ? "superBanana" : "banana");
 		b.BananaRotate = sprite.AddComponent<bananaRotate>();
 		b.BananaRotate.speedRotate = 720f;
 		return go;
@@ -669,8 +663,7 @@ public static class FightField
 		go.layer = 8;
 		Box(go, 60f, 80f, 10f, false);
 		GameObject sprite = Make("Sprite", go.transform);
-		UISlicedSprite s = sprite.AddComponent<UISlicedSprite>();
-		s.spriteName = "card_0";
+		UISlicedSprite s = UIParts.Sprite(sprite, "card_0");
 		go.AddComponent<pickCard>().SpriteCard = s;
 		DestroyCard d = go.AddComponent<DestroyCard>();
 		d.Card = s;

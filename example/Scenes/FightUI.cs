@@ -4,7 +4,7 @@
 //
 // Needs from FightField: the object tagged "observer" (found in Build, to add the components below)
 //   with GameLogic, GoldManage, Achievement, SoundManager, CardManager, ZombieManager, HumanManager
-//   (found by type in Wire), DataManage of each player (mPoolType, for the energy bars' receiver).
+//   (taken from it in Wire), Battery1 / Battery2 (their DataManage receives the energy bars).
 //   FightField's Wire sets SingleDoubleManage.SingleControl / DoubleControl and
 //   TutorialManager.dropCardPrefab.
 // Layout: as FightField's, player 1 along the top edge (y > 0), player 2 along the bottom (y < 0).
@@ -65,26 +65,6 @@ public static class FightUI
 		s.eventReceiver = receiver;
 		s.functionName = functionName;
 		return s;
-	}
-
-	static T Find<T>() where T : Component
-	{
-		foreach (GameObject go in Engine.SceneObjects)
-		{
-			T c = go.GetComponent<T>();
-			if (c != null) return c;
-		}
-		return null;
-	}
-
-	static List<T> FindAll<T>() where T : Component
-	{
-		List<T> list = new List<T>();
-		foreach (GameObject go in Engine.SceneObjects)
-		{
-			foreach (T c in go.GetComponents<T>()) list.Add(c);
-		}
-		return list;
 	}
 
 	public static void Build()
@@ -437,12 +417,12 @@ public static class FightUI
 	public static void Wire()
 	{
 		GameLogic gl = observer.GetComponent<GameLogic>();
-		CardManager cardManager = Find<CardManager>();
-		ZombieManager zombieManager = Find<ZombieManager>();
-		HumanManager humanManager = Find<HumanManager>();
-		Achievement achievement = Find<Achievement>();
-		SoundManager soundManager = Find<SoundManager>();
-		GoldManage goldManage = Find<GoldManage>();
+		CardManager cardManager = observer.GetComponent<CardManager>();
+		ZombieManager zombieManager = observer.GetComponent<ZombieManager>();
+		HumanManager humanManager = observer.GetComponent<HumanManager>();
+		Achievement achievement = observer.GetComponent<Achievement>();
+		SoundManager soundManager = observer.GetComponent<SoundManager>();
+		GoldManage goldManage = observer.GetComponent<GoldManage>();
 
 		unlockGame.gl = gl;
 		unlockGame.shopItemDataManager = shopData;
@@ -466,10 +446,7 @@ public static class FightUI
 		}
 
 		// energy bars send their value to their player's DataManage
-		foreach (DataManage dm in FindAll<DataManage>())
-		{
-			UISlider s = dm.mPoolType == DataManage.PoolType.Player1 ? EnergySlider1 : EnergySlider2;
-			s.eventReceiver = dm.gameObject;
-		}
+		EnergySlider1.eventReceiver = FightField.Battery1;
+		EnergySlider2.eventReceiver = FightField.Battery2;
 	}
 }
