@@ -11,10 +11,14 @@ public static class Program
 	public static int Main(string[] args)
 	{
 		string commandsFile = null;
+		// PlayerPrefs outlive a start, as on the phone: one file in the user's application-data folder unless --prefs names another.
+		string prefsFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.Create), "zombie-defence", "PlayerPrefs.prefs");
 		for (int i = 0; i < args.Length; i++) {
-			if (args[i] == "--prefs" && i + 1 < args.Length) Engine.PrefsFile = args[++i];
+			if (args[i] == "--prefs" && i + 1 < args.Length) prefsFile = args[++i];
 			else commandsFile = args[i];
 		}
+		Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(prefsFile)));
+		Engine.PrefsFile = prefsFile;
 		Scenes.Register();
 		Engine.LoadScene("Menu");
 		Engine.Step();
@@ -40,14 +44,16 @@ public static class Program
 		GameObject go = Engine.Find(w[1]);
 		if (go == null) { Console.WriteLine("no object named " + w[1]); return true; }
 		Vector3 point = w.Length >= 4 ? new Vector3(Number(w, 2, 0f), Number(w, 3, 0f), go.transform.position.z) : go.transform.position;
+		GameObject landed = go;
 		switch (cmd) {
-		case "click": UICamera.Click(go); Engine.Step(); break;
-		case "press": UICamera.Press(go, point); Engine.Step(); break;
+		case "click": landed = UICamera.Click(go); Engine.Step(); break;
+		case "press": landed = UICamera.Press(go, point); Engine.Step(); break;
 		case "drag": UICamera.Drag(go, point); Engine.Step(); break;
 		case "release": UICamera.Release(go, point); Engine.Step(); break;
 		case "show": Console.WriteLine(Show(go)); break;
 		default: Console.WriteLine("unknown command " + cmd); break;
 		}
+		if (landed != go) Console.WriteLine("the touch lands on " + (landed != null ? landed.name : "nothing"));
 		return true;
 	}
 

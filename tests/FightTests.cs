@@ -129,6 +129,7 @@ public class FightTests : System.IDisposable
 		// releasing next to a dropped card picks it up instead of firing
 		TestGame.Wait(0.5f);
 		GameObject card = (GameObject)Object.Instantiate(FightField.DropCardPrefab, new Vector3(0.3f, 0.1f, 0), Quaternion.identity);
+		card.transform.localScale = new Vector3(0.0044f, 0.005f, 0.005f);
 		Aim("AimPoint1", 0.3f, 0.1f);
 		Assert.Equal(999, Gold1);
 		Engine.Step();
@@ -187,9 +188,7 @@ public class FightTests : System.IDisposable
 		Assert.Equal(AnimalType.Squirrel, data.mAnimalType);
 
 		// a later play: only the small squirrel is unlocked
-		TestGame.Start();
-		PlayerPrefs.SetInt("firstPlay", 1);
-		EnterFight(1);
+		Unlocked(1);
 		data = FightField.Battery1.GetComponent<DataManage>();
 		TestGame.Click("Battery1");
 		Assert.Equal(AnimalType.Squirrel, data.mAnimalType);

@@ -256,6 +256,13 @@ public class ShopTests
 		Engine.Step();
 		Assert.True(Active("UnlockWindow"));
 		Assert.Equal(0f, Time.timeScale);
+		// the prompt covers the fight: a touch on the pause or shop button behind it lands on the window
+		TestGame.Click("PauseBtn");
+		TestGame.Click("ShopButton");
+		TestGame.Wait(1f);
+		Assert.Equal(0f, Time.timeScale);
+		Assert.Equal("00:01", Text("TimeLabel"));
+		Assert.False(Active("Shop"));
 		GameObject first = Observer;
 		TestGame.Click("UnlockBtn");
 		Billing.SucceedInCharge("success");

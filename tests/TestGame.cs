@@ -126,7 +126,8 @@ public static class TestGame
 	// A dropped card showing `sprite` lies on the field and is tapped.
 	public static void PickCard(string sprite)
 	{
-		GameObject c = (GameObject)UnityEngine.Object.Instantiate(FightField.DropCardPrefab, Vector3.zero, Quaternion.identity);
+		GameObject c = (GameObject)UnityEngine.Object.Instantiate(FightField.DropCardPrefab, new Vector3(0, 0, -0.9f), Quaternion.identity);
+		c.transform.localScale = new Vector3(0.0044f, 0.005f, 0.005f);	// as dropCard places it
 		c.GetComponentInChildren<UISlicedSprite>().spriteName = sprite;
 		UICamera.Click(c);
 		Engine.Step();

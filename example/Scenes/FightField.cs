@@ -144,7 +144,7 @@ public static class FightField
 		GameObject cam = Make("Camera", null, 0, 0, -5);
 		camera = cam.AddComponent<Camera>();
 		camera.orthographicSize = 1f;
-		cam.AddComponent<UICamera>();
+		cam.AddComponent<UICamera>().eventReceiverMask = 1 << UIParts.UILayer;
 
 		// ---- background ----
 		GameObject bg = Make("Background", null, 0, 0, 3);
@@ -267,6 +267,7 @@ public static class FightField
 		// ---- single control: the touch field player 1 taps to aim and fire ----
 		Field = Make("Field", null, 0, 0, 1);
 		Field.tag = "singleClick";
+		Field.layer = UIParts.UILayer;
 		Box(Field, 3.4f, 2f, 0.1f, false);
 		FingerGesture finger = Field.AddComponent<FingerGesture>();
 
@@ -274,6 +275,7 @@ public static class FightField
 		DoubleControl = Make("DoubleControl", null);
 		GameObject doubleField = Make("DoubleField", DoubleControl.transform, 0, 0, 1);
 		doubleField.tag = "doubleTouch";
+		doubleField.layer = UIParts.UILayer;
 		Box(doubleField, 3.4f, 2f, 0.1f, false);
 
 		Battery1 = BatteryObject("Battery1", null, 0.8f, "batteryBottom", 1, out battery1, out data1);
@@ -309,6 +311,7 @@ public static class FightField
 	{
 		GameObject go = Make(name, parent, 0, y, 0);
 		go.tag = tag;
+		go.layer = UIParts.UILayer;
 		Box(go, 0.4f, 0.3f, 0.1f, false);
 		go.AddComponent<ChangeAnimal>();
 		Voices(go);	// the animals' voices (they spawn under the battery)
@@ -327,11 +330,11 @@ public static class FightField
 		data.mPoolType = player == 1 ? DataManage.PoolType.Player1 : DataManage.PoolType.Player2;
 
 		GameObject plus = Make("Plus" + player, go.transform, 0.35f, 0);
-		plus.layer = 8;
+		plus.layer = UIParts.UILayer;
 		Box(plus, 0.12f, 0.12f, 0.1f, false);
 		UIParts.Message(plus, go, "AddAnimalIndex");
 		GameObject minus = Make("Minus" + player, go.transform, -0.35f, 0);
-		minus.layer = 8;
+		minus.layer = UIParts.UILayer;
 		Box(minus, 0.12f, 0.12f, 0.1f, false);
 		UIParts.Message(minus, go, "ReduceAnimalIndex");
 		return go;
@@ -341,6 +344,7 @@ public static class FightField
 	{
 		GameObject go = Make(name, DoubleControl.transform, 0, y, 0);
 		go.tag = tag;
+		go.layer = UIParts.UILayer;
 		Ball(go, 0.12f, false);
 		DragPoint p = go.AddComponent<DragPoint>();
 		p.MPoint = type;
@@ -660,7 +664,7 @@ public static class FightField
 	{
 		GameObject go = Engine.Prefab("DropCard");
 		go.tag = "dropCard";
-		go.layer = 8;
+		go.layer = UIParts.UILayer;
 		Box(go, 60f, 80f, 10f, false);
 		GameObject sprite = Make("Sprite", go.transform);
 		UISlicedSprite s = UIParts.Sprite(sprite, "card_0");

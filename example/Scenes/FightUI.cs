@@ -67,6 +67,16 @@ public static class FightUI
 		return s;
 	}
 
+	// A window that stops play: in front of the rest of the interface, it covers the screen behind its own
+	// buttons with a collider, so a touch behind them reaches the window and does nothing.
+	static void Cover(GameObject window)
+	{
+		window.transform.localPosition = new Vector3(0, 0, -0.2f);
+		BoxCollider c = window.AddComponent<BoxCollider>();
+		c.size = new Vector3(3.4f, 2f, 0.01f);
+		c.center = new Vector3(0, 0, 0.02f);
+	}
+
 	public static void Build()
 	{
 		useCards.Clear();
@@ -172,6 +182,7 @@ public static class FightUI
 		ShopButton = Button("ShopButton", ui, 1.55f, 0.5f, "shop");
 		ShopButton.AddComponent<ClickedShopBtn>().tutorialManager = tutorial;
 		GameObject shop = Make("Shop", ui, 0, 0, false);
+		Cover(shop);
 		Sprite(shop, "shopBg");
 		ShopWindow = shop.transform;
 		ShopButton.AddComponent<ShopWindowManage>().WindowObject = shop;
@@ -193,6 +204,7 @@ public static class FightUI
 
 		// the price prompt shared by card, animal and coin items
 		buyWindow = Make("BuyWindow", shop.transform, 0, 0, false);
+		buyWindow.transform.localPosition = new Vector3(0, 0, -0.05f);	// over the shop's items
 		Sprite(buyWindow, "buyBg");
 		buyPriceLabel = Label("BuyPrice", buyWindow.transform, "", 0, 0.1f);
 		GameObject buy = Button("Buy", buyWindow.transform, -0.2f, -0.15f, "buy");
@@ -252,6 +264,7 @@ public static class FightUI
 
 		// ---- unlock window (end of the trial) ----
 		unlockWindow = Make("UnlockWindow", ui, 0, 0, false);
+		Cover(unlockWindow);
 		Sprite(unlockWindow, "unlockBg");
 		unlockLabel = Label("UnlockLabel", unlockWindow.transform, "", 0, 0.15f);
 		Message(Button("UnlockBtn", unlockWindow.transform, -0.3f, -0.15f, "ok"), observer, "Unlock");
@@ -263,6 +276,7 @@ public static class FightUI
 
 		// ---- pause, back, volume, single / double ----
 		GameObject pausePanel = Make("PausePanel", ui, 0, 0, false);
+		Cover(pausePanel);
 		Sprite(pausePanel, "pauseBg");
 		GameObject pause = Button("PauseBtn", ui, 1.55f, 0.3f, "pause");
 		pause.AddComponent<TimeOut>().buttonType = TimeOut.ButtonType.timeOut;
@@ -297,6 +311,7 @@ public static class FightUI
 
 		// ---- versus end window ----
 		WinWindow = Make("WinWindow", ui, 0, 0, false);
+		Cover(WinWindow);
 		Sprite(WinWindow, "winBg");
 		TweenScale pop = WinWindow.AddComponent<TweenScale>();	// GameLogic plays it when the round ends
 		pop.from = new Vector3(0.1f, 0.1f, 1f);
@@ -361,6 +376,7 @@ public static class FightUI
 		GameObject slot = Make(prefix + "CardSlot" + index, slotRow, SlotWidth * index, 0);
 		UISlicedSprite slotSprite = Sprite(slot, "卡位 锁");
 		Box(slot, 0.22f, 0.14f, 0.01f);
+		slot.GetComponent<BoxCollider>().center = new Vector3(0, 0, 0.05f);	// behind the hand card, at whatever depth a drop leaves it
 		ChargeforCardLocation loc = slot.AddComponent<ChargeforCardLocation>();
 		loc.index = index;
 		loc.sprite = slotSprite;
@@ -398,7 +414,7 @@ public static class FightUI
 		GameObject p = Engine.Prefab("ShopCard");
 		p.SetActive(true);	// AddCards hides the prefab after cloning; the clones keep its state
 		p.tag = "shopCard";
-		p.layer = 8;
+		p.layer = UILayer;
 		Box(p, 0.3f, 0.4f, 0.01f);
 		CardBuyState cbs = p.AddComponent<CardBuyState>();
 		GameObject sprite = Make("Sprite", p.transform);

@@ -101,6 +101,7 @@ public static class MenuScene
 		gm.mode = mode;
 		ModeManager mm = mode.AddComponent<ModeManager>();
 		GameObject modeView = Make("ModeView", mode.transform, 0, 0);
+		modeView.transform.localPosition = new Vector3(0, 0, 10);	// behind the other sub menus, which slide in at the same place
 		modeView.AddComponent<UIDraggablePanel>();
 		GameObject modeGrid = Make("ModeGrid", modeView.transform, 0, 0);
 		UIGrid modeCells = modeGrid.AddComponent<UIGrid>();
@@ -157,8 +158,10 @@ public static class MenuScene
 		Label("AboutUsText", about.transform, "关于我们", 0, 0);
 		Button("AboutUsBack", about.transform, 330, 200, "btn_back", buttonSound).AddComponent<BackToMain>().gm = gm;
 
-		// the phone's back key
-		Message(Button("BackKey", root.transform, -380, 220, "", null), guiObj, "BackToMain");
+		// the phone's back key: in front of the screen, so a touch on it never lands on what lies under it
+		GameObject backKey = Button("BackKey", root.transform, -380, 220, "", null);
+		backKey.transform.localPosition = new Vector3(-380, 220, -10);
+		Message(backKey, guiObj, "BackToMain");
 
 		// ---- fireballs: one now, then one every 1.5 s, above the spawner ----
 		GameObject fireBall = Engine.Prefab("FireBall");

@@ -3,10 +3,13 @@ using UnityEngine;
 
 public static class UIParts
 {
+	// The UI layer: the only layer the fight's UICamera sends touches to (the zombies' hit boxes lie on layer 8).
+	public const int UILayer = 5;
+
 	public static GameObject Make(string name, Transform parent, float x = 0, float y = 0, bool active = true)
 	{
 		GameObject go = new GameObject(name);
-		go.layer = 8;	// the UI layer: FingerGesture ignores releases on it
+		go.layer = UILayer;
 		if (parent != null) go.transform.parent = parent;
 		go.transform.localPosition = new Vector3(x, y, 0);
 		if (!active) go.SetActive(false);
