@@ -123,9 +123,7 @@ public class Achievement : MonoBehaviour
 	public bool HaveAchievement()
 	{
 		bool have = true;
-		// Any one category still at its all-zero default makes this report false, even if the
-		// other two have entries.
-		if(coinAchievement == "000000000" || otherAchievement == "0000000000000" || zombieAchievement == "00000000000000000")
+		if(coinAchievement == "0000000000" && otherAchievement == "0000000000000" && zombieAchievement == "00000000000000000")
 		{
 			have = false;
 		}

@@ -126,6 +126,8 @@ public class MenuTests
 		TestGame.Click("Achievement");
 		TestGame.Wait(0.6f);
 		Assert.Equal(577f, TestGame.Find("MainPanel").transform.localPosition.y, 1);
+		Assert.True(TestGame.Find("NoAchievement").activeSelf);
+		Assert.Equal(1, TestGame.Find("AchievementGrid").transform.childCount);
 		TestGame.Click("BackKey");
 		TestGame.Wait(0.6f);
 		Assert.Equal(0f, TestGame.Find("MainPanel").transform.localPosition.y, 1);
@@ -144,6 +146,23 @@ public class MenuTests
 		Engine.QuitRequested = false;
 		TestGame.Click("Quit");
 		Assert.True(Engine.QuitRequested);
+
+		// a one-player fight: 17 nuts at the empty sky earn 衰; the next menu lists every achievement
+		TestGame.EnterFight(1);
+		for (int i = 0; i < 17; i++) {
+			TestGame.Tap(0f, 0.9f);
+			TestGame.Wait(0.3f);
+		}
+		Assert.Equal("获得成就：衰", TestGame.Get<UILabel>("TipLabel").text);
+		Engine.LoadScene("Menu");
+		Engine.Step();
+		Assert.False(TestGame.Find("NoAchievement").activeSelf);
+		Assert.Equal(1 + 9 + 17 + 13, TestGame.Find("AchievementGrid").transform.childCount);
+		Assert.Equal("连续10颗子弹未命中。", TestGame.Get<UILabel>("衰/Des").text);
+		Assert.True(TestGame.Find("衰/Done").activeSelf);
+		Assert.False(TestGame.Find("挫/Done").activeSelf);
+		Assert.Equal("0/1", TestGame.Get<UILabel>("挫/Stage").text);
+		Assert.Equal("0/10", TestGame.Get<UILabel>("战场新兵/Stage").text);
 	}
 
 	[Fact]

@@ -91,8 +91,24 @@ public static class MenuScene
 		GameObject achievement = Make("AchievementPanel", main.transform, 0, -577);
 		Sprite(achievement, "achievement_bg");
 		GUIInit guiInit = achievement.AddComponent<GUIInit>();
+		guiInit.achievement = achievement.AddComponent<Achievement>();
 		guiInit.noAchivevmentLabel = Label("NoAchievement", achievement.transform, "暂无成就", 0, 0).gameObject;
-		guiInit.achievementItem = Make("AchievementItem", achievement.transform, 0, 100, false);
+		// the list: a vertical scroll view whose grid gets one copy of the hidden item per achievement, in the game's order
+		GameObject achView = Make("AchievementView", achievement.transform, 0, 0);
+		achView.AddComponent<UIDraggablePanel>().scale = new Vector3(0f, 1f, 0f);
+		UIGrid achGrid = Make("AchievementGrid", achView.transform, -100, 160).AddComponent<UIGrid>();
+		achGrid.maxPerLine = 1;
+		achGrid.cellHeight = 70f;
+		achGrid.sorted = false;
+		GameObject item = Make("AchievementItem", achGrid.transform, 0, 0, false);
+		Box(item, 500, 60, 1f);
+		item.AddComponent<UIDragPanelContents>();
+		Label("Name", item.transform, "", -200, 10);
+		Label("Des", item.transform, "", -50, 10);
+		Label("Reward", item.transform, "", -200, -15);
+		Label("Stage", item.transform, "", 180, 0);
+		Sprite(Make("Done", item.transform, 180, 0), "achievement_done");
+		guiInit.achievementItem = item;
 		Message(Button("AchievementBack", achievement.transform, 330, 200, "btn_back", buttonSound), guiObj, "BackToMain");
 
 		// ---- sub menus: children of the main panel, parked one screen to the right, so they slide in with it ----
