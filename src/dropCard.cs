@@ -16,6 +16,7 @@ public class dropCard : MonoBehaviour {
 	public void dropCards(GameLogic gl)
 	{
 		
+			isSinglePlay = gl.gameMode != GameMode.CompeteMode;
 			string name = CardDataManager.GetDropCardItem(isSinglePlay);
 			Debug.Log("card:"+name);
 		//新手引导卡片不掉

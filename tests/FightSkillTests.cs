@@ -101,6 +101,22 @@ public class FightSkillTests : IDisposable
 		Engine.Step();
 	}
 
+	// Rows of zombies killed across the field until one drops `sprite`, which is tapped; the rows take turns
+	// above and below the middle, so a drop never lies on an earlier one.
+	static void KillForCard(string sprite)
+	{
+		for (int row = 0; row < 20; row++)
+		{
+			List<Zombie> zs = Enumerable.Range(0, 10).Select(i => Target(ZombieType.Boy, -1.35f + 0.3f * i, row % 2 == 0 ? 0.25f : -0.25f)).ToList();
+			TestGame.Wait(2.2f);
+			zs.ForEach(Hit);
+			if (Until(() => Drops().Any(d => d.GetComponentInChildren<UISlicedSprite>().spriteName == sprite), 3.5f)) break;
+		}
+		GameObject card = Drops().First(d => d.GetComponentInChildren<UISlicedSprite>().spriteName == sprite);
+		UICamera.Click(card);
+		Engine.Step();
+	}
+
 	// ---- the jobs ----
 
 	[Fact]
@@ -207,9 +223,10 @@ public class FightSkillTests : IDisposable
 		BuffControl buff1 = FightUI.Buff1, buff2 = FightUI.Buff2;
 		Zombie z = Put(ZombieType.Boy, 1.2f, -0.3f);
 		TestGame.Wait(2.2f);
+		if (versus) KillForCard(card);	// a killed zombie drops it in versus
+		else PickCard(card);
 		if (card == "card_0") gl.humanManager.SendMessage("RandomCreateHuman");
 		if (card == "fight_1" || card == "fight_2") cards.doVertigoPlayer1();	// player 1 carries a debuff
-		PickCard(card);
 		Assert.Equal(card, Hand("Card0").Card.spriteName);
 		UseCard("Card0", versus ? "DoubleField" : "Field", 0.3f, 0f);
 		Assert.False(Hand("Card0").Card.enabled);	// spent
