@@ -32,7 +32,6 @@ public class GUIInit : MonoBehaviour
 						go.transform.Find ("Des").GetComponent<UILabel> ().text = ai.achDes;
 						go.transform.Find ("Reward").GetComponent<UILabel> ().text = ai.achReward;
 						go.transform.Find ("Stage").GetComponent<UILabel> ().text = ai.isDone ? "" : ai.achStage;
-						go.transform.Find ("Done").gameObject.SetActive (ai.isDone);
 				}
 				grid.GetComponent<UIGrid> ().Reposition ();
 		}

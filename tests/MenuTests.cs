@@ -150,7 +150,7 @@ public class MenuTests
 		// a one-player fight: 17 nuts at the empty sky earn 衰; the next menu lists every achievement
 		TestGame.EnterFight(1);
 		for (int i = 0; i < 17; i++) {
-			TestGame.Tap(0f, 0.9f);
+			TestGame.Tap(-1f, 0.9f);
 			TestGame.Wait(0.3f);
 		}
 		Assert.Equal("获得成就：衰", TestGame.Get<UILabel>("TipLabel").text);
@@ -159,8 +159,7 @@ public class MenuTests
 		Assert.False(TestGame.Find("NoAchievement").activeSelf);
 		Assert.Equal(1 + 9 + 17 + 13, TestGame.Find("AchievementGrid").transform.childCount);
 		Assert.Equal("连续10颗子弹未命中。", TestGame.Get<UILabel>("衰/Des").text);
-		Assert.True(TestGame.Find("衰/Done").activeSelf);
-		Assert.False(TestGame.Find("挫/Done").activeSelf);
+		Assert.Equal("", TestGame.Get<UILabel>("衰/Stage").text);
 		Assert.Equal("0/1", TestGame.Get<UILabel>("挫/Stage").text);
 		Assert.Equal("0/10", TestGame.Get<UILabel>("战场新兵/Stage").text);
 	}

@@ -107,7 +107,6 @@ public static class MenuScene
 		Label("Des", item.transform, "", -50, 10);
 		Label("Reward", item.transform, "", -200, -15);
 		Label("Stage", item.transform, "", 180, 0);
-		Sprite(Make("Done", item.transform, 180, 0), "achievement_done");
 		guiInit.achievementItem = item;
 		Message(Button("AchievementBack", achievement.transform, 330, 200, "btn_back", buttonSound), guiObj, "BackToMain");
 
