@@ -126,7 +126,7 @@ public class FightSkillTests : IDisposable
 		Assert.False(FightUI.Buff1.camouflage.activeSelf);
 
 		// a hit sends the geezer into a rampage, then it punches the zombie in front of it; the city
-		// manager charges the zombie it runs into
+		// manager walks past a zombie its ray passes under and charges the zombie it runs into
 		gl = Fight(1);
 		Zombie geezer = Put(ZombieType.Geezer, 0.9f, 0.4f);
 		float geezerSpeed = Walker(geezer).walkSpeed;
@@ -136,8 +136,11 @@ public class FightSkillTests : IDisposable
 		Assert.True(Playing(geezer, "geezerSkill1"));
 		Assert.Equal(geezerSpeed * 3, Walker(geezer).walkSpeed);
 		Zombie punched = Target(ZombieType.Boy, geezer.transform.position.x - 0.3f * Facing(geezer), 0.4f);
-		Zombie cityManager = Put(ZombieType.CityManager, 1f, -0.4f);
-		cityManager.transform.position = new Vector3(0.3f + 0.3f * Facing(cityManager), -0.4f, -0.2f);
+		Zombie cityManager = Put(ZombieType.CityManager, 1.6f, -0.4f);
+		Assert.True(Until(() => cityManager.cityManagerTriggerObj.activeSelf, 1.1f));
+		Target(ZombieType.Boy, 0.3f + 0.3f * Facing(cityManager), -0.25f);	// its hit box starts above the ray
+		cityManager.transform.position = new Vector3(0.3f + 0.6f * Facing(cityManager), -0.4f, -0.2f);
+		Assert.False(Until(() => Playing(cityManager, "cityManagerAttack"), 0.3f));
 		Assert.True(Until(() => charged.removedFormObserver, 2f));
 		Assert.True(Playing(cityManager, "cityManagerAttack"));
 		Assert.True(Until(() => punched.removedFormObserver, 3.5f));

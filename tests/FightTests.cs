@@ -116,7 +116,8 @@ public class FightTests : System.IDisposable
 	[Fact]
 	public void F4_AimAndFireTwoPlayers()
 	{
-		QuietFight(2);
+		TestGame.Unlocked(2);	// the bought game: no tutorial, so a killed zombie may drop a card
+		FightField.Logic.CancelInvoke("RandomCreateZombie");
 		TestGame.Wait(0.5f);
 		Aim("AimPoint1", 0.5f, 0.2f);
 		Aim("AimPoint2", -0.5f, -0.2f);
@@ -126,14 +127,22 @@ public class FightTests : System.IDisposable
 		Assert.Equal(999, Gold2);
 		Assert.Equal(0.5f, TestGame.Find("AimPoint1").transform.position.x, 3);
 
-		// releasing next to a dropped card picks it up instead of firing
-		TestGame.Wait(0.5f);
-		GameObject card = (GameObject)Object.Instantiate(FightField.DropCardPrefab, new Vector3(0.3f, 0.1f, 0), Quaternion.identity);
-		Aim("AimPoint1", 0.3f, 0.1f);
-		Assert.Equal(999, Gold1);
+		// releasing next to a dropped card picks it up instead of firing: a zombie killed drops the card
+		// just bought
+		CardDataManager.UnlockCard("card_2");
+		FightField.Logic.SpawnZombieAtPos(new Vector3(0.6f, 0.1f, 0f), ZombieType.Boy);
+		TestGame.Wait(2.2f);
+		DamageInfo hit = new DamageInfo();
+		hit.hitRate = 100;
+		Live<Zombie>().Single().GotDamage(hit, true);
+		TestGame.Wait(3.5f);	// the corpse leaves, the card stays
+		GameObject card = GameObject.FindGameObjectWithTag("dropCard");
+		int gold = Gold1;
+		Aim("AimPoint1", card.transform.position.x, card.transform.position.y);
+		Assert.Equal(gold, Gold1);
 		Engine.Step();
 		Assert.True(card == null);	// picked up into a hand card
-		Assert.Contains(Live<ChangeCard>(), c => c.gameObject.tag == "player1Card" && c.Card.enabled && c.Card.spriteName == "card_0");
+		Assert.Contains(Live<ChangeCard>(), c => c.gameObject.tag == "player1Card" && c.Card.enabled && c.Card.spriteName == "card_2");
 	}
 
 	[Fact]

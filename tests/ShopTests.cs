@@ -43,6 +43,8 @@ public class ShopTests
 	public void F13_Timers()
 	{
 		Activate();
+		Obs<GameLogic>().CancelInvoke("RandomCreateZombie");	// no bite or knife moves the gold
+		Obs<HumanManager>().CancelInvoke("RandomCreateHuman");
 		TestGame.Wait(5.5f - Time.timeSinceLevelLoad);
 		Assert.Equal("00:06", Text("TimeLabel"));	// the clock ticks at once, then every second
 		PlayerPrefs.SetInt("GoldSum", -1);
@@ -51,8 +53,8 @@ public class ShopTests
 
 		TestGame.Wait(299.5f - Time.time);
 		int before = Gold;
-		while (Time.time < 303f && Gold == before) Engine.Step();
-		Assert.Equal(before + 100, Gold);	// GameTime: 5 minutes of play
+		TestGame.Wait(3f);
+		Assert.Equal(before + 100, Gold);	// GameTime: 5 minutes of play, paid once
 
 		while (Time.timeSinceLevelLoad < 301f && !Text("TipLabel").StartsWith("在线时间")) Engine.Step();
 		Assert.True(Active("TipWindow"));

@@ -224,8 +224,10 @@ public static class FightField
 		Zombies.AddPrefab(ZombiePrefab("Swimmer", ZombieType.Swimmer, 1, 10, 16, 10, null,
 			"swimSkill1", 1.5f, "swimSkill2~", 1.0f, "swimSkill3", 1.0f).transform);
 		GameObject cityManager = ZombiePrefab("CityManager", ZombieType.CityManager, 2, 10, 16, 30, null, "cityManagerAttack", 0.8f);
-		GameObject trigger = Make("AttackTrigger", cityManager.transform, -0.25f, 0.17f, 0, false);
-		Box(trigger, 0.1f, 0.3f, 4f, true);
+		// the charge's trigger lies on the 0.5-unit ray Perks.OneSuperFight casts at the zombie's own
+		// height, so it starts the charge only at what that ray reaches
+		GameObject trigger = Make("AttackTrigger", cityManager.transform, -0.25f, 0, 0, false);
+		Box(trigger, 0.1f, 0f, 4f, true);
 		CityManagerTriggerCube cube = trigger.AddComponent<CityManagerTriggerCube>();
 		cube.parent = cityManager;
 		cityManager.GetComponent<Zombie>().cityManagerTriggerObj = trigger;
@@ -339,7 +341,9 @@ public static class FightField
 
 	static void AimPoint(string name, float y, string tag, DragPoint.PointType type, BatteryAction battery, UICamera uiCamera)
 	{
-		GameObject go = Make(name, DoubleControl.transform, 0, y, 0);
+		// at the depth of a dropped card (dropCard puts it 0.9 nearer the camera): DragPoint.findCard
+		// picks a card by its 3-D distance from the aim point, and a drag keeps the aim point's z
+		GameObject go = Make(name, DoubleControl.transform, 0, y, -0.9f);
 		go.tag = tag;
 		Ball(go, 0.12f, false);
 		DragPoint p = go.AddComponent<DragPoint>();
