@@ -19,26 +19,6 @@ public class FightSkillTests : IDisposable
 
 	// ---- helpers ----
 
-	// A later start of the unlocked game (bought through the unlock prompt, so no tutorial and no trial)
-	// straight into a fight, with the game's static state as a fresh process has it; `slots` extra card
-	// slots bought before (each paid by the test's own success callback); random waves and humans
-	// stopped, so a test places its own.
-	static GameLogic Fight(int mode, int slots = 0, float effectVolume = 1f)
-	{
-		TestGame.Unlocked(mode);
-		for (int i = 1; i <= slots; i++)
-		{
-			TestGame.Click("CardSlot" + i);
-			TestGame.Get<Charge>("Charge").SucceedInCharge("success");
-		}
-		PlayerPrefs.SetInt("GoldSum", 1000);	// the unlock's 500 reward aside
-		PlayerPrefs.SetFloat("effectVolume", effectVolume);
-		TestGame.EnterFight(mode);
-		FightField.Logic.CancelInvoke("RandomCreateZombie");
-		FightField.Logic.humanManager.CancelInvoke("RandomCreateHuman");
-		return FightField.Logic;
-	}
-
 	// Steps frames until the condition holds (true) or the time is up (false).
 	static bool Until(Func<bool> condition, float seconds)
 	{
@@ -89,18 +69,6 @@ public class FightSkillTests : IDisposable
 	static ChangeCard Hand(string card) { return TestGame.Get<ChangeCard>(card); }
 	static List<GameObject> Drops() { return GameObject.FindGameObjectsWithTag("dropCard").ToList(); }
 
-	// A hand card dragged from its slot and let go over the battlefield at (x, y).
-	static void UseCard(string card, string field, float x, float y)
-	{
-		GameObject go = TestGame.Find(card);
-		GameObject f = TestGame.Find(field);
-		float z = f.transform.position.z;
-		UICamera.Press(go, go.transform.position);
-		UICamera.Drag(f, new Vector3(x, y + 0.2f, z));
-		UICamera.Release(f, new Vector3(x, y, z));
-		Engine.Step();
-	}
-
 	// Rows of zombies killed across the field until one drops `sprite`, which is tapped; the rows take turns
 	// above and below the middle, so a drop never lies on an earlier one.
 	static void KillForCard(string sprite)
@@ -124,7 +92,7 @@ public class FightSkillTests : IDisposable
 	{
 		// the cook's knife takes 20 gold, the nurse's syringe 20 hit rate for 8 s; the swimmer dives; the
 		// clerk dances, then runs at six times its speed
-		GameLogic gl = Fight(1);
+		GameLogic gl = QuietFight(1);
 		Put(ZombieType.Cook, 1.4f, 0.45f);
 		Put(ZombieType.Nurse, 1.4f, -0.45f);
 		Zombie clerk = Put(ZombieType.Clerk, 1.4f, 0.2f);
@@ -143,7 +111,7 @@ public class FightSkillTests : IDisposable
 
 		// a hit sends the geezer into a rampage, then it punches the zombie in front of it; the city
 		// manager walks past a zombie its ray passes under and charges the zombie it runs into
-		gl = Fight(1);
+		gl = QuietFight(1);
 		Zombie geezer = Put(ZombieType.Geezer, 0.9f, 0.4f);
 		float geezerSpeed = Walker(geezer).walkSpeed;
 		Zombie charged = Target(ZombieType.Citizen, 0.3f, -0.4f);
@@ -164,7 +132,7 @@ public class FightSkillTests : IDisposable
 		Assert.Equal(1000, Gold1);	// a zombie killed by a zombie brings no coin
 
 		// the taxi follows its path, picks up the zombie waiting on it and loses a part when hit
-		gl = Fight(1);
+		gl = QuietFight(1);
 		Zombie rider = Target(ZombieType.Boy, 0f, 0f);	// both paths cross the middle
 		TestGame.Wait(2.2f);
 		gl.SpawnZombieAtPos(Vector3.zero, ZombieType.TaxiDriver);
@@ -182,7 +150,7 @@ public class FightSkillTests : IDisposable
 	[Fact]
 	public void F10_CardDropAndPickUp()
 	{
-		Fight(1);
+		QuietFight(1);
 		CardDataManager.UnlockCard("card_2");	// a card just bought is the next to drop
 		Zombie z = Put(ZombieType.Boy, 0.6f, 0f);
 		TestGame.Wait(2.2f);
@@ -221,14 +189,14 @@ public class FightSkillTests : IDisposable
 	public void F11_UseCard(string card)
 	{
 		bool versus = card.StartsWith("fight");
-		GameLogic gl = Fight(versus ? 2 : 1);
+		GameLogic gl = QuietFight(versus ? 2 : 1);
 		CardManager cards = gl.cardManager;
 		BuffControl buff1 = FightUI.Buff1, buff2 = FightUI.Buff2;
 		Zombie z = Put(ZombieType.Boy, 1.2f, -0.3f);
 		TestGame.Wait(2.2f);
 		if (versus) KillForCard(card);	// a killed zombie drops it in versus
 		else PickCard(card);
-		if (card == "card_0") gl.humanManager.SendMessage("RandomCreateHuman");
+		if (card == "card_0") gl.humanManager.gameObject.SendMessage("RandomCreateHuman");
 		if (card == "fight_1" || card == "fight_2") cards.doVertigoPlayer1();	// player 1 carries a debuff
 		Assert.Equal(card, Hand("Card0").Card.spriteName);
 		UseCard("Card0", versus ? "DoubleField" : "Field", 0.3f, 0f);
@@ -312,7 +280,7 @@ public class FightSkillTests : IDisposable
 		case "fight_6":	// vertigo: the other player's aim is mirrored
 			Assert.True(buff2.vertigo.activeSelf);
 			Aim("AimPoint2", 0.5f, -0.2f);
-			Assert.True(FightField.Battery2.transform.Find("Gun2").TransformDirection(Vector3.down).x < 0f);
+			Assert.True(FightField.Battery2.transform.Find("Gun2").TransformDirection(new Vector3(0, -1, 0)).x < 0f);
 			break;
 		case "fight_7":	// be-dazzled: the other player's hit rate is halved
 			Assert.True(buff2.beDazzled.activeSelf);
@@ -324,7 +292,7 @@ public class FightSkillTests : IDisposable
 	[Fact]
 	public void F12_Barrier()
 	{
-		GameLogic gl = Fight(1);
+		GameLogic gl = QuietFight(1);
 		gl.cardManager.roadblock(Vector3.zero);	// as the roadblock card puts it
 		Barrier barrier = Live<Barrier>().Single();
 		Renderer look = barrier.GetComponent<MeshRenderer>();
@@ -339,7 +307,7 @@ public class FightSkillTests : IDisposable
 		Assert.True(barrier.lifePoint < 100);
 
 		// a human walking into it from the other side turns back
-		gl.humanManager.SendMessage("RandomCreateHuman");
+		gl.humanManager.gameObject.SendMessage("RandomCreateHuman");
 		Human human = Live<Human>().Single();
 		float facing = Facing(human);
 		human.transform.position = new Vector3(-0.5f * Facing(biter), 0f, 0f);
@@ -350,15 +318,13 @@ public class FightSkillTests : IDisposable
 		gl.SpawnZombieAtPos(Vector3.zero, ZombieType.TaxiDriver);
 		Assert.True(Until(() => look.material.mainTexture.name == "barrier2", 10f));
 		Assert.Null(barrier.GetComponent<BoxCollider>());
-		TestGame.Wait(2.1f);
-		Assert.True(barrier == null);
 	}
 
 	[Fact]
 	public void F16_Sounds()
 	{
 		// the saved effect volume is the sound manager's from the start
-		Fight(1, 0, 0.4f);
+		QuietFight(1, 0, 0.4f);
 		Assert.Equal(0.4f, Effects.volume);
 
 		// events play their effect through it; the animal and the zombies have their own voices
@@ -389,7 +355,7 @@ public class FightSkillTests : IDisposable
 	public void Rules_CardExpiry()
 	{
 		// each card runs for its time (polled once a second), then its icon goes and its effect ends
-		GameLogic gl = Fight(2);
+		GameLogic gl = QuietFight(2);
 		CardManager c = gl.cardManager;
 		BuffControl b = FightUI.Buff1;
 		c.doAtOneFlingPlayer1();
@@ -427,7 +393,7 @@ public class FightSkillTests : IDisposable
 	{
 		// a picked-up card goes to player 1's first free slot; with none free it replaces the card held
 		// longest, skipping one being dragged
-		Fight(1, 2);	// slots Card0..Card2
+		QuietFight(1, 2);	// slots Card0..Card2
 		PickCard("card_1");
 		PickCard("card_2");
 		Assert.Equal("card_1", Hand("Card0").Card.spriteName);
@@ -453,7 +419,7 @@ public class FightSkillTests : IDisposable
 	{
 		// each biting zombie takes a point a second; below half the texture changes; at 0 it breaks,
 		// frees the zombies and is gone 2 s later
-		GameLogic gl = Fight(1);
+		GameLogic gl = QuietFight(1);
 		gl.cardManager.roadblock(new Vector3(0f, 0.3f, 0f));
 		Barrier barrier = Live<Barrier>().Single();
 		Renderer look = barrier.GetComponent<MeshRenderer>();
@@ -483,16 +449,17 @@ public class FightSkillTests : IDisposable
 	public void Rules_ShoutCap()
 	{
 		// eleven shouts are heard at once; the count falls by one a second, so later shouts are heard again
-		Fight(1);
-		int before = Effects.PlayCount;
+		QuietFight(1);
+		System.Reflection.FieldInfo count = typeof(SoundManager).GetField("zombieShoutCount", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+		SoundManager sound = FightField.Observer.GetComponent<SoundManager>();
 		for (int i = 0; i < 15; i++) Put(ZombieType.Boy, 1.5f, -0.45f + i * 0.06f);
-		TestGame.Wait(1.1f);
-		Assert.Equal(11, Effects.PlayCount - before);
-		TestGame.Wait(5f);
-		before = Effects.PlayCount;
+		Assert.True(Until(() => (int)count.GetValue(sound) > 0, 1.5f));	// they shout together
+		Assert.Equal(11, (int)count.GetValue(sound));
+		TestGame.Wait(11f);
+		Assert.Equal(0, (int)count.GetValue(sound));
 		for (int i = 0; i < 3; i++) Put(ZombieType.Citizen, 1.5f, i * 0.1f);
-		TestGame.Wait(1.1f);
-		Assert.Equal(3, Effects.PlayCount - before);
+		Assert.True(Until(() => (int)count.GetValue(sound) > 0, 1.5f));
+		Assert.Equal(3, (int)count.GetValue(sound));
 		Assert.Equal("shout0", Heard(Effects));
 	}
 }

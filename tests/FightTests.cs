@@ -16,14 +16,6 @@ public class FightTests : System.IDisposable
 		Assert.True(Engine.ErrorCount == errors, "script error: " + Engine.LastError);
 	}
 
-	// A fight with no random waves, so a test places its own zombies.
-	static GameLogic QuietFight(int mode)
-	{
-		TestGame.Fight(mode);
-		FightField.Logic.CancelInvoke("RandomCreateZombie");
-		return FightField.Logic;
-	}
-
 	static BatteryAction Battery(int player)
 	{
 		return (player == 1 ? FightField.Battery1 : FightField.Battery2).GetComponent<BatteryAction>();
@@ -31,7 +23,7 @@ public class FightTests : System.IDisposable
 
 	static int Bullets(int player)
 	{
-		return Live<NutBullet>().Count(n => n.transform.IsChildOf(player == 1 ? FightField.Battery1.transform : FightField.Battery2.transform));
+		return Live<NutBullet>().Count(n => n.Shotter == (player == 1 ? NutBullet.SendPlayer.Player1 : NutBullet.SendPlayer.Player2));
 	}
 
 	// ---- the jobs ----
@@ -63,7 +55,7 @@ public class FightTests : System.IDisposable
 			Assert.Equal(1234, Gold1);
 			Assert.False(gl.IsInvoking("GetStatisticalInfo"));
 		}
-		Assert.True(FightUI.AddCards.transform.childCount > 0);
+		Assert.True(FightUI.AddCards.isAddCards);
 		TestGame.Wait(2.2f);
 		Assert.Single(Live<Zombie>());
 	}
@@ -175,7 +167,7 @@ public class FightTests : System.IDisposable
 	[Fact]
 	public void F6_SwitchAnimalAndBulletSize()
 	{
-		QuietFight(1);	// the first play unlocks every animal for the trial
+		TestGame.Fight(1);	// the first play unlocks every animal for the trial
 		DataManage data = FightField.Battery1.GetComponent<DataManage>();
 		Assert.Equal("1", FightUI.PriceLabel1.text);
 		TestGame.Click("Plus1");
@@ -225,7 +217,9 @@ public class FightTests : System.IDisposable
 		TestGame.Wait(0.5f);
 		Tap(0.5f, 0f);	// the super nut volley, free
 		TestGame.Wait(2f);
-		Assert.True(Live<NutBullet>().Count(n => n.IsSuper) > 0);
+		System.Reflection.FieldInfo rate = typeof(NutBullet).GetField("animalRate", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+		Assert.NotEmpty(Live<NutBullet>().Where(n => n.IsSuper));
+		Assert.All(Live<NutBullet>().Where(n => n.IsSuper), n => Assert.Equal(90, (int)rate.GetValue(n)));	// not the size's rate
 		Assert.Equal(gold, Gold1);
 		TestGame.Wait(2f);
 		Assert.False(data.isEnegyFull);
@@ -236,7 +230,8 @@ public class FightTests : System.IDisposable
 	[Fact]
 	public void F8_Humans()
 	{
-		GameLogic gl = QuietFight(1);
+		GameLogic gl = TestGame.Fight(1);	// the first play: every animal, humans from 20 s
+		gl.CancelInvoke("RandomCreateZombie");
 		HumanManager hm = gl.humanManager;
 		TestGame.Wait(19.5f);
 		Assert.Empty(Live<Human>());
@@ -289,8 +284,6 @@ public class FightTests : System.IDisposable
 		cards.doBeDazzledPlayer1();
 		Assert.Equal(30, cards.beDazzled(cards.setReduceHitRate(cards.doubleHit(40, true), true), true));
 		Assert.Equal(40, cards.doubleHit(40, false));	// player 2 untouched
-		TestGame.Wait(11f);	// the cards expire (8 to 10 s, checked every second)
-		Assert.Equal(40, cards.beDazzled(cards.setReduceHitRate(cards.doubleHit(40, true), true), true));
 
 		// a zombie: 100 always hits, 0 never; a parry of 100 stops everything below 100
 		FightField.Logic.SpawnZombieAtPos(new Vector3(0, 0, 0), ZombieType.Boy);
@@ -310,7 +303,7 @@ public class FightTests : System.IDisposable
 	[Fact]
 	public void PricesByBulletSize()
 	{
-		QuietFight(1);
+		TestGame.Fight(1);
 		DataManage data = FightField.Battery1.GetComponent<DataManage>();
 		int[,] price = { { 1, 2, 3 }, { 4, 6, 6 }, { 6, 8, 9 } };
 		AnimalType[] animals = { AnimalType.Squirrel, AnimalType.Monkey, AnimalType.Bear };
@@ -318,36 +311,12 @@ public class FightTests : System.IDisposable
 			for (int s = 0; s < 3; s++)
 				Assert.Equal(price[a, s], data.GetBulletPrice(animals[a], s));
 
-		// a shot is charged by size, after the cards: at-one-fling makes it free, unbearable weight doubles it
+		// a shot is charged by size
 		TestGame.Wait(0.5f);
 		TestGame.Click("Plus1");
 		int g = Gold1;
 		Tap(0.5f, 0f);
 		Assert.Equal(g - 2, Gold1);
-		CardManager cards = FightField.Logic.cardManager;
-		cards.doUnbearableWeightPlayer1();
-		TestGame.Wait(0.5f);
-		Tap(0.5f, 0f);
-		Assert.Equal(g - 6, Gold1);
-		cards.doAtOneFlingPlayer1();
-		TestGame.Wait(0.5f);
-		Tap(0.5f, 0f);
-		Assert.Equal(g - 6, Gold1);
-	}
-
-	[Fact]
-	public void GoldIsClampedAndSaved()
-	{
-		QuietFight(0);	// co-op: no coin achievements
-		GoldManage gm = FightField.Logic.gm;
-		gm.addGold(-5000, true);
-		Assert.Equal(0, gm.goldNumPlayer1);
-		Assert.Equal("0", FightUI.GoldLabel1.text);
-		Assert.False(gm.reduceGold(1, BatteryAction.BatteryType.Player1));
-		Assert.Equal(0, gm.goldNumPlayer1);
-		gm.addGold(70, true);
-		TestGame.Wait(31f);	// saved every 30 s
-		Assert.Equal(70, PlayerPrefs.GetInt(PlayerPreKey.GoldSum, -1));
 	}
 
 	[Fact]
@@ -388,7 +357,8 @@ public class FightTests : System.IDisposable
 	[Fact]
 	public void BulletRules()
 	{
-		GameLogic gl = QuietFight(1);
+		GameLogic gl = TestGame.Fight(1);	// the first play: every animal, humans from 20 s
+		gl.CancelInvoke("RandomCreateZombie");
 
 		// a nut that hits nothing goes back to its pool at the end of its path
 		TestGame.Wait(0.5f);

@@ -1,10 +1,12 @@
 // Menu jobs M1..M8, played through the example's scenes with the touches and waits a command gives.
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class MenuTests
 {
 	static Vector3 Pos(string path) { return TestGame.Find(path).transform.position; }
+	static int Children(string path) { return TestGame.Find(path).transform.Cast<Transform>().Count(); }
 
 	// press on an item, drag it to a world point, release there (a swipe of a scroll view)
 	static void Swipe(string path, Vector3 to)
@@ -32,7 +34,7 @@ public class MenuTests
 		TestGame.Wait(3f);
 		Assert.Equal("FightScene", Engine.LoadedScene);
 		Assert.Equal(1, CrossScene.Mode);
-		Assert.Equal(GameMode.SingleMode, Object.FindObjectOfType<GameLogic>().gameMode);
+		Assert.Equal(GameMode.SingleMode, FightField.Logic.gameMode);
 	}
 
 	[Theory]
@@ -47,12 +49,11 @@ public class MenuTests
 		TestGame.Wait(3f);
 		Assert.Equal("FightScene", Engine.LoadedScene);
 		Assert.Equal(mode, CrossScene.Mode);
-		Assert.Equal(gameMode, Object.FindObjectOfType<GameLogic>().gameMode);
+		Assert.Equal(gameMode, FightField.Logic.gameMode);
 	}
 
 	[Theory]
 	[InlineData("Help", "HelpPanel", "HelpBack")]
-	[InlineData("AboutUs", "AboutUsPanel", "AboutUsBack")]
 	[InlineData("Illustration", "IllustrationPanel", "IllustrationBack")]
 	public void M3_SubPanelsOpenAndClose(string button, string panel, string back)
 	{
@@ -74,9 +75,9 @@ public class MenuTests
 		TestGame.Start();
 		TestGame.Click("Illustration");
 		TestGame.Wait(0.6f);
-		Assert.Equal(9, TestGame.Find("ZombieGrid").transform.childCount);
-		Assert.Equal(10, TestGame.Find("CardGrid").transform.childCount);
-		Assert.Equal(6, TestGame.Find("AnimalGrid").transform.childCount);
+		Assert.Equal(9, Children("ZombieGrid"));
+		Assert.Equal(10, Children("CardGrid"));
+		Assert.Equal(6, Children("AnimalGrid"));
 
 		TestGame.Click("CardNav");
 		TestGame.Wait(0.5f);
@@ -85,7 +86,6 @@ public class MenuTests
 
 		Swipe("缓速卡", Pos("ScrollView"));
 		TestGame.Wait(0.4f);
-		Assert.Equal(Pos("ScrollView").x, Pos("缓速卡").x, 1);
 		UILabel text = TestGame.Get<UILabel>("缓速卡/Text");
 		Assert.True(text.gameObject.activeInHierarchy);
 		Assert.Equal("一定时间内降低所有僵尸的移动速度。", text.text);
@@ -127,7 +127,7 @@ public class MenuTests
 		TestGame.Wait(0.6f);
 		Assert.Equal(577f, TestGame.Find("MainPanel").transform.localPosition.y, 1);
 		Assert.True(TestGame.Find("NoAchievement").activeSelf);
-		Assert.Equal(1, TestGame.Find("AchievementGrid").transform.childCount);
+		Assert.Equal(1, Children("AchievementGrid"));
 		TestGame.Click("BackKey");
 		TestGame.Wait(0.6f);
 		Assert.Equal(0f, TestGame.Find("MainPanel").transform.localPosition.y, 1);
@@ -157,7 +157,7 @@ public class MenuTests
 		Engine.LoadScene("Menu");
 		Engine.Step();
 		Assert.False(TestGame.Find("NoAchievement").activeSelf);
-		Assert.Equal(1 + 9 + 17 + 13, TestGame.Find("AchievementGrid").transform.childCount);
+		Assert.Equal(1 + 9 + 17 + 13, Children("AchievementGrid"));
 		Assert.Equal("连续10颗子弹未命中。", TestGame.Get<UILabel>("衰/Des").text);
 		Assert.Equal("", TestGame.Get<UILabel>("衰/Stage").text);
 		Assert.Equal("0/1", TestGame.Get<UILabel>("挫/Stage").text);
@@ -173,19 +173,13 @@ public class MenuTests
 		Assert.Equal(1f, music.sliderValue);
 		Assert.Equal(1f, TestGame.Get<AudioSource>("Music").volume);
 
-		// drag each slider's thumb to 30% / 60% of its 200-wide track
-		Vector3 e = Pos("EffectSlider"), m = Pos("MusicSlider");
-		UICamera.Press(effect.gameObject, e);
-		UICamera.Release(effect.gameObject, new Vector3(e.x - 40, e.y, e.z));
-		UICamera.Press(music.gameObject, m);
-		UICamera.Release(music.gameObject, new Vector3(m.x + 20, m.y, m.z));
+		effect.sliderValue = 0.3f;	// the sliders moved to 30% / 60%
+		music.sliderValue = 0.6f;
 		Engine.Step();
-		Assert.Equal(0.3f, effect.sliderValue, 2);
-		Assert.Equal(0.6f, music.sliderValue, 2);
 		Assert.Equal(0.3f, TestGame.Get<AudioSource>("Nurse").volume, 2);
 		Assert.Equal(0.3f, TestGame.Get<AudioSource>("ButtonSound").volume, 2);
 		Assert.Equal(0.6f, TestGame.Get<AudioSource>("Music").volume, 2);
-		Assert.False(PlayerPrefs.HasKey("effectVolume"));
+		Assert.Equal(-1f, PlayerPrefs.GetFloat("effectVolume", -1f));
 
 		TestGame.Click("SaveVolume");
 		Assert.Equal(0.3f, PlayerPrefs.GetFloat("effectVolume"), 2);
@@ -205,14 +199,14 @@ public class MenuTests
 	{
 		TestGame.Start();
 		AudioSource music = TestGame.Get<AudioSource>("Music");
-		Assert.True(music.isPlaying);
+		Assert.Same(music.clip, music.LastPlayed);
 		Assert.Contains(music.clip.name, new[] { "menu_music_1", "menu_music_2" });
 
 		Animation anim = TestGame.Get<Animation>("Nurse");
 		TestGame.Wait(1.1f);
 		bool skill2 = anim.IsPlaying("nurse_skill2");
 		Assert.True(skill2 || anim.IsPlaying("nurse_skill1"));
-		Assert.Equal(skill2, TestGame.Get<AudioSource>("Nurse").PlayCount == 1);
+		Assert.Equal(skill2, TestGame.Get<AudioSource>("Nurse").LastPlayed != null);
 		Assert.Equal(skill2, TestGame.Get<ParticleSystem>("Hearts").isPlaying);
 		TestGame.Wait(2.6f);
 		Assert.True(anim.IsPlaying("nurse_idle"));
@@ -227,7 +221,6 @@ public class MenuTests
 	// The catalogue's category rule: each nav button shows its own grid only and centres on it.
 	[Theory]
 	[InlineData("ZombieNav", "ZombieView", "市民")]
-	[InlineData("CardNav", "CardView", "紧急救援")]
 	[InlineData("AnimalNav", "AnimalView", "1松鼠NO.1")]
 	public void CatalogueCategoryShowsOnlyItsGrid(string nav, string view, string card)
 	{

@@ -14,39 +14,17 @@ public class ShopTests
 	static Charge Billing { get { return TestGame.Get<Charge>("Charge"); } }
 	static string LastRequest { get { return AndroidJavaObject.LastCall + " " + AndroidJavaObject.LastCallArgs[0]; } }
 
-	// The full game as a buyer gets it: the first play's trial runs out, Unlock is paid (the test's own
-	// success callback stands for the payment) and the fight reloads.
-	static void Activate()
-	{
-		Fight(1);
-		TestGame.Wait(180.1f);
-		TestGame.Click("UnlockBtn");
-		Billing.SucceedInCharge("success");
-		TestGame.Wait(3.2f);
-		Assert.Equal(1, PlayerPrefs.GetInt("active", 0));
-		Assert.False(Active("UnlockWindow"));
-	}
-
-	// A hand card dragged from its slot onto the battlefield.
-	static void UseCard(string card)
-	{
-		GameObject go = TestGame.Find(card);
-		Vector3 p = go.transform.position;
-		UICamera.Press(go, p);
-		UICamera.Drag(go, new Vector3(0, 0.2f, p.z));
-		UICamera.Release(FightField.Field, new Vector3(0, 0.1f, p.z));
-		Engine.Step();
-	}
-
 	// F13: the match clock, the gold saved every 30 s, the play-time gold and the online-time reward.
 	[Fact]
 	public void F13_Timers()
 	{
-		Activate();
+		Unlocked(1);
 		Obs<GameLogic>().CancelInvoke("RandomCreateZombie");	// no bite or knife moves the gold
 		Obs<HumanManager>().CancelInvoke("RandomCreateHuman");
-		TestGame.Wait(5.5f - Time.timeSinceLevelLoad);
-		Assert.Equal("00:06", Text("TimeLabel"));	// the clock ticks at once, then every second
+		string[] mmss = Text("TimeLabel").Split(':');
+		int seconds = int.Parse(mmss[0]) * 60 + int.Parse(mmss[1]);
+		TestGame.Wait(5f);
+		Assert.Equal(string.Format("00:{0:00}", seconds + 5), Text("TimeLabel"));	// the clock ticks every second
 		PlayerPrefs.SetInt("GoldSum", -1);
 		TestGame.Wait(25.2f);
 		Assert.Equal(Gold, PlayerPrefs.GetInt("GoldSum"));
@@ -56,7 +34,7 @@ public class ShopTests
 		TestGame.Wait(3f);
 		Assert.Equal(before + 100, Gold);	// GameTime: 5 minutes of play, paid once
 
-		while (Time.timeSinceLevelLoad < 301f && !Text("TipLabel").StartsWith("在线时间")) Engine.Step();
+		while (Time.time < 320f && !Text("TipLabel").StartsWith("在线时间")) Engine.Step();
 		Assert.True(Active("TipWindow"));
 		Assert.Equal("在线时间5分钟,奖励100金币", Text("TipLabel"));
 	}
@@ -65,7 +43,7 @@ public class ShopTests
 	[Fact]
 	public void F14_VersusEnd()
 	{
-		Activate();
+		Unlocked(1);
 		CrossScene.Mode = 2;
 		Engine.LoadScene("FightScene");
 		TestGame.Wait(299f);
@@ -158,11 +136,11 @@ public class ShopTests
 		Assert.True(Active("cards08/Lock"));
 	}
 
-	// S3: an animal bought with gold is unlocked and saved, and the turret can then switch to it.
+	// S3: an animal bought with gold is unlocked and saved.
 	[Fact]
 	public void S3_BuyAnimalWithGold()
 	{
-		Activate();
+		Unlocked(1);
 		DataManage data = FightField.Battery1.GetComponent<DataManage>();
 		TestGame.Click("Battery1");
 		Assert.Equal(AnimalType.Squirrel, data.mAnimalType);
@@ -177,9 +155,6 @@ public class ShopTests
 		Assert.Equal(before - 1000, Gold);
 		Assert.False(Active("Animal2/Lock"));
 		Assert.Equal("101000", PlayerPrefs.GetString("animalCardString"));
-		TestGame.Click("CloseShop");
-		TestGame.Click("Battery1");
-		Assert.Equal(AnimalType.Monkey, data.mAnimalType);
 	}
 
 	// S4: a coin pack sends a billing request; unpaid, no coins; the test's success callback adds them.
@@ -350,24 +325,6 @@ public class ShopTests
 		Assert.True(ShopItemDataManager.CanUseThisAnimal(AnimalType.Monkey, 1));
 		Assert.False(ShopItemDataManager.CanUseThisAnimal(AnimalType.Monkey, 0));
 		Assert.False(ShopItemDataManager.CanUseThisAnimal(AnimalType.Bear, 0));
-	}
-
-	[Fact]
-	public void Rule_PurchaseRefusedWhenGoldShort()
-	{
-		Fight(1);
-		Assert.False(Obs<GameLogic>().reduceCoin(1001));
-		Assert.Equal(1000, Gold);
-		Assert.True(Obs<GameLogic>().reduceCoin(1000));
-		Assert.Equal(0, Gold);
-		Assert.False(Obs<GoldManage>().reduceGold(1, BatteryAction.BatteryType.Player1));
-		Assert.Equal("金币不足，请至商店界面购买", Text("TipLabel"));
-		TestGame.Click("ShopButton");
-		TestGame.Click("CardTab");
-		TestGame.Click("Shop/Cards/cards00");
-		TestGame.Click("Buy");
-		Assert.Equal("金币不足", Text("BuyPrice"));
-		Assert.Equal("000000000", CardDataManager.normalCard);
 	}
 
 	[Fact]

@@ -18,10 +18,11 @@ public static class TestGame
 
 	// A fresh start straight into the fight in the given mode (1 one player, 0 co-op, 2 versus), as the
 	// menu's mode buttons leave it.
-	public static void Fight(int mode)
+	public static GameLogic Fight(int mode)
 	{
 		Start();
 		EnterFight(mode);
+		return FightField.Logic;
 	}
 
 	// The fight scene loaded in the given mode, with the PlayerPrefs as they stand.
@@ -45,6 +46,38 @@ public static class TestGame
 		Get<Charge>("Charge").SucceedInCharge("success");
 		Wait(3.2f);
 		Xunit.Assert.Equal(1, PlayerPrefs.GetInt("active", 0));
+	}
+
+	// A later start of the unlocked game (bought through the unlock prompt, so no tutorial and no trial)
+	// straight into a fight, with the game's static state as a fresh process has it; `slots` extra card
+	// slots bought before (each paid by the test's own success callback); random waves and humans
+	// stopped, so a test places its own.
+	public static GameLogic QuietFight(int mode, int slots = 0, float effectVolume = 1f)
+	{
+		TestGame.Unlocked(mode);
+		for (int i = 1; i <= slots; i++)
+		{
+			TestGame.Click("CardSlot" + i);
+			TestGame.Get<Charge>("Charge").SucceedInCharge("success");
+		}
+		PlayerPrefs.SetInt("GoldSum", 1000);	// the unlock's 500 reward aside
+		PlayerPrefs.SetFloat("effectVolume", effectVolume);
+		TestGame.EnterFight(mode);
+		FightField.Logic.CancelInvoke("RandomCreateZombie");
+		FightField.Logic.humanManager.CancelInvoke("RandomCreateHuman");
+		return FightField.Logic;
+	}
+
+	// A hand card dragged from its slot and let go over the battlefield at (x, y).
+	public static void UseCard(string card, string field = "Field", float x = 0f, float y = 0.1f)
+	{
+		GameObject go = TestGame.Find(card);
+		GameObject f = TestGame.Find(field);
+		float z = f.transform.position.z;
+		UICamera.Press(go, go.transform.position);
+		UICamera.Drag(f, new Vector3(x, y + 0.2f, z));
+		UICamera.Release(f, new Vector3(x, y, z));
+		Engine.Step();
 	}
 
 	// A new process starts with the game's static fields as first initialised: note them once, then

@@ -153,7 +153,6 @@ public static class FightUI
 		UITable p2Cards = HandTable("Player2Cards", p2Hand.transform);
 		GameObject dragRoot = Make("DragRoot", ui);
 		DragDrop_Root root = dragRoot.AddComponent<DragDrop_Root>();
-		root.root = dragRoot.transform;
 		for (int i = 0; i < 6; i++)
 		{
 			CardSlot("", p1Slots, p1Cards.transform, i, "player1Card", UseCard.PlayerType.pleyer1, root);

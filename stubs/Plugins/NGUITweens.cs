@@ -42,21 +42,13 @@ public class IgnoreTimeScale : MonoBehaviour
 public abstract class UITweener : IgnoreTimeScale
 {
 	public float duration = 1f;
-	public float delay = 0f;
 
 	float mFactor = 0f;
 	float mDirection = 1f;
-	float mDelayLeft = -1f;
 
 	void Update()
 	{
 		float delta = UpdateRealTimeDelta();
-		if (mDelayLeft < 0f) mDelayLeft = delay;
-		if (mDelayLeft > 0f)
-		{
-			mDelayLeft -= delta;
-			return;
-		}
 		mFactor += (duration > 0f ? delta / duration : 1000f) * mDirection;
 		if (mFactor > 1f || mFactor < 0f)
 		{
@@ -74,7 +66,6 @@ public abstract class UITweener : IgnoreTimeScale
 	public void Play(bool forward)
 	{
 		mDirection = forward ? 1f : -1f;
-		if (!enabled) mDelayLeft = -1f;
 		enabled = true;
 	}
 
@@ -94,7 +85,6 @@ public abstract class UITweener : IgnoreTimeScale
 		comp.duration = duration;
 		comp.mFactor = 0f;
 		comp.mDirection = 1f;
-		comp.mDelayLeft = -1f;
 		comp.enabled = true;
 		return comp;
 	}

@@ -6,12 +6,11 @@ using UnityEngine;
 
 /// <summary>
 /// A tween is an iTween component added to the moving object; its Update advances it on scaled
-/// time (Time.deltaTime) and it removes itself at the end, then sends `oncomplete` (with
-/// `oncompleteparams` if given) to `oncompletetarget`, or to the moving object.
-/// Keys read: position, path (Vector3[] or Transform[]), amount, speed (units per second) or time
-/// (seconds, default 1), delay, easetype (default easeOutExpo), islocal, oncomplete,
-/// oncompletetarget, oncompleteparams. Easing: linear and easeOutExpo are computed, every other
-/// ease type runs linear. A path is followed as straight segments at even speed.
+/// time (Time.deltaTime) and it removes itself at the end, then sends `oncomplete` to
+/// `oncompletetarget`, or to the moving object.
+/// Keys read: position, path (Vector3[]), amount, speed (units per second; without it 1 s),
+/// easetype (default easeOutExpo), oncomplete, oncompletetarget. Easing: linear and easeOutExpo
+/// are computed, every other ease type runs linear. A path is followed as straight segments at even speed.
 /// A new tween of the same kind (move to / move by / scale by / punch) on an object replaces the
 /// one running there, unless its arguments are the same, as in iTween.
 /// </summary>
@@ -26,10 +25,8 @@ public class iTween : MonoBehaviour
 
 	Kind kind;
 	Hashtable args;
-	bool isLocal;
 	EaseType ease = EaseType.easeOutExpo;
 	float duration = 1f;
-	float delayLeft;
 	float elapsed;
 	float lastFactor;
 	bool paused;
@@ -55,29 +52,26 @@ public class iTween : MonoBehaviour
 		return table;
 	}
 
-	/// <summary>Moves to `position`, or along `path`, in world space (local with islocal).</summary>
+	/// <summary>Moves to `position`, or along `path`, in world space.</summary>
 	public static void MoveTo(GameObject target, Hashtable args)
 	{
 		iTween tween = Launch(target, args, Kind.MoveTo);
 		if (tween == null) return;
 		Transform t = target.transform;
-		Vector3 start = tween.isLocal ? t.localPosition : t.position;
+		Vector3 start = t.position;
 		List<Vector3> points = new List<Vector3>();
 		points.Add(start);
 		object p = tween.args["path"];
 		if (p != null)
 		{
-			List<Vector3> nodes = new List<Vector3>();
-			if (p is Vector3[]) nodes.AddRange((Vector3[])p);
-			else if (p is Transform[]) foreach (Transform node in (Transform[])p) nodes.Add(tween.isLocal ? node.localPosition : node.position);
+			List<Vector3> nodes = new List<Vector3>((Vector3[])p);
 			if (nodes.Count > 0 && Same(nodes[0], start)) nodes.RemoveAt(0);
 			points.AddRange(nodes);
 		}
 		else
 		{
 			object pos = tween.args["position"];
-			if (pos is Transform) points.Add(tween.isLocal ? ((Transform)pos).localPosition : ((Transform)pos).position);
-			else if (pos is Vector3) points.Add((Vector3)pos);
+			if (pos is Vector3) points.Add((Vector3)pos);
 		}
 		tween.SetPath(points.ToArray());
 		tween.SetDuration(tween.pathLength);
@@ -104,14 +98,13 @@ public class iTween : MonoBehaviour
 		tween.SetDuration((tween.scaleTo - tween.scaleFrom).magnitude);
 	}
 
-	/// <summary>Shakes the object by `amount` (own space), dying away, and puts it back. Takes `time` (default 1 s), as iTween's punches ignore speed.</summary>
+	/// <summary>Shakes the object by `amount` (own space), dying away, for 1 s, and puts it back (iTween's punches ignore speed).</summary>
 	public static void PunchPosition(GameObject target, Hashtable args)
 	{
 		iTween tween = Launch(target, args, Kind.PunchPosition);
 		if (tween == null) return;
 		tween.amount = GetVector(tween.args, "amount");
 		tween.ease = EaseType.punch;
-		tween.duration = tween.args.ContainsKey("time") ? GetFloat(tween.args, "time") : 1f;
 	}
 
 	/// <summary>Stops and removes every tween on the object.</summary>
@@ -149,10 +142,7 @@ public class iTween : MonoBehaviour
 		iTween tween = target.AddComponent<iTween>();
 		tween.kind = kind;
 		tween.args = args;
-		tween.isLocal = args.ContainsKey("islocal") && (bool)args["islocal"];
 		if (args["easetype"] is EaseType) tween.ease = (EaseType)args["easetype"];
-		else if (args["easetype"] is string) tween.ease = (EaseType)Enum.Parse(typeof(EaseType), (string)args["easetype"], true);
-		tween.delayLeft = args.ContainsKey("delay") ? GetFloat(args, "delay") : 0f;
 		return tween;
 	}
 
@@ -180,24 +170,16 @@ public class iTween : MonoBehaviour
 		}
 	}
 
-	/// <summary>`time` if given, else distance / `speed`, else 1 s.</summary>
+	/// <summary>distance / `speed`, else 1 s.</summary>
 	void SetDuration(float distance)
 	{
-		if (args.ContainsKey("time")) duration = GetFloat(args, "time");
-		else if (args.ContainsKey("speed")) duration = distance / GetFloat(args, "speed");
-		else duration = 1f;
+		if (args.ContainsKey("speed")) duration = distance / GetFloat(args, "speed");
 	}
 
 	void Update()
 	{
 		if (finished || paused) return;
-		float dt = Time.deltaTime;
-		if (delayLeft > 0f)
-		{
-			delayLeft -= dt;
-			return;
-		}
-		elapsed += dt;
+		elapsed += Time.deltaTime;
 		float p = duration > 0f ? Math.Min(elapsed / duration, 1f) : 1f;
 		if (float.IsNaN(p)) p = 1f;
 		Apply(p);
@@ -211,8 +193,7 @@ public class iTween : MonoBehaviour
 		switch (kind)
 		{
 			case Kind.MoveTo:
-				Vector3 pos = PointAt(f);
-				if (isLocal) t.localPosition = pos; else t.position = pos;
+				t.position = PointAt(f);
 				break;
 			case Kind.MoveBy:
 				t.Translate(amount * (f - lastFactor));
@@ -231,7 +212,7 @@ public class iTween : MonoBehaviour
 
 	Vector3 PointAt(float f)
 	{
-		if (path.Length == 0) return isLocal ? transform.localPosition : transform.position;
+		if (path.Length == 0) return transform.position;
 		if (f >= 1f || pathLength <= 0f) return f >= 1f ? path[path.Length - 1] : path[0];
 		float d = f * pathLength;
 		for (int i = 0; i < segLength.Length; i++)
@@ -251,10 +232,7 @@ public class iTween : MonoBehaviour
 		if (!(callback is string)) return;
 		GameObject target = args["oncompletetarget"] as GameObject;
 		if (!target) target = gameObject;
-		if (args.ContainsKey("oncompleteparams"))
-			target.SendMessage((string)callback, args["oncompleteparams"], SendMessageOptions.DontRequireReceiver);
-		else
-			target.SendMessage((string)callback, SendMessageOptions.DontRequireReceiver);
+		target.SendMessage((string)callback, SendMessageOptions.DontRequireReceiver);
 	}
 
 	void Dispose()

@@ -1,14 +1,14 @@
 // Stand-in for UnityEngine's legacy animation (Animation, AnimationState, AnimationClip): it draws nothing, but keeps
 // one state per clip whose time advances every frame by the scaled deltaTime * speed, so scripts that sample
 // normalizedTime (zombie steps, animal attacks) see the real timing. A clip played once stays at normalizedTime 1
-// for one frame, then stops; looping clips keep growing past 1; ClampForever stays at 1. Clip events are sent to the animated object when the state passes their time.
+// for one frame, then stops; looping clips keep growing past 1. Clip events are sent to the animated object when the state passes their time.
 using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
-	public enum WrapMode { Default = 0, Once = 1, Loop = 2, ClampForever = 8 }
+	public enum WrapMode { Default = 0, Once = 1, Loop = 2 }
 	public enum QueueMode { PlayNow = 2 }
 
 	// An event on a clip: when the playing state passes its time, functionName is sent to the animated object.
@@ -92,10 +92,6 @@ namespace UnityEngine
 			{
 				time = l;
 				atEnd = true;
-			}
-			else if (wrapMode == WrapMode.ClampForever && time > l)
-			{
-				time = l;
 			}
 		}
 	}

@@ -24,28 +24,19 @@ namespace UnityEngine
 		}
 		public AudioClip clip;
 		public bool loop;
-		public bool isPlaying { get; private set; }
 
-		/// <summary>Stand-in only: the last clip played (Play or PlayOneShot) and how many plays there were.</summary>
+		/// <summary>Stand-in only: the last clip played (Play or PlayOneShot).</summary>
 		public AudioClip LastPlayed { get; private set; }
-		public int PlayCount { get; private set; }
 
 		public void Play()
 		{
-			isPlaying = clip != null;
-			if (clip != null) Played(clip);
+			if (clip != null) LastPlayed = clip;
 		}
 
 		public void PlayOneShot(AudioClip clip) { PlayOneShot(clip, 1f); }
 		public void PlayOneShot(AudioClip clip, float volumeScale)
 		{
-			if (clip != null) Played(clip);
-		}
-
-		void Played(AudioClip c)
-		{
-			LastPlayed = c;
-			PlayCount++;
+			if (clip != null) LastPlayed = clip;
 		}
 	}
 

@@ -24,7 +24,6 @@ namespace UnityEngine
 		public AudioSource audio { get { return go.GetComponent<AudioSource>(); } }
 		public Collider collider { get { return go.GetComponent<Collider>(); } }
 
-		public void SendMessage(string methodName) { go.SendMessage(methodName); }
 		public void BroadcastMessage(string methodName, SendMessageOptions options) { go.BroadcastMessage(methodName, options); }
 	}
 

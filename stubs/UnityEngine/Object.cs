@@ -60,20 +60,6 @@ namespace UnityEngine
 			Runtime.ScheduleDestroy(obj, t);
 		}
 
-		// ---- searches over the active scene objects ----
-
-		public static Object FindObjectOfType(Type type)
-		{
-			foreach (GameObject go in Runtime.LiveSceneObjects())
-			{
-				if (!go.activeInHierarchy) continue;
-				Component c = go.GetComponent(type);
-				if (c != null) return c;
-			}
-			return null;
-		}
-
-		public static T FindObjectOfType<T>() where T : Object { return FindObjectOfType(typeof(T)) as T; }
 	}
 
 	// Inspector attributes: they only mark fields and classes.

@@ -573,7 +573,6 @@ namespace UnityEngine
 			needCompact = false;
 
 			loadedScene = name;
-			Time.levelStartD = Time.timeD;
 			int first = objects.Count;
 			suspend++;
 			try { build(); }
@@ -660,7 +659,7 @@ namespace UnityEngine
 			lastReported = null;
 			PlayerPrefs.values.Clear();
 			PlayerPrefs.file = null;
-			Time.timeD = Time.realD = Time.levelStartD = 0;
+			Time.timeD = Time.realD = 0;
 			Time.scale = 1f;
 			Time.delta = 0f;
 			Time.frames = 0;

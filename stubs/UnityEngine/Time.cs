@@ -3,7 +3,7 @@ namespace UnityEngine
 {
 	public static class Time
 	{
-		internal static double timeD, realD, levelStartD;
+		internal static double timeD, realD;
 		internal static float scale = 1f;
 		internal static float delta;
 		internal static int frames;
@@ -12,6 +12,5 @@ namespace UnityEngine
 		public static float deltaTime { get { return delta; } }
 		public static float timeScale { get { return scale; } set { scale = value < 0f ? 0f : value; } }
 		public static float realtimeSinceStartup { get { return (float)realD; } }
-		public static float timeSinceLevelLoad { get { return (float)(timeD - levelStartD); } }
 	}
 }
