@@ -56,14 +56,6 @@ public class FightSkillTests : IDisposable
 
 	static bool Playing(Zombie z, string clip) { return z.ac.GetComponent<Animation>().IsPlaying(clip); }
 
-	// What a bullet that lands does.
-	static void Hit(LifeBody z)
-	{
-		DamageInfo di = new DamageInfo();
-		di.hitRate = 100;
-		z.GotDamage(di, true);
-	}
-
 	static AudioSource Effects { get { return FightField.Observer.GetComponent<AudioSource>(); } }
 	static string Heard(AudioSource s) { return s.LastPlayed != null ? s.LastPlayed.name : null; }
 	static ChangeCard Hand(string card) { return TestGame.Get<ChangeCard>(card); }

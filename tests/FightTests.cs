@@ -108,8 +108,7 @@ public class FightTests : System.IDisposable
 	[Fact]
 	public void F4_AimAndFireTwoPlayers()
 	{
-		TestGame.Unlocked(2);	// the bought game: no tutorial, so a killed zombie may drop a card
-		FightField.Logic.CancelInvoke("RandomCreateZombie");
+		QuietFight(2);	// the bought game: no tutorial, so a killed zombie may drop a card
 		TestGame.Wait(0.5f);
 		Aim("AimPoint1", 0.5f, 0.2f);
 		Aim("AimPoint2", -0.5f, -0.2f);
@@ -124,9 +123,7 @@ public class FightTests : System.IDisposable
 		CardDataManager.UnlockCard("card_2");
 		FightField.Logic.SpawnZombieAtPos(new Vector3(0.6f, 0.1f, 0f), ZombieType.Boy);
 		TestGame.Wait(2.2f);
-		DamageInfo hit = new DamageInfo();
-		hit.hitRate = 100;
-		Live<Zombie>().Single().GotDamage(hit, true);
+		Hit(Live<Zombie>().Single());
 		TestGame.Wait(3.5f);	// the corpse leaves, the card stays
 		GameObject card = GameObject.FindGameObjectWithTag("dropCard");
 		int gold = Gold1;
@@ -357,7 +354,7 @@ public class FightTests : System.IDisposable
 	[Fact]
 	public void BulletRules()
 	{
-		GameLogic gl = TestGame.Fight(1);	// the first play: every animal, humans from 20 s
+		GameLogic gl = TestGame.Fight(1);	// the first play: every animal
 		gl.CancelInvoke("RandomCreateZombie");
 
 		// a nut that hits nothing goes back to its pool at the end of its path

@@ -68,6 +68,14 @@ public static class TestGame
 		return FightField.Logic;
 	}
 
+	// What a bullet that lands does.
+	public static void Hit(LifeBody z)
+	{
+		DamageInfo di = new DamageInfo();
+		di.hitRate = 100;
+		z.GotDamage(di, true);
+	}
+
 	// A hand card dragged from its slot and let go over the battlefield at (x, y).
 	public static void UseCard(string card, string field = "Field", float x = 0f, float y = 0.1f)
 	{

@@ -72,9 +72,7 @@ public static class FightUI
 	static void Cover(GameObject window)
 	{
 		window.transform.localPosition = new Vector3(0, 0, -0.2f);
-		BoxCollider c = window.AddComponent<BoxCollider>();
-		c.size = new Vector3(3.4f, 2f, 0.01f);
-		c.center = new Vector3(0, 0, 0.02f);
+		Box(window, 3.4f, 2f, 0.01f).center = new Vector3(0, 0, 0.02f);
 	}
 
 	public static void Build()
@@ -374,8 +372,7 @@ public static class FightUI
 	{
 		GameObject slot = Make(prefix + "CardSlot" + index, slotRow, SlotWidth * index, 0);
 		UISlicedSprite slotSprite = Sprite(slot, "卡位 锁");
-		Box(slot, 0.22f, 0.14f, 0.01f);
-		slot.GetComponent<BoxCollider>().center = new Vector3(0, 0, 0.05f);	// behind the hand card, at whatever depth a drop leaves it
+		Box(slot, 0.22f, 0.14f, 0.01f).center = new Vector3(0, 0, 0.05f);	// behind the hand card, at whatever depth a drop leaves it
 		ChargeforCardLocation loc = slot.AddComponent<ChargeforCardLocation>();
 		loc.index = index;
 		loc.sprite = slotSprite;

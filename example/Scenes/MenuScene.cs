@@ -175,7 +175,7 @@ public static class MenuScene
 
 		// the phone's back key: in front of the screen, so a touch on it never lands on what lies under it
 		GameObject backKey = Button("BackKey", root.transform, -380, 220, "", null);
-		backKey.transform.localPosition = new Vector3(-380, 220, -10);
+		backKey.transform.localPosition += new Vector3(0, 0, -10);
 		Message(backKey, guiObj, "BackToMain");
 
 		// ---- fireballs: one now, then one every 1.5 s, above the spawner ----

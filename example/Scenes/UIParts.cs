@@ -30,9 +30,11 @@ public static class UIParts
 		return s;
 	}
 
-	public static void Box(GameObject go, float w, float h, float depth)
+	public static BoxCollider Box(GameObject go, float w, float h, float depth)
 	{
-		go.AddComponent<BoxCollider>().size = new Vector3(w, h, depth);
+		BoxCollider c = go.AddComponent<BoxCollider>();
+		c.size = new Vector3(w, h, depth);
+		return c;
 	}
 
 	public static UIButtonMessage Message(GameObject button, GameObject target, string functionName)
