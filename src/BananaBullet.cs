@@ -83,8 +83,9 @@ public class BananaBullet : Bullet {
 		if (MBatteryAction) {
 			BananaRotate.isRotate = false;
 			// The battery blocks banana sends until this runs, so a banana that never finishes its
-			// path leaves that battery unable to fire them.
-			MBatteryAction.CanBeSend();
+			// path leaves that battery unable to fire them; a super banana leaves it to ActualAttack.
+			if (!isSuper)
+				MBatteryAction.CanBeSend();
 			MBatteryAction.DestroySpawn(transform);
 		}
 	}

@@ -222,6 +222,30 @@ public class FightTests : System.IDisposable
 		Assert.False(data.isEnegyFull);
 		Assert.Equal(0f, FightUI.EnergySlider1.sliderValue);
 		Assert.Equal(BatteryAction.BulletType.Nut, Battery(1).TypeBullet);
+
+		// the monkey's super banana keeps the battery shut until ActualAttack, 4 s after it is thrown
+		TestGame.Fight(1).CancelInvoke("RandomCreateZombie");	// the first play: every animal
+		TestGame.Click("Battery1");
+		FightUI.EnergySlider1.sliderValue = 0.995f;
+		Tap(0.1f, 0.6f);
+		TestGame.Wait(2f);
+		Assert.Equal(BatteryAction.BulletType.LionBullet, Battery(1).TypeBullet);
+		gold = Gold1;
+		Tap(0.1f, 0.6f);
+		TestGame.Wait(1f);
+		Assert.Single(Live<BananaBullet>(), b => b.isSuper);
+		TestGame.Wait(1.5f);	// the super banana's path has ended
+		Assert.Empty(Live<BananaBullet>());
+		Tap(0.1f, 0.6f);
+		TestGame.Wait(1f);
+		Assert.Empty(Live<BananaBullet>());	// no second super banana
+		TestGame.Wait(1f);
+		Assert.Equal(BatteryAction.BulletType.Banana, Battery(1).TypeBullet);
+		Tap(0.1f, 0.6f);
+		Tap(0.1f, 0.6f);
+		Assert.Equal(gold - 4, Gold1);
+		TestGame.Wait(0.5f);
+		Assert.NotEqual(FightField.Battery1.transform.position, Live<BananaBullet>().Single().transform.position);
 	}
 
 	[Fact]
