@@ -14,13 +14,11 @@ public struct AchievementItems
 	public bool isDone;
 
 	/// <summary>
-	/// Only a stage beginning with "0/" and at least three characters long counts as incomplete, so
-	/// "3/10" or a null-free empty stage both report complete; a default struct with a null stage
-	/// would throw here.
+	/// Complete once the achievement is done; a stage still in progress, such as "3/10", is not.
 	/// </summary>
 	public bool isComplete()
 	{
-		if(achStage.Length >= 3 && achStage.Substring(0,2) == "0/")
+		if(!isDone)
 		{
 			return false;
 		}
@@ -340,11 +338,11 @@ public class Achievement : MonoBehaviour
 		if(shoudleCheckCoinAch == false)
 			return;
 
-		// Lifetime coin counting stops once bit 4 is set, so stages 5 and 6 can only be earned in
-		// the same call that reaches stage 4's target or later.
-		if((this.GetBitNumber(this.coinAchievement, 4) == "0") && (maddedCoin > 0))
+		// Lifetime coin counting stops once bit 6, the highest coin stage, is set.
+		if((this.GetBitNumber(this.coinAchievement, 6) == "0") && (maddedCoin > 0))
 		{
 			this.addedCoin += maddedCoin;
+			PlayerPrefs.SetInt("addedCoin", addedCoin);
 			for(int i = 0; i <= 6; i ++)
 			{
 				if(!coinFlag[i])
@@ -357,12 +355,16 @@ public class Achievement : MonoBehaviour
 		// Reaching zero coins is checked on every call, including zero or negative changes.
 		if(currentCoin <= 0)
 		{
+			// The first time counts inside GotAchievement for stage 7, each later one here.
 			if(!coinFlag[7])
 			{
 				this.GotAchievement(AchievementType.Coin, 7);
 			}
-			// zeroCoinTimes only grows inside GotAchievement for stage 7, which fires once, so
-			// this check depends on that counter having been raised elsewhere before.
+			else
+			{
+				this.zeroCoinTimes ++;
+				PlayerPrefs.SetInt("zeroCoinTimes", zeroCoinTimes);
+			}
 			if(this.zeroCoinTimes >= 10 && !coinFlag[8])
 			{
 				this.GotAchievement(AchievementType.Coin, 8);
@@ -373,7 +375,7 @@ public class Achievement : MonoBehaviour
 
 	/// <summary>
 	/// continuousHit is positive for a run of hits and negative for a run of misses; a change of
-	/// direction resets it to zero first, so the new run starts counting on the following shot.
+	/// direction starts the new run at that shot.
 	/// </summary>
 	public void SendedBullet(bool hitted)
 	{
@@ -385,7 +387,7 @@ public class Achievement : MonoBehaviour
 			}
 			else
 			{
-				this.continuousHit = 0;
+				this.continuousHit = 1;
 			}
 		}
 		else
@@ -396,7 +398,7 @@ public class Achievement : MonoBehaviour
 			}
 			else
 			{
-				this.continuousHit = 0;
+				this.continuousHit = -1;
 			}
 		}
 
@@ -439,6 +441,7 @@ public class Achievement : MonoBehaviour
 		if(!zombieFlag[4])
 		{
 			killedZombieCount ++;
+			PlayerPrefs.SetInt("killedZombieCount", killedZombieCount);
 
 			for(int i = 0; i < 5; i ++)
 			{
@@ -455,6 +458,7 @@ public class Achievement : MonoBehaviour
 			if(!zombieFlag[5])
 			{
 				killedCitizenZombieCount ++;
+				PlayerPrefs.SetInt("killedCitizenZombieCount", killedCitizenZombieCount);
 				if(killedCitizenZombieCount >= zombieArray[5])
 				{
 					this.GotAchievement(AchievementType.Zombie, 5);
@@ -466,6 +470,7 @@ public class Achievement : MonoBehaviour
 			if(!zombieFlag[6])
 			{
 				killedCityManagerZombieCount ++;
+				PlayerPrefs.SetInt("killedCityManagerZombieCount", killedCityManagerZombieCount);
 				if(killedCityManagerZombieCount >= zombieArray[6])
 				{
 					this.GotAchievement(AchievementType.Zombie, 6);
@@ -476,6 +481,7 @@ public class Achievement : MonoBehaviour
 			if(!zombieFlag[7])
 			{
 				killedBoyZombieCount ++;
+				PlayerPrefs.SetInt("killedBoyZombieCount", killedBoyZombieCount);
 				if(killedBoyZombieCount >= zombieArray[7])
 				{
 					this.GotAchievement(AchievementType.Zombie, 7);
@@ -486,6 +492,7 @@ public class Achievement : MonoBehaviour
 			if(!zombieFlag[8])
 			{
 				killedTaxiZombieCount ++;
+				PlayerPrefs.SetInt("killedTaxiZombieCount", killedTaxiZombieCount);
 				if(killedTaxiZombieCount >= zombieArray[8])
 				{
 					this.GotAchievement(AchievementType.Zombie, 8);
@@ -497,6 +504,7 @@ public class Achievement : MonoBehaviour
 			if(!zombieFlag[9])
 			{
 				killedTeacherZombieCount ++;
+				PlayerPrefs.SetInt("killedTeacherZombieCount", killedTeacherZombieCount);
 				if(killedTeacherZombieCount >= zombieArray[9])
 				{
 					this.GotAchievement(AchievementType.Zombie, 9);
@@ -507,6 +515,7 @@ public class Achievement : MonoBehaviour
 			if(!zombieFlag[10])
 			{
 				killedSwimmerZombieCount ++;
+				PlayerPrefs.SetInt("killedSwimmerZombieCount", killedSwimmerZombieCount);
 				if(killedSwimmerZombieCount >= zombieArray[10])
 				{
 					this.GotAchievement(AchievementType.Zombie, 10);
@@ -643,10 +652,8 @@ public class Achievement : MonoBehaviour
 			}
 		
 			type = "coinAchievement";
-			// Builds the string with character stage replaced by "1"; the Min clamp keeps the tail
-			// Substring in range, but at the last index it copies the final character again,
-			// making the string one longer.
-			this.coinAchievement = coinAchievement.Substring(0, stage) + "1" + coinAchievement.Substring(Mathf.Min(stage + 1,coinAchievement.Length- 1));
+			// Builds the string with character stage replaced by "1".
+			this.coinAchievement = coinAchievement.Substring(0, stage) + "1" + coinAchievement.Substring(stage + 1);
 			toSave = coinAchievement;
 		}
 		else if(at == AchievementType.Zombie)
@@ -654,11 +661,9 @@ public class Achievement : MonoBehaviour
 			this.zombieFlag[stage] = true;
 			type = "zombieAchievement";
 	
-			this.zombieAchievement = zombieAchievement.Substring(0, stage) + "1" + zombieAchievement.Substring(Mathf.Min(stage + 1,zombieAchievement.Length- 1));
+			this.zombieAchievement = zombieAchievement.Substring(0, stage) + "1" + zombieAchievement.Substring(stage + 1);
 			toSave = zombieAchievement;
 
-			// Kill counters are saved only when a stage is earned, so kills since the last earned
-			// stage are not kept across sessions.
 			if(stage <= 4)
 			{
 				PlayerPrefs.SetInt("killedZombieCount", killedZombieCount);
@@ -691,7 +696,7 @@ public class Achievement : MonoBehaviour
 		else if(at == AchievementType.Other)
 		{
 			type = "otherAchievement";
-			this.otherAchievement = otherAchievement.Substring(0, stage) + "1" + otherAchievement.Substring(Mathf.Min(stage + 1,otherAchievement.Length- 1));
+			this.otherAchievement = otherAchievement.Substring(0, stage) + "1" + otherAchievement.Substring(stage + 1);
 			toSave = otherAchievement;
 
 			otherFlag[stage] = true;

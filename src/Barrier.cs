@@ -93,7 +93,9 @@ public class Barrier : UnityEngine.MonoBehaviour {
 	}
 
 	void BarrierDead(){
-		// Zombies are freed before the collider goes, and the object is removed 2 s later.
+		// The bites stop, zombies are freed before the collider goes, and the object is removed 2 s
+		// later.
+		EndBarrierDamage();
 		FreeAllZombies();
 		changeShape.ChangeTexture(2);
 		Destroy(GetComponent<UnityEngine.BoxCollider>());

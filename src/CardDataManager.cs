@@ -140,12 +140,11 @@ public class CardDataManager : MonoBehaviour {
 	{
 		if(unlock)
 		{
-			// Same replacement as in Achievement: the last index duplicates the final character.
-			target = target.Substring(0, index) + "1" + target.Substring(Mathf.Min(index + 1,target.Length- 1));
+			target = target.Substring(0, index) + "1" + target.Substring(index + 1);
 		}
 		else
 		{
-			target = target.Substring(0, index) + "0" + target.Substring(Mathf.Min(index + 1,target.Length- 1));
+			target = target.Substring(0, index) + "0" + target.Substring(index + 1);
 		}
 	}
 

@@ -376,8 +376,7 @@ public class CardManager : MonoBehaviour
 			
 			if(isFrozenPlayer1)
 			{	
-				// Cancels the freeze at once. The Invoke already pending still runs later and sets
-				// the flag false again.
+				// Cancels the freeze at once, and with it the reset still pending.
 				ResetFrozenForPlayer1();
 			}		
 			showStatusPlayer1.BreakThrough();
@@ -503,6 +502,7 @@ public class CardManager : MonoBehaviour
 	
 	void ResetFrozenForPlayer1()
 	{	
+		CancelInvoke("ResetFrozenForPlayer1");
 		isFrozenPlayer1=false;
 		showStatusPlayer1.freezeReset();	//冰封图标
 	}
@@ -510,6 +510,7 @@ public class CardManager : MonoBehaviour
 	
 	void ResetFrozenForPlayer2()
 	{	
+		CancelInvoke("ResetFrozenForPlayer2");
 		isFrozenPlayer2=false;
 		showStatusPlayer2.freezeReset();	//冰封图标
 	}
@@ -689,8 +690,7 @@ public class CardManager : MonoBehaviour
 
 	/// <summary>
 	/// Polled once per second from Start, so a card can outlive its duration by up to a second.
-	/// Each card checks player 1 first and player 2 only in the else branch, so while player 1
-	/// holds a card player 2's copy of that card is not expired.
+	/// Each player's copy of a card is checked on its own.
 	/// </summary>
 	void checkToRecover()
 	{
@@ -702,7 +702,7 @@ public class CardManager : MonoBehaviour
 				showStatusPlayer1.doubleHitReset();
 			}
 		}
-		else if(isDoubleHitPlayer2)
+		if(isDoubleHitPlayer2)
 		{
 			isDoubleHitPlayer2 = resetInfo(isDoubleHitTime2,isDoubleHitPlayer2,10);
 			if(!isDoubleHitPlayer2)
@@ -722,7 +722,7 @@ public class CardManager : MonoBehaviour
 				showStatusPlayer1.atOneFlingReset();
 			}
 		}
-		else if(isAtOneFlingPlayer2)
+		if(isAtOneFlingPlayer2)
 		{
 			isAtOneFlingPlayer2 = resetInfo(isAtOneFlingTime2,isAtOneFlingPlayer2,5);
 			if(!isAtOneFlingPlayer2)
@@ -740,7 +740,7 @@ public class CardManager : MonoBehaviour
 				showStatusPlayer1.doubleRewardReset();
 			}
 		}
-		else if(isDoubleRewardPlayer2)
+		if(isDoubleRewardPlayer2)
 		{
 			isDoubleRewardPlayer2=resetInfo(isDoubleRewardTime2,isDoubleRewardPlayer2,10);
 			if(!isDoubleRewardPlayer2)
@@ -758,7 +758,7 @@ public class CardManager : MonoBehaviour
 				showStatusPlayer1.bulletTimeReset();
 			}
 		}
-		else if(isBulletTimePlayer2)
+		if(isBulletTimePlayer2)
 		{
 			isBulletTimePlayer2=resetInfo(isBulletTimeTime2,isBulletTimePlayer2,8);
 			if(!isBulletTimePlayer2)
@@ -776,7 +776,7 @@ public class CardManager : MonoBehaviour
 				showStatusPlayer1.unbearableWeightReset();
 			}
 		}
-		else if(isUnbearableWeightPlayer2)
+		if(isUnbearableWeightPlayer2)
 		{
 			isUnbearableWeightPlayer2=resetInfo(isUnbearableWeightTime2,isUnbearableWeightPlayer2,10);
 			if(!isUnbearableWeightPlayer2)
@@ -793,7 +793,8 @@ public class CardManager : MonoBehaviour
 			{
 				showStatusPlayer1.camouflageReset();
 			}
-		}else if(isCamouflagePlayer2){
+		}
+		if(isCamouflagePlayer2){
 			isCamouflagePlayer2 =resetInfo(isCamouflageTime2,isCamouflagePlayer2,8);
 			if(!isCamouflagePlayer2)
 			{
@@ -810,7 +811,7 @@ public class CardManager : MonoBehaviour
 				showStatusPlayer1.beDazzledReset();
 			}
 		}
-		else if(isBeDazzledPlayer2){
+		if(isBeDazzledPlayer2){
 			isBeDazzledPlayer2 =resetInfo(isBeDazzledTime2,isBeDazzledPlayer2,8);
 			if(!isBeDazzledPlayer2)
 			{
@@ -826,7 +827,7 @@ public class CardManager : MonoBehaviour
 				showStatusPlayer1.vertigoReset();
 			}
 		}
-		else if(isVertigoPlayer2){
+		if(isVertigoPlayer2){
 			isVertigoPlayer2 =resetInfo(isVertigoTime2,isVertigoPlayer2,8);
 			if(!isVertigoPlayer2)
 			{
@@ -842,7 +843,8 @@ public class CardManager : MonoBehaviour
 			{
 				showStatusPlayer1.setReduceHitRateReset();
 			}
-		}else if(isSetReduceHitRate2){
+		}
+		if(isSetReduceHitRate2){
 			isSetReduceHitRate2 =resetInfo(isSetReduceHitRateTime2,isSetReduceHitRate2,8);
 			if(!isSetReduceHitRate2)
 			{

@@ -100,11 +100,13 @@ public class DataManage : MonoBehaviour
 		void OnEnable ()
 		{
 				// Toggling the pool object off and on re-runs its activation before a fresh
-				// squirrel is spawned; on the first enable the pool does not exist yet and Start
-				// handles it.
+				// squirrel is spawned, and the animal cycle starts again from it; on the first
+				// enable the pool does not exist yet and Start handles it.
 				if (pool) {
 						pool.gameObject.SetActive (false);
 						pool.gameObject.SetActive (true);
+						_index = 0;
+						mAnimalType = AnimalType.Squirrel;
 						ShowNut (0);
 				}
 				init ();

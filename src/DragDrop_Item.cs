@@ -36,9 +36,9 @@ public class DragDrop_Item : MonoBehaviour {
 	}	
 	void OnDrag(Vector2 delta){
 		if(isCanBeDrag){
-			isChangePosition=true;
 			// Mouse and touch ids are above -2.
 			if (UICamera.currentTouchID > -2){
+				isChangePosition=true;
 				if (!mIsDragging){
 					mIsDragging = true;
 					mParent = mTrans.parent;

@@ -109,8 +109,7 @@ public class EffectControls : MonoBehaviour {
 			case ZombieType.human:
 				changeEffect = Instantiate(changeParticle,changeEffectPos.position,Quaternion.identity) as ParticleSystem;
 				changeEffect.transform.parent = changeEffectPos;
-				// This moves the anchor itself, not the new effect, to its parent's origin.
-				changeEffectPos.localPosition = Vector3.zero;
+				changeEffect.transform.localPosition = Vector3.zero;
 				break;
 			}
 			hasInited = true;

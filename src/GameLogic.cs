@@ -332,6 +332,7 @@ public class GameLogic : MonoBehaviour
 	public void addCoin(int t){
 		
 		goldManager.goldNumPlayer1+=t;
+		goldManager.goldNum = goldManager.goldNumPlayer1;
 
 		goldManager.updateGold();
 
@@ -344,6 +345,7 @@ public class GameLogic : MonoBehaviour
 		if(goldManager.goldNumPlayer1-t>=0)
 		{
 		goldManager.goldNumPlayer1-=t;
+		goldManager.goldNum = goldManager.goldNumPlayer1;
 			goldManager.updateGold();
 			return true;
 		}

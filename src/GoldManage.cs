@@ -60,11 +60,11 @@ public class GoldManage : MonoBehaviour
             LoadGold();
             goldNumPlayer1 = goldNum;
             goldPlayer1.text = goldNumPlayer1 + "";
-        }
 
-        // Saves the shared total every 30 seconds, starting 30 seconds in; two-player mode writes
-        // goldNum too, which is left at whatever LoadGold or addGold last set.
-        InvokeRepeating("SaveGold", 30, 30);
+            // Saves the total every 30 seconds, starting 30 seconds in; a two-player match's
+            // wallets are not the saved total, so they are not saved.
+            InvokeRepeating("SaveGold", 30, 30);
+        }
     }
 
     void LoadGold()

@@ -68,12 +68,12 @@ public class HelpClass : MonoBehaviour {
 	}
 
 	public static string GetVectorString(Vector3 tmp){
-		string r = "(" + tmp.x + ",," + tmp.y + "," + tmp.z + ")";
+		string r = "(" + tmp.x + "," + tmp.y + "," + tmp.z + ")";
 		return r;
 	}
 
 	public static string GetVectorString(Vector2 tmp){
-		string r = "(" + tmp.x + ",," + tmp.y + ")";
+		string r = "(" + tmp.x + "," + tmp.y + ")";
 		return r;
 	}
 

@@ -103,9 +103,11 @@ public abstract class NormalAction :MonoBehaviour , IPool
 			RevertX();
 		}	
 		
-		// Enemies spawned below y = 0 drift downward on oblique walks.
+		// Enemies spawned below y = 0 drift downward on oblique walks, the others upward.
 		if(pointVector.y < 0){
 			isFromUp = -1;
+		}else{
+			isFromUp = 1;
 		}
 	}
 
@@ -164,7 +166,7 @@ public abstract class NormalAction :MonoBehaviour , IPool
 			BeginWalkWithAni(true);
 			break;
 		case WalkType.ObliqueLine :
-			deltaVector = new Vector3(walkSpeed * 0.02f * isFormRight , verticalSpeed * isFromUp , 0);
+			deltaVector = new Vector3(walkSpeed * 0.02f * isFormRight , verticalSpeed * 0.02f * isFromUp , 0);
 			BeginWalkWithAni(true);
 			break;
 		case WalkType.FoldLine :
@@ -230,9 +232,9 @@ public abstract class NormalAction :MonoBehaviour , IPool
 	public virtual void ChangeWalkDirection()
 	{
 		// An int Random.Range excludes its max, so this gives -1 or 0. A 0 is then turned into 1,
-		// so the horizontal factor is -1 or 1.
+		// so the horizontal factor is -1 or 1; the vertical one is -1, 0 or 1.
 		int iDirHorizon = Random.Range(-1, 1);
-		int iDirVerticle = Random.Range(-1, 1);
+		int iDirVerticle = Random.Range(-1, 2);
 		
 		Vector3 tmp = deltaVector;
 		

@@ -100,11 +100,6 @@ public class RocketBullet : MonoBehaviour
 				soundManager.EffectSound (EffectSoundType.BearRocketBomb);
 				PlayBombEffect ();
         
-				// Tested before the overlap scan, so the reset happens whenever the previous
-				// rocket hit nothing, not this one.
-				if (isNoMeetZombie) {
-						BatteryAction.beSet = 0;
-				}
 				isSendBullet = false;
 				float radius = 0.2f;
         
@@ -128,6 +123,10 @@ public class RocketBullet : MonoBehaviour
 								info.fromBottomPlayer = (Shotter == SendPlayer.Player1);
 								tmp.GotDamage (info, isSendBullet, false, BulletType.Nut);
 						}
+				}
+				// Tested after the overlap scan, so only a rocket that hit nothing resets it.
+				if (isNoMeetZombie) {
+						BatteryAction.beSet = 0;
 				}
 				// A one-second delay lets the bomb effect play before despawning.
 				Invoke ("DestroyItself", 1);

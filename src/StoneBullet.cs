@@ -58,11 +58,11 @@ public class StoneBullet : MonoBehaviour
 
 		public void DestroyItself ()
 		{
-				// Checked before explode runs, so this reads the result of the previous stone.
+				explode ();
+				// Checked after explode, so only a stone that hit nothing resets it.
 				if (isNoMeetZombie) {
 						BatteryAction.beSet = 0;
 				}
-				explode ();
 				isSendBullet = false;
 				Instantiate (ObjFirePrefab, transform.position + new Vector3 (0, 0, -0.1f), Quaternion.identity);
 				if (MBatteryAction) {

@@ -39,32 +39,37 @@ public class SystemTime : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Adds a day after a one-day gap, resets to 1 after a longer gap, and leaves a same-day login
-	/// unchanged. The year only rolls over from the last day, which is 366 when oldYear % 4 is 0.
+	/// Adds a day after a one-day gap, resets to 1 after a longer gap or in another year, and leaves a
+	/// same-day login unchanged. The year only rolls over from the last day, which is 366 when
+	/// oldYear % 4 is 0, to day 1 of the next year.
 	/// </summary>
 	void calculateTime(){
 		if(oldYear % 4==0)
 		{
 			if(oldDay == 366){
-				if(day == 1){
+				if(day == 1 && year - oldYear == 1){
 					continuousTime ++;
+				}else if(year != oldYear){
+					continuousTime =1;
 				}
 			}else{
-				if(day - oldDay ==1){
+				if(day - oldDay ==1 && year == oldYear){
 					continuousTime ++;
-				}else if(day - oldDay>1){
+				}else if(day - oldDay>1 || year != oldYear){
 					continuousTime =1;
 				}
 			}
 		}else{
 			if(oldDay == 365){
-				if(day == 1){
+				if(day == 1 && year - oldYear == 1){
 					continuousTime ++;
+				}else if(year != oldYear){
+					continuousTime =1;
 				}
 			}else{
-				if(day - oldDay ==1){
+				if(day - oldDay ==1 && year == oldYear){
 					continuousTime ++;
-				}else if(day - oldDay>1){
+				}else if(day - oldDay>1 || year != oldYear){
 					continuousTime =1;
 				}
 			}	
@@ -73,14 +78,14 @@ public class SystemTime : MonoBehaviour {
 
 	void CheckTime(){
 		currentMinute += checkTimeInterval;
-		// The index moves before the reward is read, so payouts go 100, 200, 300, 500, then 500
+		// The reward is read before the index moves, so payouts go 50, 100, 200, 300, then 500
 		// every 30 minutes.
 		if(currentMinute >= minuteArray[currentIndex]){
+			int rewardGold = rewardArray[currentIndex];
 			currentIndex ++;
 			if(currentIndex >= minuteArray.Length-1){
 				currentIndex = minuteArray.Length-1;
 			}
-			int rewardGold = rewardArray[currentIndex];
 			gl.AddGoldFormTime(rewardGold);
 			widgetsManager.ShowTipWindow("在线时间"+currentMinute+"分钟,奖励"+rewardGold+"金币",4);
 			currentMinute = 0;

@@ -114,6 +114,7 @@ public class MeleeSkill : ZombieSkill {
 	public override void FrozenZombie() {
 		if(IsInvoking("EndMeleeSkill")) {
 			CancelInvoke("EndMeleeSkill");
+			CancelInvoke("MeleeSkillStep2");
 			inMeleeSkill = false;
 		}
 		if(IsInvoking("CityManagerAttack")) {
@@ -246,12 +247,13 @@ public class EnhanceSkill : ZombieSkill {
 	
 	public override void FrozenZombie() {
 		// While the zombie is in its wind-up, only the pending Enhance is cancelled. Once it is in
-		// the effect phase, the skill is ended right away.
+		// the effect phase, the skill, with its pending end animation, is ended right away.
 		if(IsInvoking("Enhance")) {//游泳技能了冰封后中止后续的动作
 			CancelInvoke("Enhance");
 		}
 		else if(IsInvoking("EndEnhanceSkill")) {
 			CancelInvoke("EndEnhanceSkill");
+			CancelInvoke("DoTransitionAction");
 			EndEnhanceSkill();
 		}
 		CancelInvoke("ShowSwimmerSpark");

@@ -41,9 +41,8 @@ public class ZombieKnife : MonoBehaviour {
 
 	void FlyToGoal()
 	{
-		// Speed depends on the frame time at fire and is compounded if fired again; at 40 and 0.02
-		// s it gives 0.8.
-		bulletSpeed*=Time.deltaTime;
+		// 40 at the 0.02 s step gives 0.8.
+		bulletSpeed*=0.02f;
 		iTween.MoveTo(gameObject,iTween.Hash("position",targetPos,"speed",bulletSpeed,"easetype",iTween.EaseType.linear,
 		                                     "oncomplete","HitTarget"));
 	}

@@ -123,6 +123,18 @@ public class FightSkillTests : IDisposable
 		Assert.True(Playing(punched, "death"));
 		Assert.Equal(1000, Gold1);	// a zombie killed by a zombie brings no coin
 
+		// frozen by the ice card in its wind-up, the geezer does not punch
+		gl = QuietFight(1);
+		geezer = Put(ZombieType.Geezer, 0.9f, 0.4f);
+		TestGame.Wait(2.2f);
+		Hit(geezer);
+		punched = Target(ZombieType.Boy, geezer.transform.position.x - 0.3f * Facing(geezer), 0.4f);
+		Assert.True(Until(() => Playing(geezer, "geezerSkill2"), 3f));
+		PickCard("card_3");
+		UseCard("Card0");
+		TestGame.Wait(2f);
+		Assert.False(punched.removedFormObserver);
+
 		// the taxi follows its path, picks up the zombie waiting on it and loses a part when hit
 		gl = QuietFight(1);
 		Zombie rider = Target(ZombieType.Boy, 0f, 0f);	// both paths cross the middle
@@ -347,9 +359,9 @@ public class FightSkillTests : IDisposable
 	public void Rules_CardExpiry()
 	{
 		// each card runs for its time (polled once a second), then its icon goes and its effect ends
+		// for each player on its own
 		GameLogic gl = QuietFight(2);
 		CardManager c = gl.cardManager;
-		BuffControl b = FightUI.Buff1;
 		c.doAtOneFlingPlayer1();
 		c.doBulletTimePlayer1();
 		c.doCamouflagePlayer1();
@@ -359,10 +371,18 @@ public class FightSkillTests : IDisposable
 		c.doDoubleRewardPlayer1();
 		c.doUnbearableWeightPlayer1();
 		c.freeze(1);
-		var icons = new[] {
+		c.doAtOneFlingPlayer2();
+		c.doBulletTimePlayer2();
+		c.doCamouflagePlayer2();
+		c.doBeDazzledPlayer2();
+		c.doVertigoPlayer2();
+		c.doDoubleHitPlayer2();
+		c.doDoubleRewardPlayer2();
+		c.doUnbearableWeightPlayer2();
+		var icons = new[] { FightUI.Buff1, FightUI.Buff2 }.SelectMany(b => new[] {
 			Tuple.Create(b.atOneFling, 5), Tuple.Create(b.bulletTime, 8), Tuple.Create(b.camouflage, 8),
 			Tuple.Create(b.beDazzled, 8), Tuple.Create(b.vertigo, 8), Tuple.Create(b.doubleHit, 10),
-			Tuple.Create(b.doubleReward, 10), Tuple.Create(b.unbearableWeight, 10) };
+			Tuple.Create(b.doubleReward, 10), Tuple.Create(b.unbearableWeight, 10) }).ToList();
 		float t0 = Time.time;
 		foreach (int s in new[] { 5, 8, 10 })
 		{

@@ -184,6 +184,17 @@ public class FightTests : System.IDisposable
 		TestGame.Click("Battery1");
 		Assert.Equal(AnimalType.Squirrel, data.mAnimalType);
 
+		// player 2's battery, hidden and shown again by the single / double toggle, starts again from
+		// the squirrel
+		TestGame.Click("SingleDoubleBtn");
+		TestGame.Click("Battery2");
+		Assert.Equal("4", FightUI.PriceLabel2.text);
+		TestGame.Click("SingleDoubleBtn");
+		TestGame.Click("SingleDoubleBtn");
+		Assert.Equal("1", FightUI.PriceLabel2.text);
+		TestGame.Click("Battery2");
+		Assert.Equal(AnimalType.Monkey, FightField.Battery2.GetComponent<DataManage>().mAnimalType);
+
 		// a later play: only the small squirrel is unlocked
 		Unlocked(1);
 		data = FightField.Battery1.GetComponent<DataManage>();
@@ -364,6 +375,8 @@ public class FightTests : System.IDisposable
 		gl.HumanDead(false, false);
 		Assert.Equal(1045, Gold1);
 		Assert.Equal(1029, Gold2);
+		TestGame.Wait(30.5f);	// the match wallets are not the saved total
+		Assert.Equal(1000, PlayerPrefs.GetInt(PlayerPreKey.GoldSum));
 
 		// the one with more kills wins; the bottom player is player 1
 		gl.AnimalKilledZombie(5, ZombieType.Boy, true);

@@ -36,7 +36,14 @@ public class ShopTests
 
 		while (Time.time < 320f && !Text("TipLabel").StartsWith("在线时间")) Engine.Step();
 		Assert.True(Active("TipWindow"));
-		Assert.Equal("在线时间5分钟,奖励100金币", Text("TipLabel"));
+		Assert.Equal("在线时间5分钟,奖励50金币", Text("TipLabel"));
+
+		// a login a year after the last one starts the login streak again
+		PlayerPrefs.SetInt("oldYear", System.DateTime.Now.Year - 1);
+		PlayerPrefs.SetInt("oldDay", System.DateTime.Now.DayOfYear);
+		PlayerPrefs.SetInt("continuousTime", 5);
+		EnterFight(1);
+		Assert.Equal(1, SystemTime.continuousTime);
 	}
 
 	// F14: at 300 s the versus round pauses and shows the winner and both players' gold.
@@ -134,6 +141,13 @@ public class ShopTests
 		Assert.Equal("金币不足", Text("BuyPrice"));
 		Assert.Equal("800", Text("GoldLabel1"));
 		Assert.True(Active("cards08/Lock"));
+
+		// the gold saved 30 s on is what is left after the purchase
+		TestGame.Click("CloseShop");
+		Obs<GameLogic>().CancelInvoke("RandomCreateZombie");
+		Obs<HumanManager>().CancelInvoke("RandomCreateHuman");
+		TestGame.Wait(30.5f);
+		Assert.Equal(800, PlayerPrefs.GetInt(PlayerPreKey.GoldSum));
 	}
 
 	// S3: an animal bought with gold is unlocked and saved.
@@ -313,8 +327,10 @@ public class ShopTests
 		Fight(1);
 		CardDataManager.UnlockCard("card_3");
 		CardDataManager.UnlockCard("fight_2");
-		Assert.Equal("000100000", PlayerPrefs.GetString("normalCard"));
-		Assert.Equal("00100000", PlayerPrefs.GetString("fightCard"));
+		CardDataManager.UnlockCard("card_8");	// the last place of each string
+		CardDataManager.UnlockCard("fight_7");
+		Assert.Equal("000100001", PlayerPrefs.GetString("normalCard"));
+		Assert.Equal("00100001", PlayerPrefs.GetString("fightCard"));
 		Assert.Equal(1, CardDataManager.GetCardsUnlockState("card_3"));
 		Assert.Equal(0, CardDataManager.GetCardsUnlockState("card_4"));
 
@@ -357,18 +373,32 @@ public class ShopTests
 		Assert.Equal('1', PlayerPrefs.GetString("coinAchievement")[0]);
 		Assert.Equal("获得成就：第一桶金", Text("TipLabel"));
 		Assert.Equal(2000 + 50, Gold);
+		Assert.Equal(1050, PlayerPrefs.GetInt("addedCoin"));	// the lifetime total outlives the session
 
 		for (int i = 0; i < 9; i++) ach.KilledZombie(ZombieType.Boy);
 		Assert.Equal('0', ach.zombieAchievement[0]);
 		ach.KilledZombie(ZombieType.Boy);
 		Assert.Equal('1', PlayerPrefs.GetString("zombieAchievement")[0]);
 		Assert.Equal(2050 + 20, Gold);
+		ach.KilledZombie(ZombieType.Boy);	// kills between stages are kept too
+		Assert.Equal(11, PlayerPrefs.GetInt("killedZombieCount"));
+		Assert.Equal(11, PlayerPrefs.GetInt("killedBoyZombieCount"));
 
 		for (int i = 0; i < 14; i++) ach.SendedBullet(false);
 		Assert.Equal("获得成就：战场新兵", Text("TipLabel"));
 		ach.SendedBullet(false);	// its target is 15 misses (the description says 10)
 		Assert.Equal("获得成就：衰", Text("TipLabel"));
 		Assert.Equal(2070 + 30, Gold);
+
+		// past the fifth coin stage the lifetime total still counts towards the two highest
+		gm.addGold(100000, true);
+		gm.addGold(900000, true);
+		Assert.Equal("1111111", PlayerPrefs.GetString("coinAchievement").Substring(0, 7));
+
+		// every fall to zero counts; the tenth earns "矮穷挫"
+		for (int i = 0; i < 10; i++) { gm.addGold(1, true); gm.addGold(-10000000, true); }
+		Assert.Equal("获得成就：矮穷挫", Text("TipLabel"));
+		Assert.Equal("1111111110", PlayerPrefs.GetString("coinAchievement"));
 	}
 
 	[Fact]
