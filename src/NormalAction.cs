@@ -231,8 +231,8 @@ public abstract class NormalAction :MonoBehaviour , IPool
 	
 	public virtual void ChangeWalkDirection()
 	{
-		// An int Random.Range excludes its max, so this gives -1 or 0. A 0 is then turned into 1,
-		// so the horizontal factor is -1 or 1; the vertical one is -1, 0 or 1.
+		// An int Random.Range excludes its max, so the horizontal roll gives -1 or 0 and a 0 is then
+		// turned into 1; the vertical roll gives -1, 0 or 1.
 		int iDirHorizon = Random.Range(-1, 1);
 		int iDirVerticle = Random.Range(-1, 2);
 		
