@@ -632,8 +632,8 @@ public class Achievement : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Sets the flag, persists the updated string and any counter tied to the stage, then pays the
-	/// gold reward and shows the popup; gm and widgetsManager must be set by then.
+	/// Sets the flag, persists the updated string (and, for stage 7 of the coins, the zero count),
+	/// then pays the gold reward and shows the popup; gm and widgetsManager must be set by then.
 	/// </summary>
 	public void GotAchievement(AchievementType at, int stage)
 	{
@@ -663,35 +663,6 @@ public class Achievement : MonoBehaviour
 	
 			this.zombieAchievement = zombieAchievement.Substring(0, stage) + "1" + zombieAchievement.Substring(stage + 1);
 			toSave = zombieAchievement;
-
-			if(stage <= 4)
-			{
-				PlayerPrefs.SetInt("killedZombieCount", killedZombieCount);
-			}
-			if(stage == 5)
-			{
-				PlayerPrefs.SetInt("killedCitizenZombieCount", killedCitizenZombieCount);
-			}
-			if(stage == 6)
-			{
-				PlayerPrefs.SetInt("killedCityManagerZombieCount", killedCityManagerZombieCount);
-			}
-			if(stage == 7)
-			{
-				PlayerPrefs.SetInt("killedBoyZombieCount", killedBoyZombieCount);
-			}
-			if(stage == 8)
-			{
-				PlayerPrefs.SetInt("killedTaxiZombieCount", killedTaxiZombieCount);
-			}
-			if(stage == 9)
-			{
-				PlayerPrefs.SetInt("killedTeacherZombieCount", killedTeacherZombieCount);
-			}
-			if(stage == 10)
-			{
-				PlayerPrefs.SetInt("killedSwimmerZombieCount", killedSwimmerZombieCount);
-			}
 		}
 		else if(at == AchievementType.Other)
 		{

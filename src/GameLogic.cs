@@ -332,7 +332,6 @@ public class GameLogic : MonoBehaviour
 	public void addCoin(int t){
 		
 		goldManager.goldNumPlayer1+=t;
-		goldManager.goldNum = goldManager.goldNumPlayer1;
 
 		goldManager.updateGold();
 
@@ -345,7 +344,6 @@ public class GameLogic : MonoBehaviour
 		if(goldManager.goldNumPlayer1-t>=0)
 		{
 		goldManager.goldNumPlayer1-=t;
-		goldManager.goldNum = goldManager.goldNumPlayer1;
 			goldManager.updateGold();
 			return true;
 		}

@@ -91,8 +91,11 @@ public class GoldManage : MonoBehaviour
         PlayerPrefs.SetInt(PlayerPreKey.GoldSum, goldNum);
     }
 
+    // Called after player 1's wallet is changed directly (shop purchases, coin packs), so the
+    // saved total follows it as it does in addGold.
     public void updateGold()
     {
+        goldNum = goldNumPlayer1;
         goldPlayer1.text = goldNumPlayer1 + "";
     }
 
