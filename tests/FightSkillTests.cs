@@ -1,4 +1,4 @@
-// The fight jobs F9-F12 and F16 (zombie skills, card drop and pick-up, using a card, the barrier, sounds),
+// Fight tests (zombie skills, card drop and pick-up, using a card, the barrier, sounds),
 // one test each, played through the example's scenes; then the rules they rest on (card expiry, the slot a
 // picked-up card goes to, barrier damage and break, the shout cap).
 using System;
@@ -10,7 +10,7 @@ using static TestGame;
 
 public class FightSkillTests : IDisposable
 {
-	// No script may fail while a job is played (each fight starts from Engine.Reset, which clears the count).
+	// No script may fail while a test plays (each fight starts from Engine.Reset, which clears the count).
 	public void Dispose()
 	{
 		Time.timeScale = 1f;
@@ -77,10 +77,10 @@ public class FightSkillTests : IDisposable
 		Engine.Step();
 	}
 
-	// ---- the jobs ----
+	// ---- played as a player plays ----
 
 	[Fact]
-	public void F9_ZombieSkills()
+	public void ZombieSkills()
 	{
 		// the cook's knife takes 20 gold, the nurse's syringe 20 hit rate for 8 s; the swimmer dives; the
 		// clerk dances, then runs at six times its speed
@@ -152,7 +152,7 @@ public class FightSkillTests : IDisposable
 	}
 
 	[Fact]
-	public void F10_CardDropAndPickUp()
+	public void CardDropAndPickUp()
 	{
 		QuietFight(1);
 		CardDataManager.UnlockCard("card_2");	// a card just bought is the next to drop
@@ -190,7 +190,7 @@ public class FightSkillTests : IDisposable
 	[InlineData("card_8")] [InlineData("fight_0")] [InlineData("fight_1")] [InlineData("fight_2")]
 	[InlineData("fight_3")] [InlineData("fight_4")] [InlineData("fight_5")] [InlineData("fight_6")]
 	[InlineData("fight_7")]
-	public void F11_UseCard(string card)
+	public void EachCardTakesEffect(string card)
 	{
 		bool versus = card.StartsWith("fight");
 		GameLogic gl = QuietFight(versus ? 2 : 1);
@@ -294,7 +294,7 @@ public class FightSkillTests : IDisposable
 	}
 
 	[Fact]
-	public void F12_Barrier()
+	public void BarrierHoldsZombies()
 	{
 		GameLogic gl = QuietFight(1);
 		gl.cardManager.roadblock(Vector3.zero);	// as the roadblock card puts it
@@ -325,7 +325,7 @@ public class FightSkillTests : IDisposable
 	}
 
 	[Fact]
-	public void F16_Sounds()
+	public void Sounds()
 	{
 		// the saved effect volume is the sound manager's from the start
 		QuietFight(1, 0, 0.4f);

@@ -1,4 +1,4 @@
-// The fight jobs F1..F8 played through the example's scenes, then the rules they rest on.
+// Fight tests (rounds, waves, aiming, bullets, animals, super attacks, humans), played through the example's scenes, then the rules they rest on.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -7,7 +7,7 @@ using static TestGame;
 
 public class FightTests : System.IDisposable
 {
-	// No script may fail while a job is played (the engine logs a script's exception and goes on).
+	// No script may fail while a test plays (the engine logs a script's exception and goes on).
 	readonly int errors = Engine.ErrorCount;
 
 	public void Dispose()
@@ -26,13 +26,13 @@ public class FightTests : System.IDisposable
 		return Live<NutBullet>().Count(n => n.Shotter == (player == 1 ? NutBullet.SendPlayer.Player1 : NutBullet.SendPlayer.Player2));
 	}
 
-	// ---- the jobs ----
+	// ---- played as a player plays ----
 
 	[Theory]
 	[InlineData(1)]
 	[InlineData(0)]
 	[InlineData(2)]
-	public void F1_RoundSetUpPerMode(int mode)
+	public void RoundSetUpPerMode(int mode)
 	{
 		TestGame.Start();
 		PlayerPrefs.SetInt(PlayerPreKey.GoldSum, 1234);
@@ -61,7 +61,7 @@ public class FightTests : System.IDisposable
 	}
 
 	[Fact]
-	public void F2_ZombieWaves()
+	public void ZombieWaves()
 	{
 		TestGame.Fight(1);
 		TestGame.Wait(2.2f);
@@ -81,7 +81,7 @@ public class FightTests : System.IDisposable
 	}
 
 	[Fact]
-	public void F3_AimAndFireOnePlayer()
+	public void AimAndFireOnePlayer()
 	{
 		QuietFight(1);
 		TestGame.Wait(0.5f);
@@ -106,7 +106,7 @@ public class FightTests : System.IDisposable
 	}
 
 	[Fact]
-	public void F4_AimAndFireTwoPlayers()
+	public void AimAndFireTwoPlayers()
 	{
 		QuietFight(2);	// the bought game: no tutorial, so a killed zombie may drop a card
 		TestGame.Wait(0.5f);
@@ -135,7 +135,7 @@ public class FightTests : System.IDisposable
 	}
 
 	[Fact]
-	public void F5_BulletsAndKills()
+	public void BulletsAndKills()
 	{
 		GameLogic gl = QuietFight(1);
 		BatteryAction.reduceHitRate_Player1 = -100;	// every hit lands
@@ -162,7 +162,7 @@ public class FightTests : System.IDisposable
 	}
 
 	[Fact]
-	public void F6_SwitchAnimalAndBulletSize()
+	public void SwitchAnimalAndBulletSize()
 	{
 		TestGame.Fight(1);	// the first play unlocks every animal for the trial
 		DataManage data = FightField.Battery1.GetComponent<DataManage>();
@@ -207,7 +207,7 @@ public class FightTests : System.IDisposable
 	}
 
 	[Fact]
-	public void F7_SuperAttack()
+	public void SuperAttack()
 	{
 		QuietFight(1);
 		DataManage data = FightField.Battery1.GetComponent<DataManage>();
@@ -260,7 +260,7 @@ public class FightTests : System.IDisposable
 	}
 
 	[Fact]
-	public void F8_Humans()
+	public void Humans()
 	{
 		GameLogic gl = TestGame.Fight(1);	// the first play: every animal, humans from 20 s
 		gl.CancelInvoke("RandomCreateZombie");

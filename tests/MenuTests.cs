@@ -1,4 +1,4 @@
-// Menu jobs M1..M8, played through the example's scenes with the touches and waits a command gives.
+// Menu tests, played through the example's scenes with the touches and waits a command gives.
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -21,7 +21,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M1_StartLoadsFightInOnePlayerMode()
+	public void StartLoadsFightInOnePlayerMode()
 	{
 		TestGame.Start();
 		CrossScene.Mode = 0;
@@ -41,7 +41,7 @@ public class MenuTests
 	[InlineData("OnePlayer", 1, GameMode.SingleMode)]
 	[InlineData("Coop", 0, GameMode.CooperationMode)]
 	[InlineData("Versus", 2, GameMode.CompeteMode)]
-	public void M2_ModeButtonsSetModeAndLoadFight(string button, int mode, GameMode gameMode)
+	public void ModeButtonsSetModeAndLoadFight(string button, int mode, GameMode gameMode)
 	{
 		TestGame.Start();
 		TestGame.Click(button);
@@ -55,7 +55,7 @@ public class MenuTests
 	[Theory]
 	[InlineData("Help", "HelpPanel", "HelpBack")]
 	[InlineData("Illustration", "IllustrationPanel", "IllustrationBack")]
-	public void M3_SubPanelsOpenAndClose(string button, string panel, string back)
+	public void SubPanelsOpenAndClose(string button, string panel, string back)
 	{
 		TestGame.Start();
 		TestGame.Click(button);
@@ -70,7 +70,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M4_CatalogueCategoriesCardsAndBack()
+	public void CatalogueCategoriesCardsAndBack()
 	{
 		TestGame.Start();
 		TestGame.Click("Illustration");
@@ -101,7 +101,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M5_CarouselShowsFullNutsOfCentredMode()
+	public void CarouselShowsFullNutsOfCentredMode()
 	{
 		TestGame.Start();
 		GameObject nut1 = TestGame.Find("FullNut1"), nut2 = TestGame.Find("FullNut2");
@@ -120,7 +120,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M6_AchievementBackKeyMoreGamesQuit()
+	public void AchievementBackKeyMoreGamesQuit()
 	{
 		TestGame.Start();
 		TestGame.Click("Achievement");
@@ -165,7 +165,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M7_VolumeSlidersSaveAndRestore()
+	public void VolumeSlidersSaveAndRestore()
 	{
 		TestGame.Start();
 		UISlider effect = TestGame.Get<UISlider>("EffectSlider"), music = TestGame.Get<UISlider>("MusicSlider");
@@ -195,7 +195,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M8_NurseMusicAndFireballs()
+	public void NurseMusicAndFireballs()
 	{
 		TestGame.Start();
 		AudioSource music = TestGame.Get<AudioSource>("Music");

@@ -1,5 +1,5 @@
-// The fight scene's interface jobs (F13-F15, S1-S8), one test each, played through the example's scenes;
-// then the shop, slot, achievement and tutorial rules they rest on.
+// The fight scene's interface (timers, versus end, pause, shop, billing, trial, tutorial, achievements),
+// played through the example's scenes; then the shop, slot, achievement and tutorial rules they rest on.
 using UnityEngine;
 using Xunit;
 using static TestGame;
@@ -14,9 +14,9 @@ public class ShopTests
 	static Charge Billing { get { return TestGame.Get<Charge>("Charge"); } }
 	static string LastRequest { get { return AndroidJavaObject.LastCall + " " + AndroidJavaObject.LastCallArgs[0]; } }
 
-	// F13: the match clock, the gold saved every 30 s, the play-time gold and the online-time reward.
+	// The match clock, the gold saved every 30 s, the play-time gold and the online-time reward.
 	[Fact]
-	public void F13_Timers()
+	public void Timers()
 	{
 		Unlocked(1);
 		Obs<GameLogic>().CancelInvoke("RandomCreateZombie");	// no bite or knife moves the gold
@@ -46,9 +46,9 @@ public class ShopTests
 		Assert.Equal(1, SystemTime.continuousTime);
 	}
 
-	// F14: at 300 s the versus round pauses and shows the winner and both players' gold.
+	// At 300 s the versus round pauses and shows the winner and both players' gold.
 	[Fact]
-	public void F14_VersusEnd()
+	public void VersusEnd()
 	{
 		Unlocked(1);
 		CrossScene.Mode = 2;
@@ -67,9 +67,9 @@ public class ShopTests
 		Assert.Equal("Menu", Engine.LoadedScene);
 	}
 
-	// F15: pause and resume, the single / double toggle, back to the menu.
+	// Pause and resume, the single / double toggle, back to the menu.
 	[Fact]
-	public void F15_PauseToggleBack()
+	public void PauseToggleBack()
 	{
 		Fight(1);
 		TestGame.Click("PauseBtn");
@@ -98,9 +98,9 @@ public class ShopTests
 		Assert.Equal("Menu", Engine.LoadedScene);
 	}
 
-	// S1: the shop opens paused on the animal tab, the tabs switch windows, closing resumes.
+	// The shop opens paused on the animal tab, the tabs switch windows, closing resumes.
 	[Fact]
-	public void S1_ShopOpensAndCloses()
+	public void ShopOpensAndCloses()
 	{
 		Fight(1);
 		TestGame.Click("ShopButton");
@@ -119,9 +119,9 @@ public class ShopTests
 		Assert.Equal(1f, Time.timeScale);
 	}
 
-	// S2: a card bought with gold is unlocked, saved and can drop; short of gold it is refused.
+	// A card bought with gold is unlocked, saved and can drop; short of gold it is refused.
 	[Fact]
-	public void S2_BuyCardWithGold()
+	public void BuyCardWithGold()
 	{
 		Fight(1);
 		TestGame.Click("ShopButton");
@@ -150,9 +150,9 @@ public class ShopTests
 		Assert.Equal(800, PlayerPrefs.GetInt(PlayerPreKey.GoldSum));
 	}
 
-	// S3: an animal bought with gold is unlocked and saved.
+	// An animal bought with gold is unlocked and saved.
 	[Fact]
-	public void S3_BuyAnimalWithGold()
+	public void BuyAnimalWithGold()
 	{
 		Unlocked(1);
 		DataManage data = FightField.Battery1.GetComponent<DataManage>();
@@ -171,9 +171,9 @@ public class ShopTests
 		Assert.Equal("101000", PlayerPrefs.GetString("animalCardString"));
 	}
 
-	// S4: a coin pack sends a billing request; unpaid, no coins; the test's success callback adds them.
+	// A coin pack sends a billing request; unpaid, no coins; the test's success callback adds them.
 	[Fact]
-	public void S4_CoinPackWithMoney()
+	public void CoinPackWithMoney()
 	{
 		Fight(1);
 		TestGame.Click("ShopButton");
@@ -192,9 +192,9 @@ public class ShopTests
 		Assert.Equal("购买金币成功，增加金币:2000", Text("TipLabel"));
 	}
 
-	// S5: slots unlock from the saved count; a locked one asks for money, unpaid gives nothing.
+	// Slots unlock from the saved count; a locked one asks for money, unpaid gives nothing.
 	[Fact]
-	public void S5_CardSlots()
+	public void CardSlots()
 	{
 		Fight(1);
 		Assert.True(Active("Card0"));
@@ -219,10 +219,10 @@ public class ShopTests
 		Assert.False(Active("Card2"));
 	}
 
-	// S6: the trial: tutorial and all animals first, the unlock prompt at 180 s, unpaid -> cancelled,
+	// The trial: tutorial and all animals first, the unlock prompt at 180 s, unpaid -> cancelled,
 	// gold cleared, menu; the next fight prompts at once; a test's success callback unlocks and reloads.
 	[Fact]
-	public void S6_Trial()
+	public void Trial()
 	{
 		Fight(1);
 		Assert.True(TutorialManager.TutorialFlag);
@@ -268,9 +268,9 @@ public class ShopTests
 		Assert.False(TutorialManager.TutorialFlag);	// the trial's tutorial ends with it
 	}
 
-	// S7: the tutorial's five steps, finished in order; cards handed out at steps 2 and 3.
+	// The tutorial's five steps, finished in order; cards handed out at steps 2 and 3.
 	[Fact]
-	public void S7_Tutorial()
+	public void Tutorial()
 	{
 		Fight(1);
 		TestGame.Wait(30.1f);
@@ -298,9 +298,9 @@ public class ShopTests
 		Assert.False(TutorialManager.TutorialFlag);
 	}
 
-	// S8: five cards used in one-player mode earn "卡片的滋味": flag saved, 500 gold, shown for 5 s.
+	// Five cards used in one-player mode earn "卡片的滋味": flag saved, 500 gold, shown for 5 s.
 	[Fact]
-	public void S8_Achievement()
+	public void Achievement()
 	{
 		Fight(1);
 		for (int i = 0; i < 4; i++)
