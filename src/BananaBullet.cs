@@ -15,7 +15,7 @@ public class BananaBullet : Bullet {
 	/// <summary>
 	/// This holds the start of the loop and is overwritten with the current position on each send.
 	/// </summary>
-	Vector3 vector3Possition = new Vector3 (0, -0.8f, 0);
+	Vector3 startPosition = new Vector3 (0, -0.8f, 0);
 	public BatteryAction MBatteryAction;
 	public bool isSuper = true;
 	public int animalRate;
@@ -40,13 +40,13 @@ public class BananaBullet : Bullet {
 
 	public void SendBullet(int attackStage = 0)
 	{
-		// Super stage bananas are drawn five times larger in x and y: 3 × 0.6 = 1.8 against the
+		// Super stage bananas are drawn three times larger in x and y: 3 × 0.6 = 1.8 against the
 		// normal 0.6.
 		transform.localScale = Vector3.one * 0.6f;
 		if (attackStage == 1) {
 			transform.localScale = new Vector3(3f, 3f, 1f) * 0.6f;	
 		}
-		vector3Possition=transform.position;
+		startPosition=transform.position;
 		float dis = 0.5f;
 		Vector3 targetPos=(Shotter==SendPlayer.Player1)?SingleDoubleManage.pointOne:SingleDoubleManage.pointTwo;
 		Vector3 leftPos = GetCirclePoint(targetPos, dis);
@@ -55,7 +55,7 @@ public class BananaBullet : Bullet {
 		// Path goes out on one side of the line to the target and back on the other, so the banana
 		// draws an ellipse about 0.5 wide each side.
 		iTween.MoveTo (gameObject, 
-		               iTween.Hash("path",new Vector3[] { vector3Possition,rightPos,targetPos,leftPos,vector3Possition },"speed",speed, "easetype", iTween.EaseType.linear,
+		               iTween.Hash("path",new Vector3[] { startPosition,rightPos,targetPos,leftPos,startPosition },"speed",speed, "easetype", iTween.EaseType.linear,
 		            "oncomplete", "iTweenComplete","oncompletetarget", gameObject));
 	}
 	
@@ -91,10 +91,9 @@ public class BananaBullet : Bullet {
 	}
 	
 	Vector3 GetCirclePoint(Vector3 targetPos,float radius,bool isLeft = true){
-		Vector3 pos = Vector3.zero ;
 		// z is dropped so the side offset lies in the screen plane; the cross product with forward
 		// gives the perpendicular of the line.
-		Vector3 line = targetPos - vector3Possition;
+		Vector3 line = targetPos - startPosition;
 		line.z = 0;
 		Vector3 addNormal = Vector3.Cross (line, Vector3.forward);
 		addNormal.Normalize();
@@ -103,17 +102,16 @@ public class BananaBullet : Bullet {
 		}
 		addNormal*=radius;
 		// Example: start (0,0), target (2,0), radius 0.5 gives side points (1,0.5) and (1,-0.5).
-		Vector3 midPoint = (targetPos + vector3Possition)*0.5f;
-		pos = midPoint + addNormal;
-		return pos;
+		Vector3 midPoint = (targetPos + startPosition)*0.5f;
+		return midPoint + addNormal;
 	}
 	
 	void setSize()
 	{
-		int tmp=this.getValuceByPlayer (DataManage.bulletSize_Player1, DataManage.bulletSize_Player2);
+		int bulletSize=this.getValuceByPlayer (DataManage.bulletSize_Player1, DataManage.bulletSize_Player2);
 		// Bullet size 0, 1 or 2 gives base hit rates of 55, 65 or 75; any other size keeps the
 		// previous rate.
-		switch(tmp)
+		switch(bulletSize)
 		{
 		case 0:			
 			this.animalRate=55;
@@ -127,12 +125,12 @@ public class BananaBullet : Bullet {
 		}
 	}
 	
-	int getValuceByPlayer( int tmp1, int tmp2)
+	int getValuceByPlayer( int player1Value, int player2Value)
 	{
 		if (Shotter == SendPlayer.Player1) {
-			return tmp1;	
+			return player1Value;	
 		}
-		return tmp2;
+		return player2Value;
 	}
 	
 	void OnTriggerEnter(Collider other) {

@@ -114,13 +114,13 @@ public class NutBullet : Bullet
 				}
 		}
     
-		private int getValuceByPlayer (int tmp1, int tmp2)
+		private int getValuceByPlayer (int player1Value, int player2Value)
 		{
 				switch (Shotter) {
 						case SendPlayer.Player1:
-								return tmp1;
+								return player1Value;
 						case SendPlayer.Player2:
-								return tmp2;
+								return player2Value;
 				}
 				return 0;
 		}
@@ -146,8 +146,7 @@ public class NutBullet : Bullet
         
 				// Knives are hit even after the bullet has landed a blow.
 				if (other.tag == "zombieKnife") {
-						ZombieKnife tmp = other.GetComponent<ZombieKnife> ();
-						tmp.HitByBullet ();
+						other.GetComponent<ZombieKnife> ().HitByBullet ();
 				}
 		}
     
@@ -155,7 +154,7 @@ public class NutBullet : Bullet
 		{
 				// The LifeBody sits three levels above the collider; a different prefab hierarchy
 				// breaks this lookup.
-				LifeBody tmp = other.transform.parent.parent.parent.GetComponent<LifeBody> ();
+				LifeBody lifeBody = other.transform.parent.parent.parent.GetComponent<LifeBody> ();
 				DamageInfo info = new DamageInfo ();
         
 				// Hit rate goes through the player's reduction, then the double-hit, reduce and
@@ -169,7 +168,7 @@ public class NutBullet : Bullet
 				info.debuffType = DebuffType.Empty;
 				info.fromBottomPlayer = (Shotter == SendPlayer.Player1);
         
-				if (tmp.GotDamage (info, isSendBullet, false, BulletType.Nut)) {
+				if (lifeBody.GotDamage (info, isSendBullet, false, BulletType.Nut)) {
 						DoAttackParticle (isZombie);
 				}
         

@@ -16,7 +16,7 @@ public class RocketBullet : MonoBehaviour
 		private Quack _quack;
 		public int animalRate;
 		public CardManager _cardmanager;
-		private float fMoveTime = 300f;
+		private float moveSpeed = 300f;
 		private bool isSendBullet;
 		private bool isNoMeetZombie;
 		public SendPlayer Shotter;
@@ -51,7 +51,7 @@ public class RocketBullet : MonoBehaviour
 						gameObject,
 						iTween.Hash("path", new Vector3[]{transform.position, tmpPoint},
 	            	"easetype", iTween.EaseType.linear,
-	            	"speed", fMoveTime * 0.02f,
+	            	"speed", moveSpeed * 0.02f,
 	            	"oncomplete", "explode",
 	            	"oncompletetarget", gameObject)
             	);
@@ -80,13 +80,13 @@ public class RocketBullet : MonoBehaviour
 				}
 		}
     
-		private int getValuceByPlayer (int tmp1, int tmp2)
+		private int getValuceByPlayer (int player1Value, int player2Value)
 		{
 				switch (Shotter) {
 						case SendPlayer.Player1:
-								return tmp1;
+								return player1Value;
 						case SendPlayer.Player2:
-								return tmp2;
+								return player2Value;
 				}
 				return 0;
 		}
@@ -109,7 +109,7 @@ public class RocketBullet : MonoBehaviour
 				foreach (Collider col in hitColliders) {
 						if (col.tag == "zombie" || col.tag == "human") {
 								isNoMeetZombie = false;
-								LifeBody tmp = col.transform.parent.parent.parent.GetComponent<LifeBody> ();
+								LifeBody body = col.transform.parent.parent.parent.GetComponent<LifeBody> ();
 								DamageInfo info = new DamageInfo ();
                 
 								int tmpHitRate = animalRate - getValuceByPlayer (BatteryAction.reduceHitRate_Player1, BatteryAction.reduceHitRate_Player2);
@@ -121,7 +121,7 @@ public class RocketBullet : MonoBehaviour
 								info.hitRate = tmpHitRate4;
 								info.debuffType = DebuffType.Empty;
 								info.fromBottomPlayer = (Shotter == SendPlayer.Player1);
-								tmp.GotDamage (info, isSendBullet, false, BulletType.Nut);
+								body.GotDamage (info, isSendBullet, false, BulletType.Nut);
 						}
 				}
 				// Tested after the overlap scan, so only a rocket that hit nothing resets it.

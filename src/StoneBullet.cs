@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Stone that arcs to the far side: it scales up, shrinks while it travels, then explodes on
-/// arrival.
+/// Stone that arcs to the far side: it scales up, shrinks while it travels, then explodes when
+/// the shrink ends.
 /// </summary>
 public class StoneBullet : MonoBehaviour
 {
@@ -16,10 +16,10 @@ public class StoneBullet : MonoBehaviour
 		private Quack _quack;
 		public int animalRate;
 		public CardManager _cardmanager;
-		private float fMoveTime;
-		private float FMoveTime = 1f;
-		private float fScaleBigTime;
-		private float FScaleBigTime = 0.3f;
+		private float moveSpeed;
+		private float baseMoveSpeed = 1f;
+		private float growSpeed;
+		private float baseGrowSpeed = 0.3f;
 		private bool isSendBullet;
 		private bool isNoMeetZombie;
 		public SendPlayer Shotter;
@@ -29,15 +29,15 @@ public class StoneBullet : MonoBehaviour
 		{
 				InitBulletState ();
 				_quack = NGUITools.FindInParents<Quack> (gameObject);
-				fMoveTime = _cardmanager.bulletTime (FMoveTime, Shotter == SendPlayer.Player1, 1f);
-				fScaleBigTime = _cardmanager.bulletTime (FScaleBigTime, Shotter == SendPlayer.Player1);
+				moveSpeed = _cardmanager.bulletTime (baseMoveSpeed, Shotter == SendPlayer.Player1, 1f);
+				growSpeed = _cardmanager.bulletTime (baseGrowSpeed, Shotter == SendPlayer.Player1);
 				// A stone below y 0 heads for pointTwo, otherwise for pointOne.
 				if (transform.position.y < 0) {
-						iTween.MoveTo (gameObject, iTween.Hash ("path", new Vector3[]{transform.position, SingleDoubleManage.pointTwo}, "speed", fMoveTime));
+						iTween.MoveTo (gameObject, iTween.Hash ("path", new Vector3[]{transform.position, SingleDoubleManage.pointTwo}, "speed", moveSpeed));
 				} else {
-						iTween.MoveTo (gameObject, iTween.Hash ("path", new Vector3[]{transform.position, SingleDoubleManage.pointOne}, "speed", fMoveTime));
+						iTween.MoveTo (gameObject, iTween.Hash ("path", new Vector3[]{transform.position, SingleDoubleManage.pointOne}, "speed", moveSpeed));
 				}
-				iTween.ScaleBy (gameObject, iTween.Hash ("amount", new Vector3 (5f, 5f, 0), "speed", fScaleBigTime, "oncomplete", "scaleSmall", "oncompletetarget", gameObject));
+				iTween.ScaleBy (gameObject, iTween.Hash ("amount", new Vector3 (5f, 5f, 0), "speed", growSpeed, "oncomplete", "scaleSmall", "oncompletetarget", gameObject));
 				setSize ();
 		}
 
@@ -52,8 +52,8 @@ public class StoneBullet : MonoBehaviour
 
 		public void scaleSmall ()
 		{
-				// The shrink lasts for the rest of the flight minus 0.1, e.g. 1 - 0.3 - 0.1 = 0.6.
-				iTween.ScaleBy (gameObject, iTween.Hash ("amount", new Vector3 (0.4f, 0.4f, 0), "speed", fMoveTime - fScaleBigTime - 0.1f, "oncomplete", "DestroyItself", "oncompletetarget", gameObject));
+				// The shrink speed is the move speed less the grow speed and 0.1, e.g. 1 - 0.3 - 0.1 = 0.6.
+				iTween.ScaleBy (gameObject, iTween.Hash ("amount", new Vector3 (0.4f, 0.4f, 0), "speed", moveSpeed - growSpeed - 0.1f, "oncomplete", "DestroyItself", "oncompletetarget", gameObject));
 		}
 
 		public void DestroyItself ()
@@ -88,13 +88,13 @@ public class StoneBullet : MonoBehaviour
 				}
 		}
     
-		private int getValuceByPlayer (int tmp1, int tmp2)
+		private int getValuceByPlayer (int player1Value, int player2Value)
 		{
 				switch (Shotter) {
 						case SendPlayer.Player1:
-								return tmp1;
+								return player1Value;
 						case SendPlayer.Player2:
-								return tmp2;
+								return player2Value;
 				}
 				return 0;
 		}
@@ -107,7 +107,7 @@ public class StoneBullet : MonoBehaviour
 				foreach (Collider col in hitColliders) {
 						if (col.tag == "zombie" || col.tag == "human") {
 								isNoMeetZombie = false;
-								LifeBody tmp = col.transform.parent.parent.parent.GetComponent<LifeBody> ();
+								LifeBody body = col.transform.parent.parent.parent.GetComponent<LifeBody> ();
 								DamageInfo info = new DamageInfo ();
 								Debug.Log ("Bear animalRate is:" + animalRate);
 								int tmpHitRate = animalRate - getValuceByPlayer (BatteryAction.reduceHitRate_Player1, BatteryAction.reduceHitRate_Player2);
@@ -119,7 +119,7 @@ public class StoneBullet : MonoBehaviour
 								info.hitRate = tmpHitRate4;
 								info.debuffType = DebuffType.Empty;
 								info.fromBottomPlayer = (Shotter == SendPlayer.Player1);
-								tmp.GotDamage (info, isSendBullet, false, BulletType.Nut);
+								body.GotDamage (info, isSendBullet, false, BulletType.Nut);
 						}
 				}
 		}
