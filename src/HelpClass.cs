@@ -14,7 +14,7 @@ public class HelpClass : MonoBehaviour {
 			Debug.LogError("tripOut is larger than enmu length, we will stop work.");
 			Application.Quit();
 		}
-		T _temp;
+		T result;
 		// ZombieType ignores tripOut. Each type rolls its own range and the highest roll wins, so
 		// wider ranges win more often, and a tie goes to the earlier type.
 		if(typeof(T).ToString().Equals("ZombieType")){
@@ -27,54 +27,52 @@ public class HelpClass : MonoBehaviour {
 			int zombieTaxiDriver = UnityEngine.Random.Range(1,15);
 			int zombieCook = UnityEngine.Random.Range(1,15);
 			int zombieCityManager = UnityEngine.Random.Range(1,10);
-			int[] tempArray = {zombieCitizen,zombieBoy,zombieClerk,zombieNurse,zombieGeezer,zombieSwimmer,zombieTaxiDriver,zombieCook,zombieCityManager};
-			int max =Mathf.Max(tempArray);
-			_temp = getTempTValue<T>(array,zombieCitizen,zombieBoy,zombieClerk,zombieNurse,zombieGeezer,zombieSwimmer,zombieTaxiDriver,zombieCook,zombieCityManager,max);
+			int[] rolls = {zombieCitizen,zombieBoy,zombieClerk,zombieNurse,zombieGeezer,zombieSwimmer,zombieTaxiDriver,zombieCook,zombieCityManager};
+			int max =Mathf.Max(rolls);
+			result = PickHighestRoll<T>(array,zombieCitizen,zombieBoy,zombieClerk,zombieNurse,zombieGeezer,zombieSwimmer,zombieTaxiDriver,zombieCook,zombieCityManager,max);
 		}else{
 			// Integer Random.Range excludes its max. E.g. 5 values with tripOut 1 pick index 0 to
 			// 3.
-			_temp = (T)array.GetValue(UnityEngine.Random.Range(0, (array.Length-tripOut)));
+			result = (T)array.GetValue(UnityEngine.Random.Range(0, (array.Length-tripOut)));
 		}
-		return _temp;
+		return result;
 	}
 
 	/// <summary>
 	/// Each roll maps to the enum value at its argument position, 0 to 8.
 	/// </summary>
-	private static T getTempTValue<T>(Array ary,int zombieCitizen,int zombieBoy,int zombieClerk,int zombieNurse,int zombieGeezer,int zombieSwimmer,int zombieTaxiDriver,int zombieCook,int zombieCityManager,int max){
-		T _temp;
+	private static T PickHighestRoll<T>(Array ary,int zombieCitizen,int zombieBoy,int zombieClerk,int zombieNurse,int zombieGeezer,int zombieSwimmer,int zombieTaxiDriver,int zombieCook,int zombieCityManager,int max){
+		T result;
 		if(max == zombieCitizen){
-			_temp = (T)ary.GetValue(0);
+			result = (T)ary.GetValue(0);
 		}else if(max == zombieBoy){
-			_temp = (T)ary.GetValue(1);
+			result = (T)ary.GetValue(1);
 		}else if(max == zombieClerk){
-			_temp = (T)ary.GetValue(2);
+			result = (T)ary.GetValue(2);
 		}else if(max == zombieNurse){
-			_temp = (T)ary.GetValue(3);
+			result = (T)ary.GetValue(3);
 		}else if(max == zombieGeezer){
-			_temp = (T)ary.GetValue(4);
+			result = (T)ary.GetValue(4);
 		}else if(max == zombieSwimmer){
-			_temp = (T)ary.GetValue(5);
+			result = (T)ary.GetValue(5);
 		}else if(max == zombieTaxiDriver){
-			_temp = (T)ary.GetValue(6);
+			result = (T)ary.GetValue(6);
 		}else if(max == zombieCook){
-			_temp = (T)ary.GetValue(7);
+			result = (T)ary.GetValue(7);
 		}else if(max == zombieCityManager){
-			_temp = (T)ary.GetValue(8);
+			result = (T)ary.GetValue(8);
 		}else{
-			_temp = (T)ary.GetValue(9);
+			result = (T)ary.GetValue(9);
 		}
-		return _temp;
+		return result;
 	}
 
-	public static string GetVectorString(Vector3 tmp){
-		string r = "(" + tmp.x + "," + tmp.y + "," + tmp.z + ")";
-		return r;
+	public static string GetVectorString(Vector3 v){
+		return "(" + v.x + "," + v.y + "," + v.z + ")";
 	}
 
-	public static string GetVectorString(Vector2 tmp){
-		string r = "(" + tmp.x + "," + tmp.y + ")";
-		return r;
+	public static string GetVectorString(Vector2 v){
+		return "(" + v.x + "," + v.y + ")";
 	}
 
 	//获取相应位置上的数值

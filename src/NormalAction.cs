@@ -12,7 +12,7 @@ public abstract class NormalAction :MonoBehaviour , IPool
 	
 	public Vector3 deltaVector = Vector3.zero;
 	
-	protected int  isFormRight = 1 ; // -1 : form left walk , 1 : form right walk 
+	protected int  isFormRight = 1 ; // 1 : walks right (born on the left) , -1 : walks left (born on the right)
 	protected int  isFromUp = 1 ; // 1 : form inUP walk , -1 : form inDown walk
 	public bool canDoOneStep ;
 	
@@ -69,27 +69,27 @@ public abstract class NormalAction :MonoBehaviour , IPool
 	}
 	
 	/// <summary>
-	///  Chooses the bopn point.
-	///  p(0.5): left or right default rightX = 1.8f
-	///  randon inUpLine or inDwonLine
+	///  Chooses the born point.
+	///  p(4/9): left, otherwise right, at rightX (default 1.8f)
+	///  random y between the upper and lower lines
 	/// </summary>
 	public virtual void ChooseBornPointWithSpeed(float speed , bool specifyPos = false , float x = 0 , float y = 0 )
 	{
 		InitWithSpeed(speed);
-		int seed = Random.Range(1,10);
+		int roll = Random.Range(1,10);
 		// The spawn side is the opposite of the walk direction. Spawning at -rightX gives
 		// isFormRight = 1, so the enemy walks right.
-		float rightOrLeft = seed < 5 ? - 1f : 1f;	
+		float rightOrLeft = roll < 5 ? - 1f : 1f;	
 		isFormRight = (int)rightOrLeft * -1; // would walk into reverse direction
-		float randonUpDow = Random.Range(upperY,lowerY); 
+		float randomY = Random.Range(upperY,lowerY); 
 		
 		if(specifyPos){
-			randonUpDow = y;
+			randomY = y;
 		}
 		
 		// z is half of y, so lower enemies sit nearer the camera. For example, y = -1 gives z =
 		// -0.5.
-		Vector3 pointVector = new Vector3( rightX * rightOrLeft , randonUpDow,randonUpDow/2f);
+		Vector3 pointVector = new Vector3( rightX * rightOrLeft , randomY,randomY/2f);
 
 		if(specifyPos){
 			pointVector.x = x;

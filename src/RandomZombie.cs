@@ -140,7 +140,6 @@ public class RandomZombie : MonoBehaviour
         // 2.排序
         SortZombieItemArray();
         // 3.随机结果
-        ZombieType result = randomZombieItems[0].zombieType;
-        return result;
+        return randomZombieItems[0].zombieType;
     }
 }

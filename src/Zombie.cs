@@ -356,9 +356,8 @@ public class Zombie : LifeBody
 					break;
 				case DebuffType.Deadly:
 					// Deadly removes all remaining lives after the first one is taken. With 3
-					// lives, 1 goes first and then 2 more, so lifeCount reaches 0 and ZombieDead
-					// is only reached once, because the second LoseOneLife call returns early at
-					// zero.
+					// lives, 1 goes first and then the 2 left, so ZombieDead is reached once; if
+					// the first call already killed it, the second returns early at zero.
 					LoseOneLife(di.fromBottomPlayer, isSendButtet, isKilledByZombie, lifeCount);
 					break;
 				default: 
@@ -594,9 +593,7 @@ public class Zombie : LifeBody
 	
 	//僵尸是否能进行攻击屏障的主动技能（行走的时候）
 	public bool CanBiteBarrier() {
-		bool canBiteBarrier = false;
-		canBiteBarrier = CanDoActiveSkill() && !currentBusy;
-		return canBiteBarrier;
+		return CanDoActiveSkill() && !currentBusy;
 	}
 	
 	public void TakeACab() {
@@ -768,10 +765,9 @@ public class Zombie : LifeBody
 			zk.InitAndFire(true);
 		}
 		else {
-			// Range(1, 10) gives 1 to 9, so the first option is picked with 5 of 9 odds.
-			int ar = Random.Range(1, 10);
-			bool b1 = (ar <= 5);
-			zk.InitAndFire(b1);//双人模式下
+			// Range(1, 10) gives 1 to 9, so the knife goes to the bottom with 5 of 9 odds.
+			int roll = Random.Range(1, 10);
+			zk.InitAndFire(roll <= 5);//双人模式下
 		}
 	}
 	
@@ -929,8 +925,8 @@ public class Zombie : LifeBody
 	}
 	
 	private void RandomShout() {
-		int j = Random.Range(0, 4);
-        if(j <= 2) {
+		int roll = Random.Range(0, 4);
+        if(roll <= 2) {
             ZombieOneShout();
         }
 	}

@@ -7,10 +7,8 @@ public class ActiveZombie : ZombieAction{
 	}
 	
 	public override bool CanShoot() {
-		bool canShoot = false;
 		// Both must agree; the & operator calls both sides even when the first one is false.
-		canShoot = normalAction.CanShoot() & base.CanShoot();
-		return canShoot;
+		return normalAction.CanShoot() & base.CanShoot();
 	}
 	
 	public void PauseWalk() {
@@ -61,9 +59,7 @@ public class ShootSkill : ZombieSkill {
 	}
 	
 	public bool CanShoot() {
-		bool canShoot = false;
-		canShoot = zombieAction.CanShoot() & !inShoot;
-	    return canShoot;
+		return zombieAction.CanShoot() & !inShoot;
 	}
 	
 	public void Shoot() {
@@ -103,8 +99,8 @@ public class MeleeSkill : ZombieSkill {
 	
 	public override void CheckActiveSkill ()
 	{
-		// City Manager has no wind-up and a longer active time. Its loop only starts from its
-		// trigger cube, not from a timer here.
+		// City Manager has no wind-up and a longer active time. It has no timer loop; its checks
+		// come only from its trigger cube.
 		if(zombieType == ZombieType.CityManager) {
 			prepareMeleeSkillLength = 0;
 			meleeSkillLength = 0.8f;
@@ -133,8 +129,7 @@ public class MeleeSkill : ZombieSkill {
 	}
 	
 	private bool CanDoMeleeSkill() {
-		bool canDoMeleeSkill = false;
-		canDoMeleeSkill = zombie.CanDoActiveSkill() & !inMeleeSkill;
+		bool canDoMeleeSkill = zombie.CanDoActiveSkill() & !inMeleeSkill;
 		// The bite perk is removed on every check, even when the skill then does not run.
 		zombie.perk.RemovePerk(PerkType.BiteHuman);
 		return canDoMeleeSkill;
@@ -277,11 +272,7 @@ public class EnhanceSkill : ZombieSkill {
 	}
 	
 	private bool CanDoEnhanceSkill() {
-		bool canDoEnhanceSkill = false;
-		
-		canDoEnhanceSkill = zombie.CanDoActiveSkill() & !inEnhanceSkill;
-		
-		return canDoEnhanceSkill;
+		return zombie.CanDoActiveSkill() & !inEnhanceSkill;
 	}
 	
 	private void DoEnhanceSkill() {

@@ -132,11 +132,7 @@ public abstract class ZombieAction : MonoBehaviour {
 	
 	public virtual bool CanShoot()
 	{
-		bool canShoot = false;
-		
-		canShoot = zombie.CanDoActiveSkill();
-		
-		return canShoot;
+		return zombie.CanDoActiveSkill();
 	}
 	
 	public void PauseWalk()

@@ -61,13 +61,13 @@ public class ZombieManager : MonoBehaviour, Subject
     }
 
     //广播给所有观察者（僵尸）,转发speedchange等通知
-    public void NotifyObservers(NoticeType zt)
+    public void NotifyObservers(NoticeType noticeType)
     {
         if (zombieArrayList != null)
         {
             foreach (Zombie obj in zombieArrayList)
             {
-                obj.AcceptMessage(zt);
+                obj.AcceptMessage(noticeType);
             }
         }
     }
@@ -75,8 +75,7 @@ public class ZombieManager : MonoBehaviour, Subject
     //杀死所有的僵尸
     public void KillAllZombies(bool isSendByPlayer1)
     {
-        // This is set once and never cleared, so later deaths passed this flag are still reported
-        // as caused by the lion.
+        // This stays set afterwards; Zombie.LoseOneLife clears it before its own kills read it.
         isDieByLion = true;
         if (zombieArrayList != null)
         {
@@ -251,8 +250,8 @@ public class ZombieManager : MonoBehaviour, Subject
         }
 
         // Any type without a case leaves zombieTrans null, and this line throws.
-        Zombie zombiePrefab = zombieTrans.GetComponent<Zombie>();
+        Zombie zombie = zombieTrans.GetComponent<Zombie>();
         // 从prefab开始执行程序
-        zombiePrefab.ZombieStart(specifyPos, x, y);
+        zombie.ZombieStart(specifyPos, x, y);
     }
 }

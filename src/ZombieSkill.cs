@@ -13,10 +13,10 @@ public class ZombieSkill : MonoBehaviour, IPool
 	
 	public ZombieType zombieType;
 	
-	public void InitFormZombieType(ZombieType zt, ZombieAction zb) {
+	public void InitFormZombieType(ZombieType zt, ZombieAction action) {
 		// This expects Zombie to be on the same GameObject.
 		zombie = GetComponent<Zombie>();
-		zombieAction = zb;
+		zombieAction = action;
 		zombieType = zt;
 	}
 
