@@ -14,13 +14,13 @@ public class AlignOnChildren : MonoBehaviour {
 	}
 	
 	public void RepositionPos(){
-		int index = 0;
+		int activeCount = 0;
 		foreach(Transform item in transform){
 			if(item.gameObject.activeInHierarchy){
-				index ++;
+				activeCount ++;
 			}
 		}
-		childrenCount = index;
+		childrenCount = activeCount;
 		if(childrenCount >=1){
 			childrenCount--;
 		}

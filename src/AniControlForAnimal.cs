@@ -151,8 +151,7 @@ public class AniControlForAnimal : MonoBehaviour {
 	/// </summary>
 	public bool CanDoAttack()
 	{
-		bool temp = !inAttack && !doAniSampleing;
-		return temp;
+		return !inAttack && !doAniSampleing;
 	}
 
 	public void DoAttackAciton()

@@ -94,8 +94,7 @@ public class BatteryAction : MonoBehaviour {
 		vector.z = 0;
 		// Vertigo (a versus card) mirrors the aim.
 		vector.x = cardManager.vertigo(vector.x, isPlayer1);
-		Quaternion q = Quaternion.LookRotation(Vector3.forward, -vector);
-		TransformSendBullet.localRotation = q;
+		TransformSendBullet.localRotation = Quaternion.LookRotation(Vector3.forward, -vector);
 	}
 
 	public void CanBeSend()
@@ -169,24 +168,21 @@ public class BatteryAction : MonoBehaviour {
 	public bool ReduceGolds (int g0,int g1,int g2)
 	{
 		bool isSuccess = false;
-		int tmp1;
+		int cost;
 		// Cost is picked by bullet size, then passed through both card modifiers before being
 		// taken; reduceGold returning false cancels the shot.
 		switch ((MBatteryType == BatteryType.Player1) ? DataManage.bulletSize_Player1 : DataManage.bulletSize_Player2) {
 		case 0:
-			tmp1 = cardManager.atOneFling(g0, MBatteryType == BatteryType.Player1);
-			int tmp = cardManager.unbearableWeight(tmp1, MBatteryType == BatteryType.Player1);
-			isSuccess = mGoldManage.reduceGold(tmp,MBatteryType);
+			cost = cardManager.atOneFling(g0, MBatteryType == BatteryType.Player1);
+			isSuccess = mGoldManage.reduceGold(cardManager.unbearableWeight(cost, MBatteryType == BatteryType.Player1),MBatteryType);
 			break;
 		case 1:
-			tmp1 = cardManager.atOneFling(g1, MBatteryType == BatteryType.Player1);
-			int tmp0 = cardManager.unbearableWeight(tmp1, MBatteryType == BatteryType.Player1);
-			isSuccess = mGoldManage.reduceGold(tmp0,MBatteryType);
+			cost = cardManager.atOneFling(g1, MBatteryType == BatteryType.Player1);
+			isSuccess = mGoldManage.reduceGold(cardManager.unbearableWeight(cost, MBatteryType == BatteryType.Player1),MBatteryType);
 			break;
 		case 2:
-			tmp1 = cardManager.atOneFling(g2, MBatteryType == BatteryType.Player1);
-			int tmp2 = cardManager.unbearableWeight(tmp1, MBatteryType == BatteryType.Player1);
-			isSuccess = mGoldManage.reduceGold(tmp2,MBatteryType);
+			cost = cardManager.atOneFling(g2, MBatteryType == BatteryType.Player1);
+			isSuccess = mGoldManage.reduceGold(cardManager.unbearableWeight(cost, MBatteryType == BatteryType.Player1),MBatteryType);
 			break;
 		default:
 			Debug.LogError ("The digital beyond the range!!");

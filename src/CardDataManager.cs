@@ -54,7 +54,7 @@ public class CardDataManager : MonoBehaviour {
 
 	/// <summary>
 	/// Names starting with "c" are normal cards, others fight cards; the index is the last
-	/// character only, so valid indexes are 0 to 9.
+	/// character only, and must be 0 to 8 for normal cards and 0 to 7 for fight cards.
 	/// </summary>
 	public static void UnlockCard(string cardSpritename)
 	{
@@ -125,15 +125,11 @@ public class CardDataManager : MonoBehaviour {
 
 	public static string GetBitNumber(string target, int index)
 	{
-		string result = string.Empty;
-		
 		if(index >= target.Length)
 		{
 			Debug.LogError("超出范围");
 		}
-		result = target.Substring(index, 1);
-		
-		return result;
+		return target.Substring(index, 1);
 	}
 
 	public static void SetBitNumber(ref string target, int index, bool unlock = true)

@@ -520,17 +520,16 @@ public class CardManager : MonoBehaviour
 	/// </summary>
 	public bool IsFrozen(bool isPlayer1)
 	{
-		bool result = isPlayer1 ? isFrozenPlayer1 : isFrozenPlayer2;
-		return result;
+		return isPlayer1 ? isFrozenPlayer1 : isFrozenPlayer2;
 	}
 	//冰封卡
 	
 	//子弹时间卡
-	public float bulletTime(float time,bool isPlayerBulletTime1, float i = 1)//子弹时间卡1
+	public float bulletTime(float time,bool isPlayerBulletTime1, float factor = 1)//子弹时间卡1
 	{   float result=0f;
 		if(isPlayerBulletTime1){
 		if (isBulletTimePlayer1) {
-			result = time * 10 * i;
+			result = time * 10 * factor;
 		} else {
 			result= time;
 		}
@@ -538,7 +537,7 @@ public class CardManager : MonoBehaviour
 		else
 		{
 			if (isBulletTimePlayer2) {
-				result = time * 10 * i;
+				result = time * 10 * factor;
 			} else {
 				result= time;
 			}

@@ -70,8 +70,8 @@ public class DataManage : MonoBehaviour
 		// Use this for initialization
 		void Start ()
 		{
-				// init must run before pools exist because OnEnable also calls it; the slider is
-				// zeroed first so the repeating energy poll starts from 0.
+				// init zeroes the slider and starts the repeating energy poll; OnEnable, which runs
+				// before Start, has already called it once.
 				init ();
       
 				// Each player needs a distinct pool name, since both instances register a pool
@@ -182,8 +182,9 @@ public class DataManage : MonoBehaviour
 				tutorialManager.FinishTutorial (TutorialCard.Animalpool);
 
 				// Cycle order is 0 squirrel, 1 monkey, 2 bear, then back to 0. Only the step to
-				// the monkey checks unlock cards: a locked small card skips ahead, a locked large
-				// card forces the big size.
+				// the monkey checks unlock cards: with its size-0 card locked, an unlocked size-1
+				// card shows size 1, else the bear is tried the same way; with all four locked only
+				// the unlock tip shows.
 				var nextIndex = _index + 1;
 				if (nextIndex <= 2 && !ShopItemDataManager.GetLockStateForAnimalCard (nextIndex * 2) && nextIndex == 1) {
 						if (!ShopItemDataManager.GetLockStateForAnimalCard (nextIndex * 2 + 1)) {
@@ -222,15 +223,15 @@ public class DataManage : MonoBehaviour
 				ResetSizeIndex (shouldShowBig);
 		}
     
-		private void ShowAnimal (int tmpIndex, int size = 0, bool shouldDestroy = true)
+		private void ShowAnimal (int animalIndex, int size = 0, bool shouldDestroy = true)
 		{
 				// Index 3 is the lion, which only changes the bullet on the current animal, so the
 				// spawned animal is kept.
-				if (tmpIndex != 3 && shouldDestroy) {
+				if (animalIndex != 3 && shouldDestroy) {
 						DestroySpawn ();
 				}
         
-				switch (tmpIndex) {
+				switch (animalIndex) {
 						case 0:
 								if (shouldDestroy) {
 										ShowNut (size);
@@ -308,15 +309,15 @@ public class DataManage : MonoBehaviour
 				}
 		}
 
-		private void SetSizeIndex (int tmpIndex)
+		private void SetSizeIndex (int sizeIndex)
 		{
-				circleIndex = tmpIndex;
+				circleIndex = sizeIndex;
 				switch (mPoolType) {
 						case PoolType.Player1:
-								bulletSize_Player1 = tmpIndex;
+								bulletSize_Player1 = sizeIndex;
 								break;
 						case PoolType.Player2:
-								bulletSize_Player2 = tmpIndex;
+								bulletSize_Player2 = sizeIndex;
 								break;
 				}
 		}
@@ -343,7 +344,7 @@ public class DataManage : MonoBehaviour
 				return circleIndex;
 		}
     
-		private void ShowNut (int animalIndex)
+		private void ShowNut (int size)
 		{
 				MBatteryAction.changeNut ();
 				if (SquirrelObj) {
@@ -352,7 +353,7 @@ public class DataManage : MonoBehaviour
 					tmpTrans.transform.localScale = new Vector3(0.61f, 0.61f, 0.61f);
 						MAnimal = tmpTrans.gameObject.GetComponent<Squirrel> ();
             
-						switch (animalIndex) {
+						switch (size) {
 								case 0:
 										GoldPriceLabel.text = GoldManage.squirrelBulletPrice1 + string.Empty;
 										MAnimal.ShowSmall ();
@@ -367,11 +368,11 @@ public class DataManage : MonoBehaviour
 										break;
 						}
             
-						SetSizeIndex (animalIndex);
+						SetSizeIndex (size);
 				}
 		}
     
-		private void ShowBanana (int animalIndex)
+		private void ShowBanana (int size)
 		{
 				MBatteryAction.changeBanana ();
 				if (MonkeyObj) {
@@ -380,7 +381,7 @@ public class DataManage : MonoBehaviour
 
 						MAnimal = tmpTrans.gameObject.GetComponent<Monkey> ();
             
-						switch (animalIndex) {
+						switch (size) {
 								case 0:
 										GoldPriceLabel.text = GoldManage.monkeyBulletPrice1 + string.Empty;
 										MAnimal.ShowSmall ();
@@ -395,11 +396,11 @@ public class DataManage : MonoBehaviour
 										break;
 						}
             
-						SetSizeIndex (animalIndex);
+						SetSizeIndex (size);
 				}
 		}
     
-		private void ShowStone (int animalIndex)
+		private void ShowStone (int size)
 		{
 				MBatteryAction.changeStone ();
 				if (BearObj) {
@@ -408,7 +409,7 @@ public class DataManage : MonoBehaviour
 
 						MAnimal = tmpTrans.gameObject.GetComponent<Bear> ();
             
-						switch (animalIndex) {
+						switch (size) {
 								case 0:
 										GoldPriceLabel.text = GoldManage.bearBulletPrice1 + string.Empty;
 										MAnimal.ShowSmall ();
@@ -424,19 +425,19 @@ public class DataManage : MonoBehaviour
 						}
             
             
-						SetSizeIndex (animalIndex);
+						SetSizeIndex (size);
 				}
 		}
     
-		private void ChangeAnimalSize (int animalIndex)
+		private void ChangeAnimalSize (int size)
 		{
 				if (!inSuperAttackMode) {
 						tutorialManager.FinishTutorial (TutorialCard.BulletSize);
 
 						// If the size is locked, the current size, label and static index stay
 						// unchanged.
-						if (ShopItemDataManager.CanUseThisAnimal (mAnimalType, animalIndex)) {
-								switch (animalIndex) {
+						if (ShopItemDataManager.CanUseThisAnimal (mAnimalType, size)) {
+								switch (size) {
 										case 0:
 												MAnimal.ShowSmall ();
 												break;
@@ -447,8 +448,8 @@ public class DataManage : MonoBehaviour
 												MAnimal.ShowBig ();
 												break;
 								}
-								SetSizeIndex (animalIndex);
-								GoldPriceLabel.text = GetBulletPrice (mAnimalType, animalIndex) + string.Empty;
+								SetSizeIndex (size);
+								GoldPriceLabel.text = GetBulletPrice (mAnimalType, size) + string.Empty;
 						} else {
 								ShowUnlockAnimalInfo ();
 						}

@@ -36,7 +36,8 @@ public class DragDrop_Item : MonoBehaviour {
 	}	
 	void OnDrag(Vector2 delta){
 		if(isCanBeDrag){
-			// Mouse and touch ids are above -2.
+			// Touches (ids from 0) and the left mouse button (-1) drag; the right and middle
+			// buttons (-2, -3) do not.
 			if (UICamera.currentTouchID > -2){
 				isChangePosition=true;
 				if (!mIsDragging){
@@ -68,12 +69,11 @@ public class DragDrop_Item : MonoBehaviour {
 		float distance = float.PositiveInfinity;
 		UISlicedSprite target = null;
 		foreach (UISlicedSprite playerCard in Player_card){
-			// Despite its name this is a plain distance in world units, not a square.
-			float disSQR=Vector3.Distance(mTrans.position, playerCard.transform.position);
+			float dis=Vector3.Distance(mTrans.position, playerCard.transform.position);
 
-			if (disSQR < distance){
+			if (dis < distance){
 				target = playerCard;
-				distance = disSQR;
+				distance = dis;
 			}
 		}
 

@@ -94,11 +94,11 @@ public class DragPoint : MonoBehaviour {
 		GameObject goMin = null;
 		foreach(GameObject go in cardGos)
         {
-			float thisTimeCard = Vector3.Distance(go.transform.position, this.transform.position);
-			if ( thisTimeCard < min)
+			float distance = Vector3.Distance(go.transform.position, this.transform.position);
+			if ( distance < min)
             {
 				goMin = go;
-				min = thisTimeCard;
+				min = distance;
 			}
 		}
 		// Only a card within 0.25 world units of the aim point counts; with none, min stays

@@ -22,7 +22,7 @@ public class LevelSpring : MonoBehaviour
     //向右移动 增加
     private bool moveRight;
     //根据值加到更新数
-    private static int addtive = 0;
+    private static int pageIndex = 0;
     //移动到适合的地点位置
     private static float suitableValue;
 
@@ -38,7 +38,7 @@ public class LevelSpring : MonoBehaviour
     //注入数据
     void InitData()
     {
-        addtive = 0;
+        pageIndex = 0;
     }
     // Update is called once per frame
     void Update()
@@ -139,10 +139,10 @@ public class LevelSpring : MonoBehaviour
             if ((initialValue - me.scrollValue) < -0.0125f)
             {
 
-                addtive++;
-                if (addtive >= 4)
+                pageIndex++;
+                if (pageIndex >= 4)
                 {
-                    addtive = 4;
+                    pageIndex = 4;
                 }
                 isNeedMove = true;
                 moveRight = true;
@@ -150,10 +150,10 @@ public class LevelSpring : MonoBehaviour
             //向左拖动
             else if ((initialValue - me.scrollValue) > 0.0125f)
             {
-                addtive--;
-                if (addtive <= 0)
+                pageIndex--;
+                if (pageIndex <= 0)
                 {
-                    addtive = 0;
+                    pageIndex = 0;
                 }
                 isNeedMove = true;
                 moveLeft = true;
@@ -165,7 +165,7 @@ public class LevelSpring : MonoBehaviour
                 isNeedRecovery = true;
             }
             // Five stops, each 0.25 apart. For example, page 3 gives 0.75.
-            suitableValue = (1f / (4)) * addtive;
+            suitableValue = (1f / (4)) * pageIndex;
         }
     }
 }

@@ -17,14 +17,14 @@ public class dropCard : MonoBehaviour {
 	{
 		
 			isSinglePlay = gl.gameMode != GameMode.CompeteMode;
-			string name = CardDataManager.GetDropCardItem(isSinglePlay);
-			Debug.Log("card:"+name);
+			string cardName = CardDataManager.GetDropCardItem(isSinglePlay);
+			Debug.Log("card:"+cardName);
 		//新手引导卡片不掉
 
 		if (TutorialManager.TutorialFlag)
-		    name = null;
+		    cardName = null;
 
-		if (name != null)
+		if (cardName != null)
 		{
 			//掉落卡片
 
@@ -42,7 +42,7 @@ public class dropCard : MonoBehaviour {
 			// The card is reparented after it has been placed, so the world position set above is
 			// kept.
 			card.transform.parent = this.transform.parent.parent;
-            card.GetComponentInChildren<UISlicedSprite>().spriteName = name;
+            card.GetComponentInChildren<UISlicedSprite>().spriteName = cardName;
 			gl.soundManager.EffectSound(EffectSoundType.GetCard);
 		}
 	}

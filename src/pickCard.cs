@@ -14,7 +14,7 @@ public class pickCard : MonoBehaviour {
 		pick(gameObject, isPlayer1);
 	}
 	
-	public void pick(GameObject gameObj, bool isPlayer1)
+	public void pick(GameObject pickup, bool isPlayer1)
 	{
 	    GameObject[] cardGameObjects;
         if (isPlayer1)
@@ -34,12 +34,12 @@ public class pickCard : MonoBehaviour {
             {
                 continue;
             }
-            UISlicedSprite UI = go.GetComponent<UISlicedSprite>();
+            UISlicedSprite slotSprite = go.GetComponent<UISlicedSprite>();
             // The first empty slot wins at once; if there is none, the slot with the oldest
             // changeCardTime is replaced.
-            if (!UI.enabled)
+            if (!slotSprite.enabled)
             {
-                changeCard(gameObj, go);
+                changeCard(pickup, go);
                 return;
             }
             else
@@ -56,17 +56,17 @@ public class pickCard : MonoBehaviour {
         // If every card is being dragged, nothing is replaced and the pickup stays on the field.
         if (goMin)
         {
-            changeCard(gameObj, goMin);
+            changeCard(pickup, goMin);
         }
 	}
 
 	// 用拾取的卡片替换手中的卡片
-	private void changeCard(GameObject gameObj, GameObject go)
+	private void changeCard(GameObject pickup, GameObject slot)
 	{
 		// The pickup is destroyed before SpriteCard is read; Destroy is deferred to the end of the
 		// frame, so the name can still be read.
-		Destroy(gameObj);
-		ChangeCard change = go.GetComponent<ChangeCard>();
+		Destroy(pickup);
+		ChangeCard change = slot.GetComponent<ChangeCard>();
         change.changeCardTime = Time.time;
 		change.changeCard(SpriteCard.spriteName);
 	}
