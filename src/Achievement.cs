@@ -168,9 +168,7 @@ public class Achievement : MonoBehaviour
 				// stage 3.
 				if(i <= 6)
 				{
-					string stage = string.Empty;
-					stage = this.addedCoin  +"/"+ coinArray[i];
-					ac.achStage = stage;
+					ac.achStage = this.addedCoin  +"/"+ coinArray[i];
 				}
 				else if(i == 7)
 				{
@@ -178,9 +176,7 @@ public class Achievement : MonoBehaviour
 				}
 				else if (i == 8)
 				{
-					string stage = string.Empty;
-					stage = this.zeroCoinTimes +"/"+ coinArray[i];
-					ac.achStage = stage;
+					ac.achStage = this.zeroCoinTimes +"/"+ coinArray[i];
 				}
 				else if (i == 9)
 				{
@@ -620,15 +616,11 @@ public class Achievement : MonoBehaviour
 	/// </summary>
 	public string GetBitNumber(string target, int index)
 	{
-		string result = string.Empty;
-
 		if(index >= target.Length)
 		{
 			Debug.LogError("超出范围");
 		}
-		result = target.Substring(index, 1);
-
-		return result;
+		return target.Substring(index, 1);
 	}
 
 	/// <summary>
@@ -723,10 +715,8 @@ public class Achievement : MonoBehaviour
 	/// </summary>
 	public int GetBitNumber(int target, int desireBit)
 	{
-		int result = 0;
 		int bitNumber = (int)Mathf.Pow(2, desireBit);
-		result = target & bitNumber;
-		return result;
+		return target & bitNumber;
 	}
 
 	/// <summary>

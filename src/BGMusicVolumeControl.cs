@@ -8,9 +8,8 @@ public class BGMusicVolumeControl : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		audioSource = GetComponent<AudioSource>();
-		MusicVolumeChanged mvc = new MusicVolumeChanged(MusicValumeChanged);
 		// Plain assignment replaces any handler already on vc.
-		vc.musicVolumeChanged = mvc;
+		vc.musicVolumeChanged = new MusicVolumeChanged(MusicValumeChanged);
 		// Music starts here, so playback begins whether or not the volume is ever changed.
 		audioSource.Play();
 	}

@@ -7,13 +7,13 @@ public class Barrier : UnityEngine.MonoBehaviour {
 
 	public ArrayList zombieArray;
 	public int lifePoint = 100;
-	private int orgLiftPoint;
+	private int orgLifePoint;
 	public bool damageStarted = false;
 	public ChangeTextureForMaterial changeShape;
 
 	void Start () {
 		zombieArray = new ArrayList();
-		orgLiftPoint = lifePoint;
+		orgLifePoint = lifePoint;
 	}
 
 	void OnTriggerEnter(UnityEngine.Collider other){
@@ -79,7 +79,7 @@ public class Barrier : UnityEngine.MonoBehaviour {
 		lifePoint = lifePoint - bitingCount;
 		if(lifePoint <=0){
 			BarrierDead();
-		}else if(lifePoint < orgLiftPoint/2){
+		}else if(lifePoint < orgLifePoint/2){
 			changeShape.ChangeTexture(1);
 		}
 	}

@@ -121,9 +121,7 @@ public class GUIManager : MonoBehaviour {
 		CrossScene.Mode=1;
 
 		Loading.SceneToLoad=Scene.fight;
-		string t="loading";
-
-		Application.LoadLevel(t);
+		Application.LoadLevel("loading");
 	}
 	public void ShowIlu(){
 		inMainPanel=false;
@@ -134,8 +132,7 @@ public class GUIManager : MonoBehaviour {
 
 	}
 	public void MoreGames(){
-		string t="http://moregames.example";
-		Application.OpenURL(t);
+		Application.OpenURL("http://moregames.example");
 	}
 	
 	/// <summary>
@@ -171,8 +168,6 @@ public class GUIManager : MonoBehaviour {
 	/// The kiss sound and heart particles play only while the main panel is showing.
 	/// </summary>
 	public bool CanPlayKissSound(){
-		bool isOk=false;
-		isOk=inMainPanel;
-		return isOk;
+		return inMainPanel;
 	}
 }

@@ -127,8 +127,8 @@ public class Human : LifeBody {
 
 	public override bool GotDamage (DamageInfo di, bool isSendBullet, bool isKilledByZombie, BulletType bt)
 	{
-		// This local shadows the field and reports whether this hit killed.
-		bool isDead = false;
+		// Reports whether this hit killed.
+		bool killed = false;
 		if(!this.isDead && CanBeHited(di.hitRate)){
 			//火砸的动画 闪动
 			if(bt == BulletType.Banana){
@@ -138,9 +138,9 @@ public class Human : LifeBody {
 			gl.HumanDead(false,di.fromBottomPlayer);
 			WidgetsManager.ShowCoinInfo(transform.position,-20);
 			DestroyHuman();
-			isDead = true;
+			killed = true;
 		}
-		return isDead;
+		return killed;
 	}
 
 	public override bool CanBeBite ()

@@ -48,7 +48,7 @@ public class HumanManager : MonoBehaviour
     }
 
     //广播给所有观察者（人类），目前不处理任何通知
-    public void NotifyObservers(NoticeType zt)
+    public void NotifyObservers(NoticeType noticeType)
     {
 
     }

@@ -34,7 +34,7 @@ public class SingleDoubleManage : MonoBehaviour {
 			gl=go.GetComponent<GameLogic>();
 		}
 	}
-	public void ChangeSingle(bool shouleNociteGameLogic=true){
+	public void ChangeSingle(bool shouldNotifyGameLogic=true){
 		SingleControl.SetActive(true);
 		DoubleControl.SetActive(false);
 		DoublePart1.SetActive(false);
@@ -43,11 +43,11 @@ public class SingleDoubleManage : MonoBehaviour {
 		// DoubleTime and status are left untouched when switching to single.
 		DoubleGoldSprite.SetActive(false);
 		DoubleGoldPrice.SetActive(false);
-		if(shouleNociteGameLogic){
+		if(shouldNotifyGameLogic){
 			gl.ChangeBattleMode(true);
 		}
 	}
-	public void ChangeDouble(bool shouleNociteGameLogic=true){
+	public void ChangeDouble(bool shouldNotifyGameLogic=true){
 		SingleControl.SetActive(false);
 		DoubleControl.SetActive(true);
 		DoublePart1.SetActive(true);
@@ -60,7 +60,7 @@ public class SingleDoubleManage : MonoBehaviour {
 		for(int i=0;i<status.Length;i++){
 			status[i].SetActive(false);
 		}
-		if(shouleNociteGameLogic){
+		if(shouldNotifyGameLogic){
 		gl.ChangeBattleMode(false);
         }
     }

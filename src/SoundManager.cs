@@ -65,8 +65,7 @@ public class SoundManager : MonoBehaviour {
 	{
 		// Effect volume reaches this source only through this subscription, so vc must be assigned
 		// before Init is called.
-		EffectVolumeChanged tmpdelgt = new EffectVolumeChanged(EffectVolumeChanged);
-		vc.effectVolumeChanged += tmpdelgt;
+		vc.effectVolumeChanged += new EffectVolumeChanged(EffectVolumeChanged);
 		
 		// Resources.Load yields null if a path is missing, and PlayOneShot is then handed a null
 		// clip.

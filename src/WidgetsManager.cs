@@ -26,11 +26,11 @@ public class WidgetsManager : MonoBehaviour
         // y值略加调整
         coinPos.y -= 0.05f;
 
-        Transform cntrans = pool.Spawn(pool.prefabs["CoinNum"], coinPos, Quaternion.Euler(0, 180, 0));
-        CoinJump ex = cntrans.GetComponent<CoinJump>();
+        Transform coinNumTrans = pool.Spawn(pool.prefabs["CoinNum"], coinPos, Quaternion.Euler(0, 180, 0));
+        CoinJump coinJump = coinNumTrans.GetComponent<CoinJump>();
 
         // 执行加载对象函数
-        ex.Init(coinValue, pool);
+        coinJump.Init(coinValue, pool);
     }
 
     // disActiveTime后隐藏成就提示窗口

@@ -8,8 +8,7 @@ public class backgroundMusic : MonoBehaviour {
 
 
     /// <summary>
-    /// Never assigned here, so it stays 0 unless set elsewhere, and the track starts silent until
-    /// change is called.
+    /// Never assigned, so it stays 0 and the track starts silent until change is called.
     /// </summary>
     private float volumn;	//for the volumn of background music.
 	
@@ -20,8 +19,8 @@ public class backgroundMusic : MonoBehaviour {
 	{
 	
 		//make a random, init the background music.
-		int tmp = UnityEngine.Random.Range(0,2);
-		GetComponent<AudioSource>().clip = backGroundMusic[tmp];
+		int trackIndex = UnityEngine.Random.Range(0,2);
+		GetComponent<AudioSource>().clip = backGroundMusic[trackIndex];
 		audio.volume = volumn;
 		audio.Play ();
 

@@ -10,10 +10,10 @@ public class InitIllustrateCards : MonoBehaviour {
 	public UILabel illuStrateText;
 	public IllustrateButton ib;
 
-	public void InitItem(string objName,string altasName,string illutionText,IllustrateManager im){
+	public void InitItem(string objName,string spriteName,string illustrateText,IllustrateManager im){
 		name=objName;
-		bgImg.spriteName=altasName;
-		illuStrateText.text=illutionText;
+		bgImg.spriteName=spriteName;
+		illuStrateText.text=illustrateText;
 		ib.im=im;
 	}
 }
