@@ -669,27 +669,27 @@ public class Achievement : MonoBehaviour
 
 		gm.addGold(GetAchievementReward(at, stage), true);
 
-		widgetsManager.ShowAchieveWinodow(GetAchieveDescription(at, stage), 5f);
+		widgetsManager.ShowAchieveWinodow(GetAchieveName(at, stage), 5f);
 	}
 
 
-	public string GetAchieveDescription(AchievementType at, int stage)
+	public string GetAchieveName(AchievementType at, int stage)
 	{
-		string description = string.Empty;
+		string achieveName = string.Empty;
 		if(at == AchievementType.Coin)
 		{
-			description = coinName[stage];
+			achieveName = coinName[stage];
 		}
 		else if(at == AchievementType.Zombie)
 		{
-			description = zombieName[stage];
+			achieveName = zombieName[stage];
 		}
 		else if(at == AchievementType.Other)
 		{
-			description = otherName[stage];
+			achieveName = otherName[stage];
 		}
 
-		return description;
+		return achieveName;
 	}
 
 	public int GetAchievementReward(AchievementType at, int stage)

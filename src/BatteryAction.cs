@@ -385,9 +385,9 @@ public class BatteryAction : MonoBehaviour {
 	void SetReduceHitRate ()
 	{				
 		if (MBatteryType == BatteryType.Player1) {
-			cardManager.isSetReduceHitRatePlayer1 ();
+			cardManager.doReduceHitRatePlayer1();
 		} else {
-			cardManager.isSetReduceHitRatePlayer2 ();
+			cardManager.doReduceHitRatePlayer2();
 		}
 	}
 }

@@ -637,13 +637,13 @@ public class CardManager : MonoBehaviour
 		return isPlayer1;
 	}
 	//降低命中卡
-	public void isSetReduceHitRatePlayer1()
+	public void doReduceHitRatePlayer1()
 	{
 		isSetReduceHitRate1 = true;
 		isSetReduceHitRateTime1=Time.time;
 		showStatusPlayer1.setReduceHitRate();
 	}
-	public void isSetReduceHitRatePlayer2()
+	public void doReduceHitRatePlayer2()
 	{
 		isSetReduceHitRate2 = true;
 		isSetReduceHitRateTime2=Time.time;

@@ -312,7 +312,7 @@ public class FightTests : System.IDisposable
 		CardManager cards = FightField.Logic.cardManager;
 		Assert.Equal(40, cards.beDazzled(cards.setReduceHitRate(cards.doubleHit(40, true), true), true));
 		cards.doDoubleHitPlayer1();
-		cards.isSetReduceHitRatePlayer1();
+		cards.doReduceHitRatePlayer1();
 		cards.doBeDazzledPlayer1();
 		Assert.Equal(30, cards.beDazzled(cards.setReduceHitRate(cards.doubleHit(40, true), true), true));
 		Assert.Equal(40, cards.doubleHit(40, false));	// player 2 untouched
