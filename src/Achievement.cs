@@ -644,8 +644,7 @@ public class Achievement : MonoBehaviour
 			}
 		
 			type = "coinAchievement";
-			// Builds the string with character stage replaced by "1".
-			this.coinAchievement = coinAchievement.Substring(0, stage) + "1" + coinAchievement.Substring(stage + 1);
+			HelpClass.SetBitNumber(ref coinAchievement, stage);
 			toSave = coinAchievement;
 		}
 		else if(at == AchievementType.Zombie)
@@ -653,13 +652,13 @@ public class Achievement : MonoBehaviour
 			this.zombieFlag[stage] = true;
 			type = "zombieAchievement";
 	
-			this.zombieAchievement = zombieAchievement.Substring(0, stage) + "1" + zombieAchievement.Substring(stage + 1);
+			HelpClass.SetBitNumber(ref zombieAchievement, stage);
 			toSave = zombieAchievement;
 		}
 		else if(at == AchievementType.Other)
 		{
 			type = "otherAchievement";
-			this.otherAchievement = otherAchievement.Substring(0, stage) + "1" + otherAchievement.Substring(stage + 1);
+			HelpClass.SetBitNumber(ref otherAchievement, stage);
 			toSave = otherAchievement;
 
 			otherFlag[stage] = true;

@@ -123,7 +123,7 @@ public class AddCards : MonoBehaviour
 									// 8 with 17 entries.
 									ShopCardItem item = shopCards[i + singleModeCardCount];
 									item.unlocked = true;
-									CardDataManager.SetBitNumber(ref CardDataManager.fightCard, i, true);
+									HelpClass.SetBitNumber(ref CardDataManager.fightCard, i, true);
 									Zencard.GetComponent<CardBuyState>().Init(item);
 					              	// Naming continues from length, so duel cards sort after the
 					              	// regular cards in the table.

@@ -62,11 +62,11 @@ public class CardDataManager : MonoBehaviour {
 		int cardindex = int.Parse(CardDataManager.GetBitNumber(cardSpritename, cardSpritename.Length - 1));
 		if(isNormal)
 		{
-			CardDataManager.SetBitNumber(ref normalCard, cardindex, true);
+			HelpClass.SetBitNumber(ref normalCard, cardindex, true);
 		}
 		else
 		{
-			CardDataManager.SetBitNumber(ref fightCard, cardindex,true);
+			HelpClass.SetBitNumber(ref fightCard, cardindex,true);
 		}
 		// The count rises even when the card was already unlocked.
 		unlockedCardNum ++;
