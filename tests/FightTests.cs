@@ -1,4 +1,5 @@
-// Fight tests (rounds, waves, aiming, bullets, animals, super attacks, humans), played through the example's scenes, then the rules they rest on.
+// Fight tests (rounds, waves, aiming, bullets, animals, super attacks, humans), played through the
+// example's scenes, then the rules they rest on.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
